@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Owns a native LTRSMEMTBL block; Dispose frees it and nulls the pointer, so a second Dispose is a
+/// no-op.
+/// </summary>
+public class WrapLTRS : IDisposable
+{
+	private unsafe LTRSMEMTBL* data;
+
+	private void xDisposeWrapLTRS()
+	{
+		xDestructorWrapLTRS();
+	}
+
+	private unsafe void xDestructorWrapLTRS()
+	{
+		LTRSMEMTBL* ltrsmemtbl = data;
+		if (ltrsmemtbl != (LTRSMEMTBL*)0)
+		{
+			Module1.delete(ltrsmemtbl);
+		}
+		// Cleared after delete so a repeated call never frees the same block twice.
+		data = (LTRSMEMTBL*)0;
+	}
+
+	/// <summary>
+	/// The pointer stays valid only until Dispose; callers must not keep it past that.
+	/// </summary>
+	public unsafe LTRSMEMTBL* GetReference()
+	{
+		return data;
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			xDisposeWrapLTRS();
+			return;
+		}
+		xDestructorWrapLTRS();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+}
