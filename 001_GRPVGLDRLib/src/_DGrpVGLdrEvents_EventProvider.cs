@@ -317,7 +317,7 @@ namespace GRPVGLDRLib
 
         public void Dispose()
         {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }

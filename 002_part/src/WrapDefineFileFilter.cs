@@ -21,6 +21,17 @@ public unsafe class WrapDefineFileFilter : IDisposable
     {
     }
 
+    public WrapDefineFileFilter(int nKisyuEnum)
+    {
+        // Finds the model's define-file folder: filled with the define files.
+        throw new NotImplementedException();
+    }
+
+    public WrapDefineFileInfo[] SearchDefineFiles()
+    {
+        throw new NotImplementedException();
+    }
+
     ~WrapDefineFileFilter()
     {
         this.Dispose();

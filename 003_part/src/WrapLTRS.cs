@@ -10,6 +10,11 @@ public class WrapLTRS : IDisposable
 {
 	private unsafe LTRSMEMTBL* data;
 
+	public unsafe WrapLTRS()
+	{
+		data = (LTRSMEMTBL*)Module1.New(sizeof(LTRSMEMTBL));
+	}
+
 	private void xDisposeWrapLTRS()
 	{
 		xDestructorWrapLTRS();

@@ -12,6 +12,11 @@ public class WrapTraceBackBankReadInfo : IDisposable
 {
 	private unsafe stTRACE_BACK_BANK_READ_INFO* data;
 
+	public unsafe WrapTraceBackBankReadInfo()
+	{
+		data = (stTRACE_BACK_BANK_READ_INFO*)Module1.New(sizeof(stTRACE_BACK_BANK_READ_INFO));
+	}
+
 	private void xDisposeWrapTraceBackBankReadInfo()
 	{
 		xDestructorWrapTraceBackBankReadInfo();

@@ -51,6 +51,13 @@ public class WrapTraceCommand : IDisposable
 
 	public unsafe stTRACECOMMANDPRM* data;
 
+	public unsafe WrapTraceCommand()
+	{
+		data = (stTRACECOMMANDPRM*)Module1.New(sizeof(stTRACECOMMANDPRM));
+		ltrs = new WrapLTRS();
+		traceBackBankReadInfo = new WrapTraceBackBankReadInfo();
+	}
+
 	private void xDisposeWrapTraceCommand()
 	{
 		xDestructorWrapTraceCommand();

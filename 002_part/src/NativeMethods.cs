@@ -1,0 +1,160 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// The function-code core that the wrappers call, written in C#. Its records are blocks of
+/// unmanaged memory made by New (zeroed) and freed by delete.
+///
+/// Layout (byte offsets; the first commit's wrappers fix all but those marked "core"):
+/// SPrdPara_Data, 156442202 bytes: header fields 646..5092 (model, region, frequencies, sizes,
+/// copy slots), target-not-exist list (count +7194, records +7198), origin-not-exist list
+/// (count +52152198, records +52152202), function codes (count +2743, records +104297202);
+/// each table holds 5000 records of SPrdSdSy_Data, 10429 bytes apart.
+/// SPrdSdSy_Data, 10429 bytes: +8 code (zero-terminated), +229 name (core, zero-terminated,
+/// 256 bytes), the other fields as WrapFuncCode reads them.
+/// NotFoundFuncCodeList, 600004 bytes: +0 count.
+/// </summary>
+public static unsafe class NativeMethods
+{
+	/// <summary>
+	/// Allocates a zeroed block of the given size.
+	/// </summary>
+	internal static void* New(uint size)
+	{
+		byte* p = (byte*)Marshal.AllocHGlobal((IntPtr)(long)size);
+		ulong* words = (ulong*)p;
+		uint count = size / 8u;
+		for (uint i = 0u; i < count; i++)
+		{
+			words[i] = 0uL;
+		}
+		for (uint i = count * 8u; i < size; i++)
+		{
+			p[i] = 0;
+		}
+		return p;
+	}
+
+	public static void delete(void* p, uint size)
+	{
+		Marshal.FreeHGlobal((IntPtr)p);
+	}
+
+	public static void copySPrdPara_Data(SPrdPara_Data* src, SPrdPara_Data* dst)
+	{
+		Buffer.MemoryCopy(src, dst, 156442202L, 156442202L);
+	}
+
+	public static string removeHexHead(string value)
+	{
+		if (value.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+		{
+			return value.Substring(2);
+		}
+		return value;
+	}
+
+	// Define files, data formats and the kW/HP table: filled with the function code sheets.
+
+	public static sbyte* GetFileName(CDefineFileInfo* p)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static sbyte* GetRomVer(CDefineFileInfo* p)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static void DestructDefineFileInfo(CDefineFileInfo* p)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static void DestructDefineFileFilter(CDefineFileFilter* p)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static void DestructDataFormatFacade(CDataFormatFacade* p)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static double GetCommFormatStep(ushort dataFormat)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static void changeUnit(SPrdPara_Data* data)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int isKwHpTriggerCode(int modelCode, sbyte* code)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static void releaseKwHpTable()
+	{
+		throw new NotImplementedException();
+	}
+
+	// The drive's side: filled with the function codes' drive jobs.
+
+	public static int writeFuncCodesToInverter(int nAmpIndex, int nKisyuIndex, int nWriteMode, SPrdPara_Data* data, int nUserDefine, int ny97Flag)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int compareFuncCodeToInverter(int nKisyuIndex, int nAmpIndex, int nstateSecretDecode, SPrdPara_Data* data, int nCustomizableOnly, byte byK221Upper, byte byK221Lower)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int initSafetyPassword()
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int saveEEPROM()
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int initSafetyFuncCode(int nKisyuIndex, SPrdPara_Data* data)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int setCurrentRatingSwitch(SPrdPara_Data* data, int value)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int setModelFromInverter(int indexAmp, SPrdPara_Data* data)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int getCopyDataInfo(int nAmpIndex, SPrdPara_Data* data)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static int readCopyHeaderInfo(int nAmpIndex, SPrdPara_Data* data)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static void clearErrorCode(SPrdPara_Data* data)
+	{
+		throw new NotImplementedException();
+	}
+
+	public static bool isFileSwitchTarget(SPrdPara_Data* data)
+	{
+		throw new NotImplementedException();
+	}
+}

@@ -1,0 +1,30 @@
+// The native core's records, opaque: the wrappers reach their fields by byte offset
+// (the offsets and sizes are listed in NativeMethods.cs).
+
+public struct SPrdPara_Data
+{
+}
+
+public struct SPrdSdSy_Data
+{
+}
+
+public struct NotFoundFuncCodeList
+{
+}
+
+public struct CDataFormatFacade
+{
+}
+
+public struct CDefineFileFilter
+{
+}
+
+public struct CDefineFileInfo
+{
+}
+
+public struct CElapsedTime
+{
+}
