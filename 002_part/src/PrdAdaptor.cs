@@ -37,3 +37,11 @@ public static unsafe class PrdAdaptor
 		throw new NotImplementedException();
 	}
 }
+
+/// <summary>
+/// Result codes of the drive commands.
+/// </summary>
+public enum GRP_RTN_KIND
+{
+	GRP_RC_NORMAL = 0
+}

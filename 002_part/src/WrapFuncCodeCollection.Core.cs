@@ -14,10 +14,17 @@ public unsafe partial class WrapFuncCodeCollection
 		this._errdata = (NotFoundFuncCodeList*)NativeMethods.New(600004u);
 	}
 
+	/// <summary>
+	/// Selects the target country, 0 Japan or 1 overseas: its code is stored, and each code's
+	/// default is taken from the country's default column.
+	/// </summary>
 	public void IniFileSwitchTargetCountry(string cultureName, int countryIndex)
 	{
-		// Selects the default column of the country: filled with the define files.
-		throw new NotImplementedException();
+		this.setCountryCode((uint)countryIndex);
+		foreach (WrapFuncCode code in this._funcCodes)
+		{
+			code.setDefaltValue(countryIndex == 0 ? code.getDefaltValue_JP() : code.getDefaltValue_EN());
+		}
 	}
 
 	private int initInverter(int nInitIndex, int nKisyuIndex, int nAmpIndex, int process)

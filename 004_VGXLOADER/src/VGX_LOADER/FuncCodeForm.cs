@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.ComponentModel;
 using System.Xml.XPath;
-using VGX_LOADER.Util.IO;
 using System.Collections;
 using VGX_LOADER.Class;
 

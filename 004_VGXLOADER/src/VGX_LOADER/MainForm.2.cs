@@ -842,7 +842,7 @@ namespace VGX_LOADER
             // holds that kind of error information; otherwise all three are disabled.
             if (IsActive_FuncCodeForm())
             {
-                VGX_LOADER.FormSource.FuncCodeForm frm = (VGX_LOADER.FormSource.FuncCodeForm)ActiveMdiChild;
+                VGX_LOADER.FuncCodeForm frm = (VGX_LOADER.FuncCodeForm)ActiveMdiChild;
                 communicationToolStripMenuItem.Enabled = frm.HasCommErrInfo;
                 functionCodeImportToolStripMenuItem.Enabled = frm.HasImportErrInfo;
                 fileInfomationToolStripMenuItem.Enabled = frm.HasExchangeErrInfo;
@@ -861,7 +861,7 @@ namespace VGX_LOADER
         {
             if (IsActive_FuncCodeForm())
             {
-                VGX_LOADER.FormSource.FuncCodeForm frm = (VGX_LOADER.FormSource.FuncCodeForm)ActiveMdiChild;
+                VGX_LOADER.FuncCodeForm frm = (VGX_LOADER.FuncCodeForm)ActiveMdiChild;
                 frm.OutputCommErrListToCsv();
             }
         }
@@ -872,7 +872,7 @@ namespace VGX_LOADER
         {
             if (IsActive_FuncCodeForm())
             {
-                VGX_LOADER.FormSource.FuncCodeForm frm = (VGX_LOADER.FormSource.FuncCodeForm)ActiveMdiChild;
+                VGX_LOADER.FuncCodeForm frm = (VGX_LOADER.FuncCodeForm)ActiveMdiChild;
                 frm.OutputImportErrListToCsv();
             }
         }
@@ -883,7 +883,7 @@ namespace VGX_LOADER
         {
             if (IsActive_FuncCodeForm())
             {
-                VGX_LOADER.FormSource.FuncCodeForm frm = (VGX_LOADER.FormSource.FuncCodeForm)ActiveMdiChild;
+                VGX_LOADER.FuncCodeForm frm = (VGX_LOADER.FuncCodeForm)ActiveMdiChild;
                 frm.OutputExchangeErrListToCsv();
             }
         }

@@ -10,7 +10,6 @@ using System.Linq;
 using System.Windows.Forms;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_LOADER.FormSource.ConnectionForm;
-using VGX_LOADER.FormSource.MainMenuForm.EasyMenuForm;
 using VGX_Dialog;
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -285,7 +284,7 @@ namespace VGX_LOADER
 			// pushed to the API. The warning shows only when checking is turned from on to off.
 			bool bBefore = this.getCheck();
 			bool bAfter = this.ConnectedCheck_ToolStripButton.Checked;
-			this.API.Loader_Com_ConectCheckSet(bAfter);
+			API.Loader_Com_ConectCheckSet(bAfter);
 			if (bBefore && !bAfter)
 			{
 				Common.dispWarning(Properties.Resources.WarnMsg_SelectNotConnectCheck);

@@ -187,7 +187,7 @@ namespace VGX_LOADER
                 return retVal;
             }
 
-            byte[] FCValue;
+            WrapFuncCodeCollection FCValue;
 
 
             FCValue = ((FuncCodeForm)this.ActiveMdiChild).getFuncCodeCollection();

@@ -3,16 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using VGX_CommonLibrary;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_RTM_Dialog;
 using VGX_Dialog;
 using VGX_LOADER.Properties;
 using VGX_LOADER.FormSource;
 using VGX_LOADER.FormSource.ConnectionForm;
-using VGX_LOADER.FormSource.EasyMenuForm.SettingFile;
 using VGX_LOADER.FormSource.DriveMonitor;
-using VGX_LOADER.FormSource.DriveMonitor.SettingFile;
 using VGX_LOADER.FormSource.RealTimeTrace.Dialog;
 
 

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using LoaderDoc;
+
+namespace VGX_LOADER
+{
+    public static class CustomizableLogicDef
+    {
+        public enum Languages
+        {
+            ja_jp,
+            en
+        }
+    }
+
+    /// <summary>
+    /// CustomizableLogic.ini next to the program: [STARTUP] StartUp=1 opens the logic editor at
+    /// start instead of the files named on the command line.
+    /// </summary>
+    public static class CustomizableLogicIni
+    {
+        public class StartupInfo
+        {
+            public bool IsStartUp { get; set; }
+
+            public CustomizableLogicInverterInfo Inverter => throw new NotImplementedException();
+        }
+
+        private const string INI_FILE = "CustomizableLogic.ini";
+
+        private const string SECTION_STARTUP = "STARTUP";
+
+        /// <summary>
+        /// The language of the editor's texts (function block names).
+        /// </summary>
+        public static CustomizableLogicDef.Languages Language { get; set; }
+
+        public static StartupInfo STARTUP { get; private set; } = new StartupInfo();
+
+        public static void Read()
+        {
+            CIniReadCustom ini = new CIniReadCustom(Path.Combine(Application.StartupPath, INI_FILE));
+            STARTUP = new StartupInfo { IsStartUp = ini.GetIniInt(SECTION_STARTUP, "StartUp", 0) == 1 };
+        }
+    }
+
+    /// <summary>
+    /// A master function block: number, name, inputs, which parameters it uses and which of them
+    /// are function-code parameters.
+    /// </summary>
+    public class CustomizableLogicMasterFb
+    {
+        public int No { get; set; }
+
+        public string Name { get; set; }
+
+        public int Inputs { get; set; }
+
+        public bool UseParameter1 { get; set; }
+
+        public bool UseParameter2 { get; set; }
+
+        public bool Parameter1IsFunCode { get; set; }
+
+        public bool Parameter2IsFunCode { get; set; }
+    }
+
+    /// <summary>
+    /// The customizable logic's shared data: master function blocks, fixed images, settings and
+    /// the function-code data of open projects.
+    /// </summary>
+    public static class CustomizableLogicGlobal
+    {
+        private const string DATA_FOLDER = "CustomizableLogic";
+
+        public static List<CustomizableLogicMasterFb> MasterFbList { get; } = new List<CustomizableLogicMasterFb>();
+
+        public static Dictionary<string, Image> FixedImages { get; } = new Dictionary<string, Image>();
+
+        /// <summary>
+        /// The function-code data of the open projects, by define file.
+        /// </summary>
+        private static readonly Dictionary<string, WrapFuncCodeCollection> funcCodeCollections = new Dictionary<string, WrapFuncCodeCollection>();
+
+        private static string DataPath(string name)
+        {
+            return Path.Combine(Common.getTmpDirPath(), DATA_FOLDER, name);
+        }
+
+        /// <summary>
+        /// Loads the symbol images of the model data (Images/*.png, by file name).
+        /// </summary>
+        public static void LoadFixedImage()
+        {
+            FixedImages.Clear();
+            string folder = DataPath("Images");
+            if (!Directory.Exists(folder))
+            {
+                return;
+            }
+            foreach (string file in Directory.GetFiles(folder, "*.png"))
+            {
+                using (Image image = Image.FromFile(file))
+                {
+                    FixedImages[Path.GetFileNameWithoutExtension(file)] = new Bitmap(image);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Loads MasterFb.csv: No,Name_ja,Name_en,Inputs,UseParameter1,UseParameter2,
+        /// Parameter1IsFunCode,Parameter2IsFunCode (a header line, then one block a line).
+        /// </summary>
+        public static void LoadMasterFb()
+        {
+            MasterFbList.Clear();
+            string path = DataPath("MasterFb.csv");
+            if (!File.Exists(path))
+            {
+                return;
+            }
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] cells = lines[i].Split(',');
+                if (cells.Length < 8)
+                {
+                    continue;
+                }
+                MasterFbList.Add(new CustomizableLogicMasterFb
+                {
+                    No = int.Parse(cells[0]),
+                    Name = CustomizableLogicIni.Language == CustomizableLogicDef.Languages.ja_jp ? cells[1] : cells[2],
+                    Inputs = int.Parse(cells[3]),
+                    UseParameter1 = cells[4] == "1",
+                    UseParameter2 = cells[5] == "1",
+                    Parameter1IsFunCode = cells[6] == "1",
+                    Parameter2IsFunCode = cells[7] == "1"
+                });
+            }
+        }
+
+        /// <summary>
+        /// Reads the editor's user settings; true when the master blocks they work on are loaded.
+        /// </summary>
+        public static bool LoadSetting()
+        {
+            CstmLogicSetting.Default.Reload();
+            return MasterFbList.Count > 0;
+        }
+
+        /// <summary>
+        /// Releases the function-code data of every project.
+        /// </summary>
+        public static void DisposeFuncCodeCollection()
+        {
+            foreach (WrapFuncCodeCollection collection in funcCodeCollections.Values)
+            {
+                collection.Dispose();
+            }
+            funcCodeCollections.Clear();
+        }
+
+        public static void CloseFuncCodeCollection(object target)
+        {
+            // Releases the data no open project uses: filled with the logic editor.
+            throw new NotImplementedException();
+        }
+    }
+
+    /// <summary>
+    /// Checks and file dialogs shared by the logic's windows (filled with the logic's drive jobs).
+    /// </summary>
+    public static class CustomizableLogicFunc
+    {
+        public static bool IsAnyFormsInverterAccessOK() => throw new NotImplementedException();
+
+        public static bool IsCustomizableLogicInverterAccessOK() => throw new NotImplementedException();
+
+        public static DialogResult OpenUserFunctionFileDialog(FileDialog dlg) => throw new NotImplementedException();
+
+        public static DialogResult OpenUserFunctionFile_InOut_Dialog(SaveFileDialog dlg) => throw new NotImplementedException();
+
+        public static DialogResult OpenUserFunctionFile_Logic_Dialog(SaveFileDialog dlg) => throw new NotImplementedException();
+    }
+
+    /// <summary>
+    /// The logic's file error messages (filled with the logic's drive jobs).
+    /// </summary>
+    public static class CustomizableLogicMsgBox
+    {
+        public static void ShowFileReadFailed(string path) => throw new NotImplementedException();
+
+        public static void ShowFileWriteFailed(string path) => throw new NotImplementedException();
+    }
+}
