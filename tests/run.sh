@@ -3,9 +3,10 @@
 # Tests that make controls need an X display (DISPLAY). Ends with the line "N passed, N failed".
 cd "$(dirname "$0")/.." || exit 1
 dotnet build VGXLOADER.sln -nologo -v q || exit 1
+# The runner sits beside the tests so that the program finds its shipped data next to it.
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-out=$(MONO_IOMAP=all mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/bin/Debug/net48/VGXLOADER.Tests.dll 2>&1)
+cp "$packages"/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
+out=$(MONO_IOMAP=all mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/VGXLOADER.Tests.dll 2>&1)
 rc=$?
 echo "$out"
 totals=$(echo "$out" | sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' | tail -n 1)

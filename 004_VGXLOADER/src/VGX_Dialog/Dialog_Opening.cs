@@ -23,7 +23,7 @@ namespace VGX_Dialog
             Label label_Title = new Label();
             label_Title.Text = Application.ProductName + Environment.NewLine + "Version " + Application.ProductVersion;
             label_Title.TextAlign = ContentAlignment.MiddleCenter;
-            label_Title.Font = new Font(Font.FontFamily, 14F, FontStyle.Bold);
+            label_Title.Font = new Font(Font.FontFamily, 12F, FontStyle.Bold);
             label_Title.Dock = DockStyle.Fill;
             button_Close.Text = "OK";
             button_Close.Enabled = false;
