@@ -19,8 +19,7 @@ namespace VGX_LOADER.Class
     }
 
     /// <summary>
-    /// What a keypad answers to the keypad query: its type and ROM version (filled with the
-    /// drive communication).
+    /// What a keypad answers to the keypad query: its type and ROM version.
     /// </summary>
     public class KeypadInfo
     {
@@ -28,9 +27,13 @@ namespace VGX_LOADER.Class
 
         public int Rom { get; private set; }
 
+        /// <summary>
+        /// Takes the answer from its byte count on: count, type, ROM version (high byte first).
+        /// </summary>
         public void SetCommData(byte[] data, int offset)
         {
-            throw new NotImplementedException();
+            Type = data[offset + 1];
+            Rom = (data[offset + 2] << 8) | data[offset + 3];
         }
     }
 
@@ -45,13 +48,23 @@ namespace VGX_LOADER.Class
     }
 
     /// <summary>
-    /// Looks up a connected drive's model by station (filled with the drive communication).
+    /// Looks up a connected drive's model by station.
     /// </summary>
     public class ConnectInfo
     {
+        /// <summary>
+        /// The drive's model and generation; SettingInfo.INVALID_INV_TYPE when it does not answer.
+        /// </summary>
         public CONNECTINF getConnectInfo(int nID)
         {
-            throw new NotImplementedException();
+            byte model;
+            byte generation;
+            if (CommLine.Identify(nID, out model, out generation) != CommLine.Result.Ok)
+            {
+                model = SettingInfo.INVALID_INV_TYPE;
+                generation = SettingInfo.INVALID_INV_TYPE;
+            }
+            return new CONNECTINF { byKisyuCode = model, byGenerationCode = generation };
         }
     }
 }

@@ -86,10 +86,12 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             return API.ConnectTable;
         }
 
+        /// <summary>
+        /// Readies the line for a drive access: it takes the current target drives.
+        /// </summary>
         public void ReadyState()
         {
-            // Readies the line for a drive read: filled with the drive communication.
-            throw new NotImplementedException();
+            API.Loader_Com_StateReady();
         }
     }
 }

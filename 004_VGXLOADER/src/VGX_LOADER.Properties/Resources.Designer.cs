@@ -315,6 +315,11 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("WarnMsg_SelectNotConnectCheck", Culture); }
         }
 
+        internal static string WarnMsg_StationNumberRange
+        {
+            get { return ResourceManager.GetString("WarnMsg_StationNumberRange", Culture); }
+        }
+
         internal static string WarnMsg_SystemFileFailure
         {
             get { return ResourceManager.GetString("WarnMsg_SystemFileFailure", Culture); }

@@ -44,6 +44,11 @@ namespace VGX_LOADER
         private static ConnectViewDataTable connectTable = new ConnectViewDataTable { dataLines = new ConnectViewDataLine[0] };
 
         /// <summary>
+        /// Set while the stored connection table could not be read.
+        /// </summary>
+        private static bool connectTableBroken;
+
+        /// <summary>
         /// The connection table that the layer works on.
         /// </summary>
         internal static ConnectViewDataTable ConnectTable
@@ -60,12 +65,15 @@ namespace VGX_LOADER
             using (ConnectDoc doc = new ConnectDoc())
             {
                 doc.getConnectInfo();
-                if (doc.Table == null)
+                connectTableBroken = doc.Table == null;
+                if (connectTableBroken)
                 {
                     connectTable = new ConnectViewDataTable { dataLines = new ConnectViewDataLine[0] };
+                    Loader_Com_StateReady();
                     return -1;
                 }
                 connectTable = doc.Table;
+                Loader_Com_StateReady();
                 return 0;
             }
         }
@@ -129,36 +137,86 @@ namespace VGX_LOADER
             return regions.ToArray();
         }
 
-        // The drive's side of the layer: filled with the drive communication.
-
+        /// <summary>
+        /// The connection check of one station: 0 with its status byte (0x1 alarm, 0x2 driving,
+        /// 0x4 processing) when it answers, else the layer's error; the rows of the station in the
+        /// connection table take the state it shows.
+        /// </summary>
         public static unsafe int Loader_Func_Amp_Connect_Check(int nID, byte* status)
         {
-            throw new NotImplementedException();
+            byte value;
+            CommLine.Result result = CommLine.CheckStation(nID, out value);
+            State state = result == CommLine.Result.Ok ? State.ONLINE : result == CommLine.Result.TimeOut ? State.OFFLINE : State.ERROR;
+            foreach (ConnectViewDataLine line in connectTable.dataLines)
+            {
+                if (line.nID == nID)
+                {
+                    line.nState = state;
+                }
+            }
+            *status = value;
+            return (int)result;
         }
 
+        private static ConnectViewDataLine[] CheckedLines()
+        {
+            return Array.FindAll(connectTable.dataLines, line => line.bCheck);
+        }
+
+        /// <summary>
+        /// The target drives, the checked rows of the connection table; throws when the stored
+        /// table could not be read.
+        /// </summary>
         public static string[] GetConnectionInverterList()
         {
-            throw new NotImplementedException();
+            if (connectTableBroken)
+            {
+                throw new InvalidOperationException(Properties.Resources.WarnMsg_SystemFileFailure);
+            }
+            return Array.ConvertAll(CheckedLines(), line => string.Format(Properties.Resources.Str_StatusHeader, line.nNo) + "(ID " + line.nID + ")");
         }
 
+        /// <summary>
+        /// The place of the current target drive among the target drives.
+        /// </summary>
         public static void Loader_Func_ConnectionNo_Get(out int connectNo)
         {
-            throw new NotImplementedException();
+            connectNo = CommLine.CurrentIndex;
         }
 
         public static void ChangeTargetInverter(int index)
         {
-            throw new NotImplementedException();
+            CommLine.CurrentIndex = index;
         }
 
+        /// <summary>
+        /// Hands the checked stations of the connection table to the line.
+        /// </summary>
         public static void Loader_Com_StateReady()
         {
-            throw new NotImplementedException();
+            CommLine.SetTargets(Array.ConvertAll(CheckedLines(), line => line.nID));
         }
 
+        /// <summary>
+        /// Each row of the connection table with its check mark and the model code of its drive
+        /// (SettingInfo.INVALID_INV_TYPE when it does not answer).
+        /// </summary>
         public static int Loader_Com_ConectSetGet(ref stConnectedSetData_View info)
         {
-            throw new NotImplementedException();
+            if (connectTableBroken)
+            {
+                return -1;
+            }
+            ConnectViewDataLine[] lines = connectTable.dataLines;
+            info.stData = new stConnectedSetData_Item[lines.Length];
+            for (int i = 0; i < lines.Length; i++)
+            {
+                byte model;
+                byte generation;
+                info.stData[i].bCheck = lines[i].bCheck ? 1 : 0;
+                info.stData[i].byKisyuCode = CommLine.Identify(lines[i].nID, out model, out generation) == CommLine.Result.Ok ? model : SettingInfo.INVALID_INV_TYPE;
+            }
+            return 0;
         }
 
         // Model lookups: filled with the function code sheets.

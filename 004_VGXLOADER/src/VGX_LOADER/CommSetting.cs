@@ -3,7 +3,8 @@ using System.Configuration;
 namespace VGX_LOADER
 {
     /// <summary>
-    /// The communication layer's user settings: line type, USB target, connection check and the
+    /// The communication layer's user settings: line type (0 RS-485, 1 USB), USB target (0 drive,
+    /// 1 keypad, 2 touch panel, 3 RTU keypad, 4 RTU touch panel), connection check and the
     /// connection table ("station,check;station,check;..." in row order).
     /// </summary>
     public sealed class CommSetting : VGX_LOADER.LoaderSettingsBase
@@ -46,7 +47,7 @@ namespace VGX_LOADER
             set { this["ConnectCheckInterval"] = value; }
         }
 
-        [UserScopedSetting, DefaultSettingValue("")]
+        [UserScopedSetting, DefaultSettingValue("1,1")]
         public string ConnectTable
         {
             get { return (string)this["ConnectTable"]; }

@@ -25,9 +25,11 @@ namespace VGX_LOADER
     public class CommunicationAPI
     {
         /// <summary>
-        /// USB connection type and its RTU touch panel target.
+        /// The USB connection type and its RTU keypad and RTU touch panel targets (CommSetting).
         /// </summary>
         private const int CONNECT_TYPE_USB = 1;
+
+        private const int USB_TARGET_RTU_KEYPAD = 3;
 
         private const int USB_TARGET_RTU_TP = 4;
 
@@ -51,10 +53,12 @@ namespace VGX_LOADER
             return CommSetting.Default.ConnectType == CONNECT_TYPE_USB && CommSetting.Default.USBConTarget == USB_TARGET_RTU_TP;
         }
 
+        /// <summary>
+        /// True when the line is USB to an RTU keypad, through which one drive answers.
+        /// </summary>
         public static bool IsViaRtuKeypad()
         {
-            // Whether the drive answers through an RTU keypad: filled with the drive communication.
-            throw new NotImplementedException();
+            return CommSetting.Default.ConnectType == CONNECT_TYPE_USB && CommSetting.Default.USBConTarget == USB_TARGET_RTU_KEYPAD;
         }
     }
 

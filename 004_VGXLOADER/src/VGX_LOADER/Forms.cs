@@ -23,14 +23,6 @@ namespace VGX_LOADER
     }
 
     /// <summary>
-    /// Settings > Communication (filled with the drive communication).
-    /// </summary>
-    public class CommunicationForm : Form
-    {
-        public CommunicationForm(bool isBlankTopFormOnly) => throw new NotImplementedException();
-    }
-
-    /// <summary>
     /// Lists the function codes that could not be written or read (filled with the drive's
     /// function-code jobs).
     /// </summary>

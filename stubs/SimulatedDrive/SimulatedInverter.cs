@@ -1,0 +1,261 @@
+// Stand-in for a drive (inverter) on the line: a simulated inverter, in process. Its settings
+// file SimulatedDrives.ini, beside the program, says which stations answer and how each starts.
+// It keeps its state (function-code values, run state, output frequency ramping toward the set
+// frequency, alarm and alarm history) and answers from that state.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+
+namespace SimulatedDrive
+{
+    public class SimulatedInverter
+    {
+        public const string SettingsFile = "SimulatedDrives.ini";
+
+        /// <summary>
+        /// Output frequency change per second while ramping, in Hz.
+        /// </summary>
+        private const double RampHzPerSecond = 10.0;
+
+        private const double RatedCurrent = 20.0;
+
+        private const double RatedVoltage = 400.0;
+
+        private const double BaseFrequency = 60.0;
+
+        /// <summary>
+        /// Bits of the operation status word M14.
+        /// </summary>
+        public const ushort StatusForward = 0x0001;
+        public const ushort StatusReverse = 0x0002;
+        public const ushort StatusTrouble = 0x0800;
+
+        private static Dictionary<int, SimulatedInverter> stations;
+
+        private static readonly object stationsLock = new object();
+
+        private readonly object stateLock = new object();
+
+        private readonly Dictionary<string, ushort> codes = new Dictionary<string, ushort>(StringComparer.OrdinalIgnoreCase);
+
+        private readonly List<ushort> alarmHistory = new List<ushort>();
+
+        private readonly Stopwatch clock = Stopwatch.StartNew();
+
+        private double outputFrequency;
+
+        private double lastUpdate;
+
+        private int direction;
+
+        private double setFrequency;
+
+        private ushort alarm;
+
+        public int Station { get; private set; }
+
+        public string Model { get; private set; }
+
+        public byte ModelCode { get; private set; }
+
+        public byte GenerationCode { get; private set; }
+
+        public int Rom { get; private set; }
+
+        public byte KeypadType { get; private set; }
+
+        public int KeypadRom { get; private set; }
+
+        /// <summary>
+        /// The station answers every request with a communication error.
+        /// </summary>
+        public bool CommError { get; private set; }
+
+        /// <summary>
+        /// The stand-in drive of a station, or null when the settings list no drive there.
+        /// </summary>
+        public static SimulatedInverter Find(int station)
+        {
+            lock (stationsLock)
+            {
+                if (stations == null)
+                {
+                    stations = Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SettingsFile));
+                }
+                SimulatedInverter drive;
+                return stations.TryGetValue(station, out drive) ? drive : null;
+            }
+        }
+
+        /// <summary>
+        /// Reads the settings file: [Drives] Stations=1,2; [StationN] Model, ModelCode,
+        /// GenerationCode, Rom, Running (1 forward, -1 reverse, 0 stopped), Frequency (Hz), Alarm,
+        /// CommError, KeypadType, KeypadRom; [Codes] code=raw value held by every drive at start.
+        /// </summary>
+        private static Dictionary<int, SimulatedInverter> Load(string path)
+        {
+            Dictionary<string, Dictionary<string, string>> ini = ReadIni(path);
+            Dictionary<int, SimulatedInverter> found = new Dictionary<int, SimulatedInverter>();
+            Dictionary<string, string> codes = Section(ini, "Codes");
+            foreach (string item in Value(Section(ini, "Drives"), "Stations", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int station = int.Parse(item.Trim(), CultureInfo.InvariantCulture);
+                Dictionary<string, string> s = Section(ini, "Station" + station);
+                SimulatedInverter drive = new SimulatedInverter
+                {
+                    Station = station,
+                    Model = Value(s, "Model", ""),
+                    ModelCode = byte.Parse(Value(s, "ModelCode", "0"), CultureInfo.InvariantCulture),
+                    GenerationCode = byte.Parse(Value(s, "GenerationCode", "0"), CultureInfo.InvariantCulture),
+                    Rom = int.Parse(Value(s, "Rom", "0"), CultureInfo.InvariantCulture),
+                    KeypadType = byte.Parse(Value(s, "KeypadType", "1"), CultureInfo.InvariantCulture),
+                    KeypadRom = int.Parse(Value(s, "KeypadRom", "0"), CultureInfo.InvariantCulture),
+                    CommError = Value(s, "CommError", "0") == "1",
+                    direction = int.Parse(Value(s, "Running", "0"), CultureInfo.InvariantCulture),
+                    setFrequency = double.Parse(Value(s, "Frequency", "0"), CultureInfo.InvariantCulture),
+                };
+                foreach (KeyValuePair<string, string> code in codes)
+                {
+                    drive.codes[code.Key] = ushort.Parse(code.Value, CultureInfo.InvariantCulture);
+                }
+                drive.Trip(ushort.Parse(Value(s, "Alarm", "0"), CultureInfo.InvariantCulture));
+                found[station] = drive;
+            }
+            return found;
+        }
+
+        private static Dictionary<string, Dictionary<string, string>> ReadIni(string path)
+        {
+            Dictionary<string, Dictionary<string, string>> ini = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, string> section = null;
+            foreach (string raw in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+            {
+                string line = raw.Trim();
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    section = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                    ini[line.Substring(1, line.Length - 2)] = section;
+                }
+                else if (section != null && line.IndexOf('=') > 0 && !line.StartsWith(";"))
+                {
+                    section[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+                }
+            }
+            return ini;
+        }
+
+        private static Dictionary<string, string> Section(Dictionary<string, Dictionary<string, string>> ini, string name)
+        {
+            Dictionary<string, string> section;
+            return ini.TryGetValue(name, out section) ? section : new Dictionary<string, string>();
+        }
+
+        private static string Value(Dictionary<string, string> section, string key, string otherwise)
+        {
+            string value;
+            return section.TryGetValue(key, out value) ? value : otherwise;
+        }
+
+        /// <summary>
+        /// A new alarm trips the drive: it stops at once and the alarm enters the history.
+        /// </summary>
+        private void Trip(ushort code)
+        {
+            if (code == 0)
+            {
+                return;
+            }
+            alarm = code;
+            alarmHistory.Insert(0, code);
+            direction = 0;
+            outputFrequency = 0.0;
+        }
+
+        /// <summary>
+        /// Moves the output frequency toward its target for the time passed since the last look.
+        /// </summary>
+        private void Update()
+        {
+            double now = clock.Elapsed.TotalSeconds;
+            double step = (now - lastUpdate) * RampHzPerSecond;
+            lastUpdate = now;
+            double target = direction == 0 ? 0.0 : setFrequency;
+            outputFrequency = outputFrequency < target ? Math.Min(target, outputFrequency + step) : Math.Max(target, outputFrequency - step);
+        }
+
+        public ushort Alarm
+        {
+            get { lock (stateLock) { return alarm; } }
+        }
+
+        public bool IsRunning
+        {
+            get
+            {
+                lock (stateLock)
+                {
+                    Update();
+                    return direction != 0 || outputFrequency > 0.0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The operation status word (M14): forward, reverse, trouble.
+        /// </summary>
+        private ushort StatusWord()
+        {
+            ushort status = 0;
+            if (outputFrequency > 0.0 || direction != 0)
+            {
+                status |= direction < 0 ? StatusReverse : StatusForward;
+            }
+            if (alarm != 0)
+            {
+                status |= StatusTrouble;
+            }
+            return status;
+        }
+
+        /// <summary>
+        /// Reads a function code's raw 16-bit value; monitor codes are computed from the state.
+        /// False when the drive has no such code.
+        /// </summary>
+        public bool TryRead(string code, out ushort raw)
+        {
+            lock (stateLock)
+            {
+                Update();
+                double load = setFrequency > 0.0 ? outputFrequency / setFrequency : 0.0;
+                switch (code.ToUpperInvariant())
+                {
+                    case "M07":
+                        raw = (ushort)Math.Round(load * 50.0);
+                        return true;
+                    case "M09":
+                        raw = (ushort)Math.Round(outputFrequency * 100.0);
+                        return true;
+                    case "M11":
+                        raw = (ushort)Math.Round((outputFrequency > 0.0 ? 0.3 + 0.7 * load : 0.0) * RatedCurrent * 100.0);
+                        return true;
+                    case "M12":
+                        raw = (ushort)Math.Round(Math.Min(1.0, outputFrequency / BaseFrequency) * RatedVoltage * 10.0);
+                        return true;
+                    case "M14":
+                        raw = StatusWord();
+                        return true;
+                    case "M16":
+                    case "M17":
+                    case "M18":
+                    case "M19":
+                        int age = code[2] - '6';
+                        raw = age < alarmHistory.Count ? alarmHistory[age] : (ushort)0;
+                        return true;
+                }
+                return codes.TryGetValue(code, out raw);
+            }
+        }
+    }
+}
