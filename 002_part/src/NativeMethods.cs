@@ -10,11 +10,16 @@ using System.Runtime.InteropServices;
 /// copy slots), target-not-exist list (count +7194, records +7198), origin-not-exist list
 /// (count +52152198, records +52152202), function codes (count +2743, records +104297202);
 /// each table holds 5000 records of SPrdSdSy_Data, 10429 bytes apart.
-/// SPrdSdSy_Data, 10429 bytes: +8 code (zero-terminated), +229 name (core, zero-terminated,
-/// 256 bytes), the other fields as WrapFuncCode reads them.
+/// SPrdSdSy_Data, 10429 bytes: +8 code (zero-terminated), the core's own fields +229 English
+/// name (128 bytes), +357 Japanese name (128), +485 unit (32), +517 group (16), +533 kW/HP kind
+/// (1 the switch code, 2 a value in kW or HP), all UTF-8 and zero-terminated; the other fields
+/// as WrapFuncCode reads them.
 /// NotFoundFuncCodeList, 600004 bytes: +0 count.
+/// CDataFormatFacade, 12 bytes: +0 pointer to the data format table, +8 its entry count.
+/// CDefineFileInfo, 12 bytes: +0 pointer to "file name\0ROM version\0", +8 offset of the version.
+/// CDefineFileFilter, 12 bytes: +0 model enum.
 /// </summary>
-public static unsafe class NativeMethods
+public static unsafe partial class NativeMethods
 {
 	/// <summary>
 	/// Allocates a zeroed block of the given size.
@@ -52,53 +57,6 @@ public static unsafe class NativeMethods
 			return value.Substring(2);
 		}
 		return value;
-	}
-
-	// Define files, data formats and the kW/HP table: filled with the function code sheets.
-
-	public static sbyte* GetFileName(CDefineFileInfo* p)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static sbyte* GetRomVer(CDefineFileInfo* p)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static void DestructDefineFileInfo(CDefineFileInfo* p)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static void DestructDefineFileFilter(CDefineFileFilter* p)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static void DestructDataFormatFacade(CDataFormatFacade* p)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static double GetCommFormatStep(ushort dataFormat)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static void changeUnit(SPrdPara_Data* data)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static int isKwHpTriggerCode(int modelCode, sbyte* code)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static void releaseKwHpTable()
-	{
-		throw new NotImplementedException();
 	}
 
 	// The drive's side: filled with the function codes' drive jobs.

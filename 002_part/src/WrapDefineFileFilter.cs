@@ -21,15 +21,37 @@ public unsafe class WrapDefineFileFilter : IDisposable
     {
     }
 
+    /// <summary>
+    /// A filter for the define files of one model.
+    /// </summary>
     public WrapDefineFileFilter(int nKisyuEnum)
     {
-        // Finds the model's define-file folder: filled with the define files.
-        throw new NotImplementedException();
+        this.m_pInstance = (CDefineFileFilter*)NativeMethods.New(12u);
+        NativeMethods.ConstructDefineFileFilter(this.m_pInstance, nKisyuEnum);
+        this.m_strSearchDirectory = NativeMethods.DefineFileFolder(this.m_pInstance);
     }
 
+    /// <summary>
+    /// The model's define files with their ROM versions, by file name; none when the folder is
+    /// missing, and files that are not define files are left out.
+    /// </summary>
     public WrapDefineFileInfo[] SearchDefineFiles()
     {
-        throw new NotImplementedException();
+        System.Collections.Generic.List<WrapDefineFileInfo> found = new System.Collections.Generic.List<WrapDefineFileInfo>();
+        if (System.IO.Directory.Exists(this.m_strSearchDirectory))
+        {
+            string[] files = System.IO.Directory.GetFiles(this.m_strSearchDirectory, "*.def");
+            Array.Sort(files, StringComparer.OrdinalIgnoreCase);
+            foreach (string file in files)
+            {
+                NativeMethods.DefineFile define = NativeMethods.ReadDefineFile(file);
+                if (define != null && define.Keys.ContainsKey("RomVer"))
+                {
+                    found.Add(new WrapDefineFileInfo(System.IO.Path.GetFileName(file), define.Keys["RomVer"]));
+                }
+            }
+        }
+        return found.ToArray();
     }
 
     ~WrapDefineFileFilter()

@@ -55,6 +55,12 @@ public unsafe class WrapDefineFileInfo : IDisposable
     {
     }
 
+    internal WrapDefineFileInfo(string fileName, string romVer)
+    {
+        this.m_pInstance = (CDefineFileInfo*)NativeMethods.New(12u);
+        NativeMethods.ConstructDefineFileInfo(this.m_pInstance, fileName, romVer);
+    }
+
     ~WrapDefineFileInfo()
     {
         this.Dispose();

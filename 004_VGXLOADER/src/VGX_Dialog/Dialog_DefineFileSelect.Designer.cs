@@ -74,6 +74,7 @@ namespace VGX_Dialog
             this.dataGridView_DefineFile.RowHeadersVisible = false;
             this.dataGridView_DefineFile.RowTemplate.Height = 21;
             this.dataGridView_DefineFile.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridView_DefineFile.SelectionChanged += new System.EventHandler(this.control_UpdateUiMask);
             // 
             // Column_RomVersion
             // 

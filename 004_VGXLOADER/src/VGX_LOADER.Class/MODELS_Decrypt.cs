@@ -34,6 +34,7 @@ namespace VGX_LOADER.Class
                     return false;
                 }
                 CopyTree(source, Common.getTmpDirPath());
+                NativeMethods.DefineFolder = XloaderIni.Shared.DefineFolder;
                 Completed = true;
                 return true;
             }

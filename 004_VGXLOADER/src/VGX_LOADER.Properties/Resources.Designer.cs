@@ -135,9 +135,39 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("RealTimeTrace_InvError", Culture); }
         }
 
+        internal static string Str_AllCodes
+        {
+            get { return ResourceManager.GetString("Str_AllCodes", Culture); }
+        }
+
+        internal static string Str_CodeGroup
+        {
+            get { return ResourceManager.GetString("Str_CodeGroup", Culture); }
+        }
+
+        internal static string Str_ErrNotInModel
+        {
+            get { return ResourceManager.GetString("Str_ErrNotInModel", Culture); }
+        }
+
+        internal static string Str_ErrOutOfRange
+        {
+            get { return ResourceManager.GetString("Str_ErrOutOfRange", Culture); }
+        }
+
+        internal static string Str_FuncCodeInfo
+        {
+            get { return ResourceManager.GetString("Str_FuncCodeInfo", Culture); }
+        }
+
         internal static string Str_HistoricalTrace
         {
             get { return ResourceManager.GetString("Str_HistoricalTrace", Culture); }
+        }
+
+        internal static string Str_No
+        {
+            get { return ResourceManager.GetString("Str_No", Culture); }
         }
 
         internal static string Str_RealTimeTrace
@@ -183,6 +213,11 @@ namespace VGX_LOADER.Properties
         internal static string Str_Version
         {
             get { return ResourceManager.GetString("Str_Version", Culture); }
+        }
+
+        internal static string Str_Yes
+        {
+            get { return ResourceManager.GetString("Str_Yes", Culture); }
         }
 
         internal static string WarnMsg_AlarmFound
@@ -263,6 +298,11 @@ namespace VGX_LOADER.Properties
         internal static string WarnMsg_IllegalFile
         {
             get { return ResourceManager.GetString("WarnMsg_IllegalFile", Culture); }
+        }
+
+        internal static string WarnMsg_ImportModelMismatch
+        {
+            get { return ResourceManager.GetString("WarnMsg_ImportModelMismatch", Culture); }
         }
 
         internal static string WarnMsg_InvalidKeypadVersion
@@ -348,6 +388,11 @@ namespace VGX_LOADER.Properties
         internal static string WarnMsg_UncorrespondenceExtention
         {
             get { return ResourceManager.GetString("WarnMsg_UncorrespondenceExtention", Culture); }
+        }
+
+        internal static string WarnMsg_ValueOutOfRange
+        {
+            get { return ResourceManager.GetString("WarnMsg_ValueOutOfRange", Culture); }
         }
 
         internal static string WarnMsg_WriteFieldNull

@@ -219,51 +219,95 @@ namespace VGX_LOADER
             return 0;
         }
 
-        // Model lookups: filled with the function code sheets.
+        // Model lookups, from XLoader.ini and the models' kisyu INIs.
 
         public static string[] GetModelList()
         {
-            throw new NotImplementedException();
+            return XloaderIni.Shared.KisyuList.ConvertAll(kisyu => kisyu.Name).ToArray();
         }
 
+        /// <summary>
+        /// The model code of a model index, which Common.GetKisyuIniPath takes.
+        /// </summary>
         public static int ToKisyuApply(int nKisyu)
         {
-            throw new NotImplementedException();
+            return XloaderIni.Shared.KisyuList[nKisyu].Code;
         }
 
+        /// <summary>
+        /// The model index of a model code; -1 when no model has it.
+        /// </summary>
         public static int ToModelIndex(int enumIndex)
         {
-            throw new NotImplementedException();
+            return XloaderIni.Shared.KisyuList.FindIndex(kisyu => kisyu.Code == enumIndex);
         }
 
+        private static int Found(int index, string what)
+        {
+            if (index < 0)
+            {
+                throw new ArgumentException(what);
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// The region index of a region code among the model's regions; throws when the model is
+        /// not sold there.
+        /// </summary>
         public static int ToRegionIndex(ushort regionCode, int nKisyu)
         {
-            throw new NotImplementedException();
+            XloaderIni models = XloaderIni.Shared;
+            int index = models.RegionList.FindIndex(region => region.RegionCode == regionCode);
+            List<bool> enabled = models.KisyuList[nKisyu].RegionEnableList;
+            return Found(index >= 0 && index < enabled.Count && enabled[index] ? index : -1, "region " + regionCode);
         }
 
         public static int ToVoltageIndex(ushort voltageCode, int nRegion, int nKisyu)
         {
-            throw new NotImplementedException();
+            return Found(XloaderIni.Shared.Voltages(nKisyu).FindIndex(voltage => voltage.Code == voltageCode), "voltage " + voltageCode);
         }
 
         public static int ToCapacityIndex(ushort capaCode, int nRegion, int nKisyu, int nVolt)
         {
-            throw new NotImplementedException();
+            return Found(XloaderIni.Shared.Capacities(nKisyu, nVolt).FindIndex(capacity => capacity.Code == capaCode), "capacity " + capaCode);
         }
 
         public static int ToCapacityIndexByValue(double capacity, int nRegion, int nKisyu, int nVolt)
         {
-            throw new NotImplementedException();
+            return Found(XloaderIni.Shared.Capacities(nKisyu, nVolt).FindIndex(rating => rating.Kw == capacity), "capacity " + capacity);
         }
 
+        /// <summary>
+        /// The define file a new sheet of the model offers first, in the region in use; "" when
+        /// the model has none there.
+        /// </summary>
         public static string GetDefineFilePath(int index)
         {
-            throw new NotImplementedException();
+            XloaderIni models = XloaderIni.Shared;
+            string file = new CIniReadCustom(models.KisyuIniPath(index)).GetIniString("Model", "DefineFile");
+            string path = Path.Combine(models.DefineFolder, models.KisyuList[index].Code.ToString(), file);
+            return file != "" && File.Exists(path) ? path : "";
         }
 
+        /// <summary>
+        /// The define file of a model for a function-code set (ROM) version, in the region in use.
+        /// </summary>
         public static bool TryGetDefineFileName(int nKisyu, string funcCodeSetVersion, out string path)
         {
-            throw new NotImplementedException();
+            path = "";
+            using (WrapDefineFileFilter filter = new WrapDefineFileFilter(ToKisyuApply(nKisyu)))
+            {
+                foreach (WrapDefineFileInfo file in filter.SearchDefineFiles())
+                {
+                    if (file.RomVer == funcCodeSetVersion)
+                    {
+                        path = Path.Combine(filter.SearchDirectory, file.FileName);
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
     }
 }

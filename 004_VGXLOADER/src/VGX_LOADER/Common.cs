@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
@@ -123,36 +124,59 @@ namespace VGX_LOADER
             return !Class.MODELS_Decrypt.Completed;
         }
 
-        // Model data and data formats: filled with the function code sheets.
-
+        /// <summary>
+        /// The kisyu INI of a model code (API.ToKisyuApply).
+        /// </summary>
         public static string GetKisyuIniPath(int kisyuApply)
         {
-            throw new NotImplementedException();
+            XloaderIni models = XloaderIni.Shared;
+            return models.KisyuIniPath(Math.Max(0, models.KisyuList.FindIndex(kisyu => kisyu.Code == kisyuApply)));
         }
 
         public static string GetKisyuNameSimple(int nKisyu)
         {
-            throw new NotImplementedException();
+            return XloaderIni.Shared.KisyuList[nKisyu].Name;
         }
 
+        /// <summary>
+        /// The regions whose define files include a file of that name.
+        /// </summary>
         public static string[] GetIncludeRegionDir(string baseFile)
         {
-            throw new NotImplementedException();
+            List<string> regions = new List<string>();
+            foreach (XloaderIni.RegionInfo region in XloaderIni.Shared.RegionList)
+            {
+                string folder = Path.Combine(getTmpDirPath(), "Define", region.RegionName);
+                if (Directory.Exists(folder) && Directory.GetFiles(folder, baseFile, SearchOption.AllDirectories).Length > 0)
+                {
+                    regions.Add(region.RegionName);
+                }
+            }
+            return regions.ToArray();
         }
 
+        /// <summary>
+        /// Data formats 4 to 7 are signed (NativeMethods' format table).
+        /// </summary>
         public static bool IsSignedType(ushort commFormat)
         {
-            throw new NotImplementedException();
+            return commFormat >= 4 && commFormat < 8;
         }
 
+        /// <summary>
+        /// A 16-bit value in hexadecimal, as the sheet shows hex codes: 0x002A.
+        /// </summary>
         public static string GetHexString(int value)
         {
-            throw new NotImplementedException();
+            return "0x" + (value & 0xFFFF).ToString("X4");
         }
 
+        /// <summary>
+        /// A signed value in hexadecimal with its sign: -0x002A.
+        /// </summary>
         public static string GetHexStringSign(int value)
         {
-            throw new NotImplementedException();
+            return value < 0 ? "-" + GetHexString(-value) : GetHexString(value);
         }
     }
 }

@@ -432,6 +432,7 @@ namespace VGX_LOADER
             //
             this.FuncCodeInfo_ToolStripMenuItem.Name = "FuncCodeInfo_ToolStripMenuItem";
             this.FuncCodeInfo_ToolStripMenuItem.Text = "Function code &info";
+            this.FuncCodeInfo_ToolStripMenuItem.CheckOnClick = true;
             this.FuncCodeInfo_ToolStripMenuItem.AccessibleDescription = "Show the information of the selected function code";
             //
             // FuncCodeFont_ToolStripMenuItem

@@ -112,24 +112,4 @@ namespace VGX_LOADER
         /// </summary>
         public const byte INVALID_INV_TYPE = 0xFF;
     }
-
-    /// <summary>
-    /// XLoader.INI's model and region lists as the trace form reads them.
-    /// </summary>
-    public class XloaderIni
-    {
-        public class KisyuInfo
-        {
-            public List<bool> RegionEnableList => throw new NotImplementedException();
-        }
-
-        public class RegionInfo
-        {
-            public string RegionName => throw new NotImplementedException();
-        }
-
-        public List<KisyuInfo> KisyuList => throw new NotImplementedException();
-
-        public List<RegionInfo> RegionList => throw new NotImplementedException();
-    }
 }

@@ -11,9 +11,18 @@ public class AutoTuningInfo
         public string FunctionCode { get; set; }
     }
 
+    private readonly string kisyuIniPath;
+
+    /// <param name="kisyuIniPath">The model's ini file; its [AutoTuning] section holds the settings.</param>
+    public AutoTuningInfo(string kisyuIniPath)
+    {
+        this.kisyuIniPath = kisyuIniPath;
+    }
+
     public PresentDataInfo PresentData => throw new NotImplementedException();
 
-    public int IsAutoTune() => throw new NotImplementedException();
+    /// <summary>1 when the model tunes itself ([AutoTuning] Enable), else 0.</summary>
+    public int IsAutoTune() => new VGX_LOADER.CIniReadCustom(kisyuIniPath).GetIniInt("AutoTuning", "Enable", 0) == 0 ? 0 : 1;
 
     public string ConvertPresentToString(ushort present) => throw new NotImplementedException();
 
