@@ -126,6 +126,35 @@ public static class CommLine
 		return result;
 	}
 
+	public static Result WriteCode(int station, string code, ushort raw)
+	{
+		return Transact(station, drive => drive.TryWrite(code, raw));
+	}
+
+	/// <summary>
+	/// The function codes the station's drive holds.
+	/// </summary>
+	public static Result ListCodes(int station, out string[] codes)
+	{
+		string[] names = new string[0];
+		Result result = Transact(station, drive =>
+		{
+			names = drive.CodeNames();
+			return true;
+		});
+		codes = names;
+		return result;
+	}
+
+	/// <summary>
+	/// The station of a target drive (its place among the targets), 0 when there is none.
+	/// </summary>
+	public static int StationOf(int index)
+	{
+		int[] now = targets;
+		return index >= 0 && index < now.Length ? now[index] : 0;
+	}
+
 	/// <summary>
 	/// The connection check: alarm, driving, and processing while an operation holds the line.
 	/// </summary>
@@ -160,6 +189,21 @@ public static class CommLine
 		});
 		modelCode = model;
 		generationCode = generation;
+		return result;
+	}
+
+	/// <summary>
+	/// The ROM version of the station's drive.
+	/// </summary>
+	public static Result ReadRom(int station, out int rom)
+	{
+		int value = 0;
+		Result result = Transact(station, drive =>
+		{
+			value = drive.Rom;
+			return true;
+		});
+		rom = value;
 		return result;
 	}
 

@@ -61,16 +61,6 @@ public static unsafe partial class NativeMethods
 
 	// The drive's side: filled with the function codes' drive jobs.
 
-	public static int writeFuncCodesToInverter(int nAmpIndex, int nKisyuIndex, int nWriteMode, SPrdPara_Data* data, int nUserDefine, int ny97Flag)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static int compareFuncCodeToInverter(int nKisyuIndex, int nAmpIndex, int nstateSecretDecode, SPrdPara_Data* data, int nCustomizableOnly, byte byK221Upper, byte byK221Lower)
-	{
-		throw new NotImplementedException();
-	}
-
 	public static int initSafetyPassword()
 	{
 		throw new NotImplementedException();
@@ -91,22 +81,12 @@ public static unsafe partial class NativeMethods
 		throw new NotImplementedException();
 	}
 
-	public static int setModelFromInverter(int indexAmp, SPrdPara_Data* data)
-	{
-		throw new NotImplementedException();
-	}
-
 	public static int getCopyDataInfo(int nAmpIndex, SPrdPara_Data* data)
 	{
 		throw new NotImplementedException();
 	}
 
 	public static int readCopyHeaderInfo(int nAmpIndex, SPrdPara_Data* data)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static void clearErrorCode(SPrdPara_Data* data)
 	{
 		throw new NotImplementedException();
 	}

@@ -257,5 +257,31 @@ namespace SimulatedDrive
                 return codes.TryGetValue(code, out raw);
             }
         }
-    }
+            /// <summary>
+        /// Writes a function code's raw 16-bit value; false when the drive has no such code.
+        /// </summary>
+        public bool TryWrite(string code, ushort raw)
+        {
+            lock (stateLock)
+            {
+                if (!codes.ContainsKey(code))
+                {
+                    return false;
+                }
+                codes[code] = raw;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// The function codes the drive holds.
+        /// </summary>
+        public string[] CodeNames()
+        {
+            lock (stateLock)
+            {
+                return new List<string>(codes.Keys).ToArray();
+            }
+        }
+}
 }

@@ -55,6 +55,11 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("InfoMsg_ApplySpeedValueSucceed", Culture); }
         }
 
+        internal static string InfoMsg_CompareResult
+        {
+            get { return ResourceManager.GetString("InfoMsg_CompareResult", Culture); }
+        }
+
         internal static string InfoMsg_Data
         {
             get { return ResourceManager.GetString("InfoMsg_Data", Culture); }
@@ -88,6 +93,16 @@ namespace VGX_LOADER.Properties
         internal static string InfoMsg_WriteData_Updata
         {
             get { return ResourceManager.GetString("InfoMsg_WriteData_Updata", Culture); }
+        }
+
+        internal static string InfoMsg_WriteDone
+        {
+            get { return ResourceManager.GetString("InfoMsg_WriteDone", Culture); }
+        }
+
+        internal static string InfoMsg_WriteToDrive
+        {
+            get { return ResourceManager.GetString("InfoMsg_WriteToDrive", Culture); }
         }
 
         internal static string OpenDlg_Filter_All_Files
@@ -145,6 +160,46 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("Str_CodeGroup", Culture); }
         }
 
+        internal static string Str_CommErrNode
+        {
+            get { return ResourceManager.GetString("Str_CommErrNode", Culture); }
+        }
+
+        internal static string Str_CompareNode
+        {
+            get { return ResourceManager.GetString("Str_CompareNode", Culture); }
+        }
+
+        internal static string Str_DriveValue
+        {
+            get { return ResourceManager.GetString("Str_DriveValue", Culture); }
+        }
+
+        internal static string Str_ErrComm
+        {
+            get { return ResourceManager.GetString("Str_ErrComm", Culture); }
+        }
+
+        internal static string Str_ErrLockedWhileDriving
+        {
+            get { return ResourceManager.GetString("Str_ErrLockedWhileDriving", Culture); }
+        }
+
+        internal static string Str_ErrNoAnswer
+        {
+            get { return ResourceManager.GetString("Str_ErrNoAnswer", Culture); }
+        }
+
+        internal static string Str_ErrNotInDefineFile
+        {
+            get { return ResourceManager.GetString("Str_ErrNotInDefineFile", Culture); }
+        }
+
+        internal static string Str_ErrNotInDrive
+        {
+            get { return ResourceManager.GetString("Str_ErrNotInDrive", Culture); }
+        }
+
         internal static string Str_ErrNotInModel
         {
             get { return ResourceManager.GetString("Str_ErrNotInModel", Culture); }
@@ -168,6 +223,11 @@ namespace VGX_LOADER.Properties
         internal static string Str_No
         {
             get { return ResourceManager.GetString("Str_No", Culture); }
+        }
+
+        internal static string Str_ReadErrTitle
+        {
+            get { return ResourceManager.GetString("Str_ReadErrTitle", Culture); }
         }
 
         internal static string Str_RealTimeTrace
@@ -213,6 +273,11 @@ namespace VGX_LOADER.Properties
         internal static string Str_Version
         {
             get { return ResourceManager.GetString("Str_Version", Culture); }
+        }
+
+        internal static string Str_WriteToDrive
+        {
+            get { return ResourceManager.GetString("Str_WriteToDrive", Culture); }
         }
 
         internal static string Str_Yes
@@ -398,6 +463,11 @@ namespace VGX_LOADER.Properties
         internal static string WarnMsg_WriteFieldNull
         {
             get { return ResourceManager.GetString("WarnMsg_WriteFieldNull", Culture); }
+        }
+
+        internal static string WarnMsg_WriteRefused
+        {
+            get { return ResourceManager.GetString("WarnMsg_WriteRefused", Culture); }
         }
 
         internal static Bitmap Toolbar

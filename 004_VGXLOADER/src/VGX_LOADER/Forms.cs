@@ -21,13 +21,4 @@ namespace VGX_LOADER
     {
         public bool readCSV(string fileName) => throw new NotImplementedException();
     }
-
-    /// <summary>
-    /// Lists the function codes that could not be written or read (filled with the drive's
-    /// function-code jobs).
-    /// </summary>
-    public class ErrorDialog_WriteReadErr : Form
-    {
-        public void WriteReadErr_setgrid(string code, string name, string msg) => throw new NotImplementedException();
-    }
 }

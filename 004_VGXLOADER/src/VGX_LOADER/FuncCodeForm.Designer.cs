@@ -12,6 +12,8 @@ namespace VGX_LOADER
         private System.Windows.Forms.DataGridViewTextBoxColumn LET_Column_Unit;
         private System.Windows.Forms.DataGridViewTextBoxColumn LET_Column_Default;
         private System.Windows.Forms.DataGridViewTextBoxColumn LET_Column_Range;
+        private System.Windows.Forms.DataGridViewTextBoxColumn LET_Column_Drive;
+        private System.Windows.Forms.Button LET_button_Write;
         private System.Windows.Forms.TabPage FIT_tabPage;
         private System.Windows.Forms.Label FIT_caption_Model;
         private System.Windows.Forms.Label FIT_caption_SaveFile;
@@ -44,6 +46,8 @@ namespace VGX_LOADER
             this.LET_Column_Unit = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LET_Column_Default = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LET_Column_Range = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LET_Column_Drive = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LET_button_Write = new System.Windows.Forms.Button();
             this.FIT_tabPage = new System.Windows.Forms.TabPage();
             this.FIT_caption_Model = new System.Windows.Forms.Label();
             this.FIT_Label_Model = new System.Windows.Forms.Label();
@@ -97,6 +101,7 @@ namespace VGX_LOADER
             // LET_tabPage
             //
             this.LET_tabPage.Controls.Add(this.LET_splitContainer);
+            this.LET_tabPage.Controls.Add(this.LET_button_Write);
             this.LET_tabPage.Name = "LET_tabPage";
             this.LET_tabPage.Text = "Function codes";
             //
@@ -128,7 +133,9 @@ namespace VGX_LOADER
             this.LET_Column_Value,
             this.LET_Column_Unit,
             this.LET_Column_Default,
-            this.LET_Column_Range});
+            this.LET_Column_Range,
+            this.LET_Column_Drive});
+            this.LET_Column_Drive.DisplayIndex = 3;
             this.LET_dataGridView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LET_dataGridView.Name = "LET_dataGridView";
             this.LET_dataGridView.RowHeadersVisible = false;
@@ -161,6 +168,19 @@ namespace VGX_LOADER
             this.LET_Column_Range.Name = "LET_Column_Range";
             this.LET_Column_Range.ReadOnly = true;
             this.LET_Column_Range.Width = 140;
+            this.LET_Column_Drive.HeaderText = VGX_LOADER.Properties.Resources.Str_DriveValue;
+            this.LET_Column_Drive.Name = "LET_Column_Drive";
+            this.LET_Column_Drive.ReadOnly = true;
+            this.LET_Column_Drive.Visible = false;
+            this.LET_Column_Drive.Width = 140;
+            //
+            // LET_button_Write
+            //
+            this.LET_button_Write.Dock = System.Windows.Forms.DockStyle.Top;
+            this.LET_button_Write.Name = "LET_button_Write";
+            this.LET_button_Write.Height = 26;
+            this.LET_button_Write.Text = VGX_LOADER.Properties.Resources.Str_WriteToDrive;
+            this.LET_button_Write.Click += new System.EventHandler(this.LET_button_Write_Click);
             //
             // FIT_tabPage
             //

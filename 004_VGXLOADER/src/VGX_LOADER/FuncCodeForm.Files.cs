@@ -232,11 +232,13 @@ namespace VGX_LOADER
         /// </summary>
         public bool CsvExport(string path)
         {
-            List<string> lines = new List<string> { "Model," + XloaderIni.Shared.KisyuList[nKisyu].Name, "Code,Name,Value,Unit" };
+            bool drive = LET_Column_Drive.Visible;
+            List<string> lines = new List<string> { "Model," + XloaderIni.Shared.KisyuList[nKisyu].Name, "Code,Name,Value,Unit" + (drive ? "," + CsvCell(LET_Column_Drive.HeaderText) : "") };
             foreach (DataGridViewRow row in LET_dataGridView.Rows)
             {
                 WrapFuncCode code = (WrapFuncCode)row.Tag;
-                lines.Add(string.Join(",", code.getCode(), CsvCell(code.getName()), CsvCell(ValueText(code, code.getValue())), CsvCell(code.getUnit())));
+                lines.Add(string.Join(",", code.getCode(), CsvCell(code.getName()), CsvCell(ValueText(code, code.getValue())), CsvCell(code.getUnit()))
+                    + (drive ? "," + CsvCell(Convert.ToString(row.Cells[LET_Column_Drive.Index].Value)) : ""));
             }
             try
             {

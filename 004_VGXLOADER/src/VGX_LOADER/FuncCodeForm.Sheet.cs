@@ -376,14 +376,6 @@ namespace VGX_LOADER
         }
 
         /// <summary>
-        /// Reading the drive into a sheet: filled with the function codes' drive jobs.
-        /// </summary>
-        private int ReadFromInverter()
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
         /// Writes the model, region, voltage and capacity into the parameter set.
         /// </summary>
         private void SetModelInfo()
@@ -446,6 +438,14 @@ namespace VGX_LOADER
                 }
             }
             all.Expand();
+            if (compared)
+            {
+                LET_treeView.Nodes.Add(CompareNodeName, Resources.Str_CompareNode);
+            }
+            if (commErrList.Count > 0)
+            {
+                LET_treeView.Nodes.Add(CommErrNodeName, Resources.Str_CommErrNode);
+            }
             LET_treeView.SelectedNode = all;
             FillGrid();
         }
@@ -456,19 +456,27 @@ namespace VGX_LOADER
         }
 
         /// <summary>
-        /// The grid shows the codes of the group chosen in the tree.
+        /// The grid shows the codes of the group chosen in the tree; under the comparison node the
+        /// codes that differ from the drive with the drive's value, under the communication error
+        /// node the codes that failed with the reason.
         /// </summary>
         private void FillGrid()
         {
             string group = LET_treeView.SelectedNode == null ? null : LET_treeView.SelectedNode.Tag as string;
+            string node = LET_treeView.SelectedNode == null ? "" : LET_treeView.SelectedNode.Name;
             LET_dataGridView.Rows.Clear();
+            LET_Column_Drive.Visible = node == CompareNodeName || node == CommErrNodeName;
+            LET_Column_Drive.HeaderText = node == CommErrNodeName ? Resources.Str_CommErrNode : Resources.Str_DriveValue;
             if (funcCodeCollection == null)
             {
                 return;
             }
             foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
             {
-                if (IsShown(code) && (group == null || code.getGroup() == group))
+                bool take = node == CompareNodeName ? code.getComparisonFlg() != 0
+                    : node == CommErrNodeName ? code.getErrorCode() != NativeMethods.ERR_NONE
+                    : IsShown(code) && (group == null || code.getGroup() == group);
+                if (take)
                 {
                     int index = LET_dataGridView.Rows.Add();
                     LET_dataGridView.Rows[index].Tag = code;
@@ -488,6 +496,7 @@ namespace VGX_LOADER
             row.Cells[3].Value = code.getUnit();
             row.Cells[4].Value = ValueText(code, code.getDefaltValue());
             row.Cells[5].Value = ValueText(code, code.getMinValue()) + " - " + ValueText(code, code.getMaxValue());
+            row.Cells[LET_Column_Drive.Index].Value = LET_IsTreeFuncCompareSelected() ? ValueText(code, code.getComparisonValue()) : ErrorText(code.getErrorCode());
         }
 
         /// <summary>
@@ -804,7 +813,6 @@ namespace VGX_LOADER
 
         // Later jobs of the sheet: filled with the function codes' drive jobs.
 
-        public void Retrieval_Preparation_FuncCodeForm() => throw new NotImplementedException();
         public void ChangeTraceBackMode() => throw new NotImplementedException();
         public void ExistCodeRead() => throw new NotImplementedException();
         public void ExportDefineFile() => throw new NotImplementedException();

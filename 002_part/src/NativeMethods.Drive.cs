@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The core's drive side: the model of a drive, reading, comparing and writing a parameter set's
+/// function codes, all through CommLine.
+///
+/// Fields of a record (SPrdSdSy_Data) it fills: +5276 value, +5292 read value, +4 change flag,
+/// +5301 error code (ERR_*), +5305 the drive's value, +10425 1 when that differs from the value,
+/// +10326 error flag, +10327 1 when the drive answered for the code, +10427 1 when the password
+/// protection kept the code out. Of the header: +650 model code, +654 region code, +680 voltage
+/// code, +682 capacity code (from the drive's u96/u98), +5097 (core) the drive's ROM version,
+/// +2763/+2767 codes to transfer and transferred so far, the not-exist lists.
+/// </summary>
+public static unsafe partial class NativeMethods
+{
+	public const int ERR_NONE = 0;
+	public const int ERR_NOT_IN_DRIVE = 1;
+	public const int ERR_LOCKED_WHILE_DRIVING = 2;
+	public const int ERR_TIMEOUT = -1;
+	public const int ERR_COMM = -2;
+
+	/// <summary>
+	/// The drive's ROM version: SPrdPara_Data +5097.
+	/// </summary>
+	public const int DRIVE_ROM = 5097;
+
+	private const int TARGET_NO_EXIST = 7194;
+	private const int ORIGIN_NO_EXIST = 52152198;
+	private const int COMM_ALL = 2763;
+	private const int COMM_END = 2767;
+	private const double CANCEL_VALUE = 32767.0;
+
+	private static byte* Record(SPrdPara_Data* data, int index)
+	{
+		return (byte*)data + RECORDS + (long)index * RECORD_SIZE;
+	}
+
+	private static int CodeCount(SPrdPara_Data* data)
+	{
+		return *(int*)((byte*)data + 2743);
+	}
+
+	private static double RawToValue(ushort format, ushort raw)
+	{
+		double counts = FormatSigned(format) ? (short)raw : raw;
+		return Math.Round(counts * GetCommFormatStep(format), 6);
+	}
+
+	private static ushort ValueToRaw(ushort format, double value)
+	{
+		if (value == CANCEL_VALUE)
+		{
+			return 0x7FFF;
+		}
+		return (ushort)(int)Math.Round(value / GetCommFormatStep(format));
+	}
+
+	private static int ErrorOf(CommLine.Result result)
+	{
+		switch (result)
+		{
+			case CommLine.Result.Ok:
+				return ERR_NONE;
+			case CommLine.Result.NoSuchCode:
+				return ERR_NOT_IN_DRIVE;
+			case CommLine.Result.TimeOut:
+				return ERR_TIMEOUT;
+			default:
+				return ERR_COMM;
+		}
+	}
+
+	private static void SetError(byte* r, int error)
+	{
+		*(int*)(r + 5301) = error;
+		r[10326] = (byte)(error != ERR_NONE ? 1 : 0);
+	}
+
+	/// <summary>
+	/// The model of the target drive: its model code, ROM version and, from its u96 (region code
+	/// high byte, voltage code low byte) and u98 (capacity code), its rating. 0, or -1 when the
+	/// drive does not answer.
+	/// </summary>
+	public static int setModelFromInverter(int indexAmp, SPrdPara_Data* data)
+	{
+		int station = CommLine.StationOf(indexAmp);
+		byte model;
+		byte generation;
+		int rom;
+		ushort u96;
+		ushort u98;
+		if (CommLine.Identify(station, out model, out generation) != CommLine.Result.Ok
+			|| CommLine.ReadRom(station, out rom) != CommLine.Result.Ok
+			|| CommLine.ReadCode(station, "u96", out u96) != CommLine.Result.Ok
+			|| CommLine.ReadCode(station, "u98", out u98) != CommLine.Result.Ok)
+		{
+			return -1;
+		}
+		*(int*)((byte*)data + 650) = model;
+		*(int*)((byte*)data + DRIVE_ROM) = rom;
+		*(int*)((byte*)data + 654) = u96 >> 8;
+		*(ushort*)((byte*)data + 680) = (ushort)(u96 & 0xFF);
+		*(ushort*)((byte*)data + 682) = u98;
+		return 0;
+	}
+
+	public static int GetDriveRom(SPrdPara_Data* data)
+	{
+		return *(int*)((byte*)data + DRIVE_ROM);
+	}
+
+	/// <summary>
+	/// Reads the drive's value of every code (secret codes only with nstateSecretDecode, only
+	/// customizable logic codes with nCustomizableOnly) and marks the codes that differ. Codes
+	/// the drive lacks go to the target-not-exist list, codes only the drive holds to the
+	/// origin-not-exist list. With a password protection level (byK221Upper/Lower) the codes
+	/// marked unwritable are left out. 0 when every code was read, 1 when some ended in a
+	/// communication error, -1 when the drive does not answer.
+	/// </summary>
+	public static int compareFuncCodeToInverter(int nKisyuIndex, int nAmpIndex, int nstateSecretDecode, SPrdPara_Data* data, int nCustomizableOnly, byte byK221Upper, byte byK221Lower)
+	{
+		int station = CommLine.StationOf(nAmpIndex);
+		int count = CodeCount(data);
+		int targetMissing = 0;
+		int result = 0;
+		HashSet<string> known = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+		*(int*)((byte*)data + COMM_ALL) = count;
+		*(int*)((byte*)data + COMM_END) = 0;
+		for (int i = 0; i < count; i++)
+		{
+			byte* r = Record(data, i);
+			string code = GetString(r + 8);
+			known.Add(code);
+			r[10425] = 0;
+			r[10327] = 0;
+			r[10427] = (byte)((byK221Upper != 0 || byK221Lower != 0) && r[10426] == 1 ? 1 : 0);
+			SetError(r, ERR_NONE);
+			if ((nstateSecretDecode == 0 && *(short*)(r + 5323) != 0) || (nCustomizableOnly != 0 && r[5325] == 0) || r[10427] == 1)
+			{
+				continue;
+			}
+			ushort raw;
+			CommLine.Result read = CommLine.ReadCode(station, code, out raw);
+			*(int*)((byte*)data + COMM_END) = i + 1;
+			if (read == CommLine.Result.TimeOut && i == 0)
+			{
+				SetError(r, ERR_TIMEOUT);
+				return -1;
+			}
+			SetError(r, ErrorOf(read));
+			if (read == CommLine.Result.NoSuchCode)
+			{
+				Buffer.MemoryCopy(r, (byte*)data + TARGET_NO_EXIST + 4 + (long)targetMissing * RECORD_SIZE, RECORD_SIZE, RECORD_SIZE);
+				targetMissing++;
+				continue;
+			}
+			if (read != CommLine.Result.Ok)
+			{
+				result = 1;
+				continue;
+			}
+			double value = RawToValue(*(ushort*)(r + 141), raw);
+			*(double*)(r + 5305) = value;
+			r[10327] = 1;
+			r[10425] = (byte)(value != *(double*)(r + 5276) ? 1 : 0);
+		}
+		*(int*)((byte*)data + TARGET_NO_EXIST) = targetMissing;
+		int originMissing = 0;
+		string[] driveCodes;
+		if (CommLine.ListCodes(station, out driveCodes) == CommLine.Result.Ok)
+		{
+			foreach (string code in driveCodes)
+			{
+				ushort raw;
+				if (known.Contains(code) || originMissing >= RECORD_COUNT || CommLine.ReadCode(station, code, out raw) != CommLine.Result.Ok)
+				{
+					continue;
+				}
+				byte* r = (byte*)data + ORIGIN_NO_EXIST + 4 + (long)originMissing * RECORD_SIZE;
+				Clear(r, RECORD_SIZE);
+				PutString(r + 8, 128, code);
+				*(double*)(r + 5305) = raw;
+				originMissing++;
+			}
+		}
+		*(int*)((byte*)data + ORIGIN_NO_EXIST) = originMissing;
+		return result;
+	}
+
+	/// <summary>
+	/// Writes the values to the drive: every code (nWriteMode 0) or the changed ones (1), only
+	/// customizable logic codes with nUserDefine. Read-only codes and those the password
+	/// protection marked unwritable are never written; while the drive runs, codes not changeable
+	/// while driving are refused. With ny97Flag, y97 is set to 1 for the writing and back to 0
+	/// after it. 0 when every code was written, 1 when some were refused or failed, -1 when the
+	/// drive does not answer.
+	/// </summary>
+	public static int writeFuncCodesToInverter(int nAmpIndex, int nKisyuIndex, int nWriteMode, SPrdPara_Data* data, int nUserDefine, int ny97Flag)
+	{
+		int station = CommLine.StationOf(nAmpIndex);
+		byte status;
+		if (CommLine.CheckStation(station, out status) != CommLine.Result.Ok)
+		{
+			return -1;
+		}
+		bool driving = (status & CommLine.StatusDriving) != 0;
+		int count = CodeCount(data);
+		int result = 0;
+		*(int*)((byte*)data + COMM_ALL) = count;
+		*(int*)((byte*)data + COMM_END) = 0;
+		if (ny97Flag != 0)
+		{
+			CommLine.WriteCode(station, "y97", 1);
+		}
+		for (int i = 0; i < count; i++)
+		{
+			byte* r = Record(data, i);
+			*(int*)((byte*)data + COMM_END) = i + 1;
+			SetError(r, ERR_NONE);
+			if (r[227] != 0 || r[10426] == 1 || (nWriteMode == 1 && *(int*)(r + 4) == 0) || (nUserDefine != 0 && r[5325] == 0))
+			{
+				continue;
+			}
+			if (driving && r[226] != 0)
+			{
+				SetError(r, ERR_LOCKED_WHILE_DRIVING);
+				result = 1;
+				continue;
+			}
+			CommLine.Result written = CommLine.WriteCode(station, GetString(r + 8), ValueToRaw(*(ushort*)(r + 141), *(double*)(r + 5276)));
+			SetError(r, ErrorOf(written));
+			if (written != CommLine.Result.Ok)
+			{
+				result = 1;
+				continue;
+			}
+			*(double*)(r + 5292) = *(double*)(r + 5276);
+			*(int*)(r + 4) = 0;
+		}
+		if (ny97Flag != 0)
+		{
+			CommLine.WriteCode(station, "y97", 0);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Clears the codes' errors and comparison marks and the not-exist lists.
+	/// </summary>
+	public static void clearErrorCode(SPrdPara_Data* data)
+	{
+		int count = CodeCount(data);
+		for (int i = 0; i < count; i++)
+		{
+			byte* r = Record(data, i);
+			SetError(r, ERR_NONE);
+			r[10425] = 0;
+			r[10427] = 0;
+		}
+		*(int*)((byte*)data + TARGET_NO_EXIST) = 0;
+		*(int*)((byte*)data + ORIGIN_NO_EXIST) = 0;
+	}
+}

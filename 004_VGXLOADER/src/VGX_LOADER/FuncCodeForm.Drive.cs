@@ -1,0 +1,208 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using VGX_LOADER.FormSource.MainForm.SettingFile;
+using VGX_LOADER.Properties;
+
+namespace VGX_LOADER
+{
+    /// <summary>
+    /// The sheet's drive jobs: a sheet read from the drive, writing the sheet to the drive and
+    /// comparing it with the drive. The target drive is NAmpNo, a place among the checked
+    /// stations of the connection table.
+    /// </summary>
+    public partial class FuncCodeForm
+    {
+        /// <summary>
+        /// The sheet was compared with the drive: the tree has the comparison node.
+        /// </summary>
+        private bool compared;
+
+        /// <summary>
+        /// A sheet read from the drive: the drive's model, ROM version and rating choose the model
+        /// and define file, then every code is read. Codes one side lacks, codes that failed and
+        /// the model's old initial values are listed.
+        /// </summary>
+        private unsafe int ReadFromInverter()
+        {
+            funcCodeCollection = new WrapFuncCodeCollection();
+            try
+            {
+                funcCodeCollection.SetModelFromInverter(nAmpNo);
+            }
+            catch (ArgumentException)
+            {
+                return KisyuType.CompareSettingResult.TOUCH_PANEL_NOT_CONNECT;
+            }
+            nKisyu = API.ToModelIndex(funcCodeCollection.getModelCode());
+            string path;
+            if (nKisyu < 0 || !API.TryGetDefineFileName(nKisyu, NativeMethods.GetDriveRom(funcCodeCollection.getStruct()).ToString(CultureInfo.InvariantCulture), out path))
+            {
+                return KisyuType.CompareSettingResult.INFORMATION_NOT_EXT;
+            }
+            if (m_nCustomizableOnly == 1 && new CIniReadCustom(Common.GetKisyuIniPath(API.ToKisyuApply(nKisyu))).GetIniInt(KISYUINI_SECTION_MODEL, KISYUINI_KEY_CUSTOMIZABLE_SHEET, 0) == 0)
+            {
+                return KisyuType.CompareSettingResult.INFORMATION_NOT_SUPPORT;
+            }
+            try
+            {
+                nInitSetVal = API.ToRegionIndex((ushort)funcCodeCollection.getRegion(), nKisyu);
+                nVolt = API.ToVoltageIndex(funcCodeCollection.getVoltage(), nInitSetVal, nKisyu);
+                nCapa = API.ToCapacityIndex(funcCodeCollection.getCapacity(), nInitSetVal, nKisyu, nVolt);
+            }
+            catch (ArgumentException)
+            {
+                nInitSetVal = nVolt = nCapa = 0;
+            }
+            defineFilePath = path;
+            defineFileName = Path.GetFileName(path);
+            SelectCountry();
+            if (funcCodeCollection.LoadDefineFile(path) != NativeMethods.DEFINE_OK)
+            {
+                return KisyuType.CompareSettingResult.INFORMATION_NOT_EXT;
+            }
+            SetModelInfo();
+            if (funcCodeCollection.compareToInverter(nKisyu, nAmpNo, isDecodeSecretCode1() ? 1 : 0, m_nCustomizableOnly, 0, 0) < 0)
+            {
+                return KisyuType.CompareSettingResult.TOUCH_PANEL_NOT_CONNECT;
+            }
+            foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
+            {
+                if (code.getCommunicationFlg() != 0)
+                {
+                    code.setValue(code.getComparisonValue(), 1);
+                }
+            }
+            using (ErrorDialog_WriteReadErr errors = new ErrorDialog_WriteReadErr())
+            {
+                foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
+                {
+                    if (code.getErrorCode() != NativeMethods.ERR_NONE)
+                    {
+                        errors.WriteReadErr_setgrid(code.getCode(), code.getName(), ErrorText(code.getErrorCode()));
+                    }
+                }
+                foreach (WrapFuncCode code in funcCodeCollection.getOriginNoExistFuncCode())
+                {
+                    errors.WriteReadErr_setgrid(code.getCode(), "", Resources.Str_ErrNotInDefineFile);
+                }
+                GetFunctionAssert(errors);
+                funcCodeCollection.clearError();
+                if (errors.Count > 0)
+                {
+                    errors.StartPosition = FormStartPosition.CenterParent;
+                    errors.ShowDialog();
+                }
+            }
+            return KisyuType.CompareSettingResult.SUCCESS;
+        }
+
+        /// <summary>
+        /// Why a code failed on the drive.
+        /// </summary>
+        private static string ErrorText(int error)
+        {
+            switch (error)
+            {
+                case NativeMethods.ERR_NONE:
+                    return "";
+                case NativeMethods.ERR_NOT_IN_DRIVE:
+                    return Resources.Str_ErrNotInDrive;
+                case NativeMethods.ERR_LOCKED_WHILE_DRIVING:
+                    return Resources.Str_ErrLockedWhileDriving;
+                case NativeMethods.ERR_TIMEOUT:
+                    return Resources.Str_ErrNoAnswer;
+                default:
+                    return Resources.Str_ErrComm;
+            }
+        }
+
+        /// <summary>
+        /// The codes that failed in the last job with the drive make the communication error list.
+        /// </summary>
+        private void CollectCommErrors()
+        {
+            commErrList.Clear();
+            foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
+            {
+                if (code.getErrorCode() != NativeMethods.ERR_NONE)
+                {
+                    commErrList.Add(new[] { code.getCode(), code.getName(), ErrorText(code.getErrorCode()) });
+                }
+            }
+        }
+
+        private void LET_button_Write_Click(object sender, EventArgs e)
+        {
+            if (Common.dispInfoOKCancel(string.Format(Resources.InfoMsg_WriteToDrive, nAmpNo + 1)) == DialogResult.OK)
+            {
+                WriteToDrive();
+            }
+        }
+
+        /// <summary>
+        /// Writes the sheet's values to the drive (with y97 when File > Write options says so).
+        /// A password protection level on the sheet asks first and keeps its codes out. Codes the
+        /// drive refused are listed under communication errors. Returns the core's result.
+        /// </summary>
+        public int WriteToDrive()
+        {
+            int upper;
+            int lower;
+            if (!getPWMemProtect(out upper, out lower))
+            {
+                return KisyuType.CompareSettingResult.USER_CANCEL;
+            }
+            int result = funcCodeCollection.writeToInverter(defineFilePath, nKisyu, nAmpNo, 0, m_nCustomizableOnly, MainSetting.Default.WriteWith_y97 ? 1 : 0);
+            if (result < 0)
+            {
+                Common.dispWarning(Resources.WarnMsg_NotGetINVModel);
+                return result;
+            }
+            CollectCommErrors();
+            BuildTree();
+            UpdateAllFuncCodeDataGridView("");
+            if (commErrList.Count > 0)
+            {
+                Common.dispWarning(string.Format(Resources.WarnMsg_WriteRefused, commErrList.Count));
+            }
+            else
+            {
+                Common.dispInfoOK(Resources.InfoMsg_WriteDone);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Edit > Compare with drive: the codes whose drive value differs from the sheet go to the
+        /// comparison node, which is selected; codes that failed go to the communication error
+        /// node.
+        /// </summary>
+        public void Retrieval_Preparation_FuncCodeForm()
+        {
+            int upper;
+            int lower;
+            if (!getPWMemProtect(out upper, out lower))
+            {
+                return;
+            }
+            funcCodeCollection.clearError();
+            if (funcCodeCollection.compareToInverter(nKisyu, nAmpNo, isDecodeSecretCode1() ? 1 : 0, m_nCustomizableOnly, (byte)upper, (byte)lower) < 0)
+            {
+                Common.dispWarning(Resources.WarnMsg_NotGetINVModel);
+                return;
+            }
+            compared = true;
+            CollectCommErrors();
+            BuildTree();
+            LET_treeView.SelectedNode = LET_treeView.Nodes[CompareNodeName];
+            int differ = 0;
+            foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
+            {
+                differ += code.getComparisonFlg() != 0 ? 1 : 0;
+            }
+            Common.dispInfoOK(string.Format(Resources.InfoMsg_CompareResult, differ));
+        }
+    }
+}

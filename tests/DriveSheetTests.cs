@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using VGX_LOADER;
+using VGX_LOADER.Class;
+using Xunit;
+
+/// <summary>
+/// Sheets with the stand-in drives of SimulatedDrives.ini: target 0 is station 1 (running),
+/// target 1 station 2 (stopped), target 2 station 9 (no drive).
+/// </summary>
+public class DriveSheetTests
+{
+    static DriveSheetTests()
+    {
+        MODELS_Decrypt.mDecrypt();
+    }
+
+    public DriveSheetTests()
+    {
+        CommSetting.Default.ConnectTable = "1,1;2,1;9,1";
+        API.Loader_Com_InitializeConnectInfo();
+    }
+
+    /// <summary>
+    /// Runs a job while every dialog it shows is answered OK; the titles of the dialogs, and the
+    /// rows of a read error list, are noted.
+    /// </summary>
+    private static T Answered<T>(Func<T> job, List<string> seen)
+    {
+        using (Timer timer = new Timer { Interval = 100 })
+        {
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                {
+                    if (form.Modal)
+                    {
+                        ErrorDialog_WriteReadErr errors = form as ErrorDialog_WriteReadErr;
+                        seen.Add(errors != null ? "errors:" + errors.Count : form.GetType().Name);
+                        form.DialogResult = DialogResult.OK;
+                    }
+                }
+            };
+            timer.Start();
+            return job();
+        }
+    }
+
+    private static FuncCodeForm ReadSheet(int target, List<string> seen, out int result)
+    {
+        FuncCodeForm form = new FuncCodeForm { NAmpNo = target, SaveFilePath = "", FormName = "Function1" };
+        result = Answered(() => form.InitForm(KisyuType.FormType.INV_INIT, false), seen);
+        return form;
+    }
+
+    private static ushort DriveValue(int station, string code)
+    {
+        ushort raw;
+        Assert.Equal(CommLine.Result.Ok, CommLine.ReadCode(station, code, out raw));
+        return raw;
+    }
+
+    [Fact]
+    public void SheetReadFromTheDriveHoldsItsValuesAndListsWhatOneSideLacks()
+    {
+        List<string> seen = new List<string>();
+        int result;
+        using (FuncCodeForm sheet = ReadSheet(0, seen, out result))
+        {
+            Assert.Equal(0, result);
+            Assert.Equal(DriveValue(1, "F07") / 10.0, sheet.getFuncCodeCollection().getFuncCode("F07").getValue());
+            Assert.Equal(60.0, sheet.getFuncCodeCollection().getFuncCode("F03").getValue());
+            // C05 the drive lacks, F99 the define file lacks, H101 the model's old initial value.
+            Assert.Equal(new[] { "errors:3" }, seen.ToArray());
+        }
+    }
+
+    [Fact]
+    public void DriveThatDoesNotAnswerGivesTheModelNotReadResult()
+    {
+        int result;
+        using (ReadSheet(2, new List<string>(), out result))
+        {
+            Assert.Equal(KisyuType.CompareSettingResult.TOUCH_PANEL_NOT_CONNECT, result);
+        }
+    }
+
+    [Fact]
+    public void WrittenValuesReadBackAndARunningDriveRefusesCodesLockedWhileDriving()
+    {
+        ushort f07 = DriveValue(2, "F07");
+        ushort f03 = DriveValue(1, "F03");
+        int result;
+        try
+        {
+            using (FuncCodeForm stopped = ReadSheet(1, new List<string>(), out result))
+            {
+                stopped.getFuncCodeCollection().getFuncCode("F07").setValue("33.3", -1);
+                stopped.getFuncCodeCollection().getFuncCode("F03").setValue("55", -1);
+                Answered(() => stopped.WriteToDrive(), new List<string>());
+            }
+            using (FuncCodeForm readBack = ReadSheet(1, new List<string>(), out result))
+            {
+                Assert.Equal(33.3, readBack.getFuncCodeCollection().getFuncCode("F07").getValue());
+                Assert.Equal(55.0, readBack.getFuncCodeCollection().getFuncCode("F03").getValue());
+            }
+            using (FuncCodeForm running = ReadSheet(0, new List<string>(), out result))
+            {
+                WrapFuncCode code = running.getFuncCodeCollection().getFuncCode("F03");
+                code.setValue("58", -1);
+                Assert.Equal(1, Answered(() => running.WriteToDrive(), new List<string>()));
+                Assert.Equal(NativeMethods.ERR_LOCKED_WHILE_DRIVING, running.getFuncCodeCollection().getFuncCode("F03").getErrorCode());
+                Assert.True(running.HasCommErrInfo);
+                Assert.Equal(f03, DriveValue(1, "F03"));
+            }
+        }
+        finally
+        {
+            CommLine.WriteCode(2, "F07", f07);
+            CommLine.WriteCode(2, "F03", 6000);
+        }
+    }
+
+    [Fact]
+    public void CompareListsExactlyTheCodesChangedOnTheDrive()
+    {
+        ushort f08 = DriveValue(2, "F08");
+        int result;
+        try
+        {
+            using (FuncCodeForm sheet = ReadSheet(1, new List<string>(), out result))
+            {
+                CommLine.WriteCode(2, "F08", (ushort)(f08 + 25));
+                Answered(() => { sheet.Retrieval_Preparation_FuncCodeForm(); return 0; }, new List<string>());
+                List<string> differ = new List<string>();
+                foreach (WrapFuncCode code in sheet.getFuncCodeCollection().getFuncCodes())
+                {
+                    if (code.getComparisonFlg() != 0)
+                    {
+                        differ.Add(code.getCode() + "=" + code.getComparisonValue());
+                    }
+                }
+                Assert.Equal(new[] { "F08=" + (f08 + 25) / 10.0 }, differ.ToArray());
+                Assert.True(sheet.LET_IsTreeFuncCompareSelected());
+            }
+        }
+        finally
+        {
+            CommLine.WriteCode(2, "F08", f08);
+        }
+    }
+}
+
+internal static class FormCollectionExtensions
+{
+    public static IEnumerable<Form> Cast(this FormCollection forms)
+    {
+        foreach (Form form in forms)
+        {
+            yield return form;
+        }
+    }
+}
