@@ -26,19 +26,29 @@ public class DriveSheetTests
     /// Runs a job while every dialog it shows is answered OK; the titles of the dialogs, and the
     /// rows of a read error list, are noted.
     /// </summary>
-    private static T Answered<T>(Func<T> job, List<string> seen)
+    internal static T Answered<T>(Func<T> job, List<string> seen)
     {
+        HashSet<Form> answered = new HashSet<Form>();
         using (Timer timer = new Timer { Interval = 100 })
         {
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
                 {
-                    if (form.Modal)
+                    if (form.Modal && form.Visible && answered.Add(form))
                     {
                         ErrorDialog_WriteReadErr errors = form as ErrorDialog_WriteReadErr;
                         seen.Add(errors != null ? "errors:" + errors.Count : form.GetType().Name);
-                        form.DialogResult = DialogResult.OK;
+                        Control[] ok = form.Controls.Find("button_OK", true);
+                        if (ok.Length > 0)
+                        {
+                            // Clicked after this tick, as the click may show a dialog of its own.
+                            form.BeginInvoke((MethodInvoker)((Button)ok[0]).PerformClick);
+                        }
+                        else
+                        {
+                            form.DialogResult = DialogResult.OK;
+                        }
                     }
                 }
             };
@@ -149,6 +159,46 @@ public class DriveSheetTests
         {
             CommLine.WriteCode(2, "F08", f08);
         }
+    }
+}
+
+public class CopySlotTests
+{
+    static CopySlotTests()
+    {
+        MODELS_Decrypt.mDecrypt();
+    }
+
+    /// <summary>
+    /// A new sheet that writes through the touch panel of a target drive: its copy slot choice.
+    /// </summary>
+    private static unsafe int ChooseSlot(int target, List<string> seen, out int slot)
+    {
+        CommSetting.Default.ConnectTable = "1,1;2,1";
+        API.Loader_Com_InitializeConnectInfo();
+        string define = System.IO.Path.Combine(NativeMethods.DefineFolder, "1", "DRVX_1100.def");
+        using (FuncCodeForm sheet = new FuncCodeForm { NKisyu = 0, NInitSetVal = 0, NVolt = 0, NCapa = 0, NAmpNo = target, FileName = define, FileNamePath = define })
+        {
+            Assert.Equal(0, sheet.InitForm(0, false));
+            int result = DriveSheetTests.Answered(() => sheet.MakeCopyDialog(0), seen);
+            slot = ((byte*)sheet.getFuncCodeCollection().getStruct())[7147];
+            return result;
+        }
+    }
+
+    [Fact]
+    public void OneUsableSlotIsTakenAtOnceAndSeveralAreOfferedWithAnOverwriteQuestion()
+    {
+        List<string> seen = new List<string>();
+        int slot;
+        Assert.Equal(0, ChooseSlot(1, seen, out slot));
+        Assert.Equal(0, slot);
+        Assert.Empty(seen);
+
+        Assert.Equal(0, ChooseSlot(0, seen, out slot));
+        Assert.Equal(0, slot);
+        Assert.Equal("Dialog_DataSlotSelection", seen[0]);
+        Assert.Equal(2, seen.Count);
     }
 }
 

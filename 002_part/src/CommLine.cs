@@ -132,6 +132,31 @@ public static class CommLine
 	}
 
 	/// <summary>
+	/// The copy slots of the station's keypad: states for function codes and customizable logic
+	/// (0 empty, 1 data, 2 protected) and the model each holds data of.
+	/// </summary>
+	public static Result ReadCopySlots(int station, out byte[] states, out byte[] cusStates, out string[] models)
+	{
+		byte[] normal = new byte[0];
+		byte[] logic = new byte[0];
+		string[] names = new string[0];
+		Result result = Transact(station, drive =>
+		{
+			drive.CopySlots(out normal, out logic, out names);
+			return true;
+		});
+		states = normal;
+		cusStates = logic;
+		models = names;
+		return result;
+	}
+
+	public static Result WriteSlotCode(int station, int slot, string code, ushort raw)
+	{
+		return Transact(station, drive => drive.TryWriteSlot(slot, code, raw));
+	}
+
+	/// <summary>
 	/// The function codes the station's drive holds.
 	/// </summary>
 	public static Result ListCodes(int station, out string[] codes)

@@ -10,7 +10,10 @@ using System.Collections.Generic;
 /// +10326 error flag, +10327 1 when the drive answered for the code, +10427 1 when the password
 /// protection kept the code out. Of the header: +650 model code, +654 region code, +680 voltage
 /// code, +682 capacity code (from the drive's u96/u98), +5097 (core) the drive's ROM version,
-/// +2763/+2767 codes to transfer and transferred so far, the not-exist lists.
+/// +2763/+2767 codes to transfer and transferred so far, the not-exist lists; of the keypad's
+/// copy slots +7013 their number, +7014+n and +7017+n the state of slot n (1 to 3) for function
+/// codes and for customizable logic, +6996+25n its model (25 bytes), +7147 the chosen slot
+/// (0-based), +7148 the model code of the chosen slot's data.
 /// </summary>
 public static unsafe partial class NativeMethods
 {
@@ -189,7 +192,8 @@ public static unsafe partial class NativeMethods
 	}
 
 	/// <summary>
-	/// Writes the values to the drive: every code (nWriteMode 0) or the changed ones (1), only
+	/// Writes the values to the drive: every code (nWriteMode 0), the changed ones (1) or every
+	/// code into the keypad's chosen copy slot (WRITE_TO_COPY_SLOT), only
 	/// customizable logic codes with nUserDefine. Read-only codes and those the password
 	/// protection marked unwritable are never written; while the drive runs, codes not changeable
 	/// while driving are refused. With ny97Flag, y97 is set to 1 for the writing and back to 0
@@ -222,13 +226,20 @@ public static unsafe partial class NativeMethods
 			{
 				continue;
 			}
+			ushort raw = ValueToRaw(*(ushort*)(r + 141), *(double*)(r + 5276));
+			if (nWriteMode == WRITE_TO_COPY_SLOT)
+			{
+				SetError(r, ErrorOf(CommLine.WriteSlotCode(station, ((byte*)data)[COPY_INDEX], GetString(r + 8), raw)));
+				result = *(int*)(r + 5301) != ERR_NONE ? 1 : result;
+				continue;
+			}
 			if (driving && r[226] != 0)
 			{
 				SetError(r, ERR_LOCKED_WHILE_DRIVING);
 				result = 1;
 				continue;
 			}
-			CommLine.Result written = CommLine.WriteCode(station, GetString(r + 8), ValueToRaw(*(ushort*)(r + 141), *(double*)(r + 5276)));
+			CommLine.Result written = CommLine.WriteCode(station, GetString(r + 8), raw);
 			SetError(r, ErrorOf(written));
 			if (written != CommLine.Result.Ok)
 			{
@@ -243,6 +254,62 @@ public static unsafe partial class NativeMethods
 			CommLine.WriteCode(station, "y97", 0);
 		}
 		return result;
+	}
+
+	private const int COPY_AREA_NUM = 7013;
+	private const int COPY_INDEX = 7147;
+	private const int COPY_KISYU = 7148;
+	private const int COPY_SLOTS_MAX = 3;
+
+	/// <summary>
+	/// Writing mode of writeFuncCodesToInverter: into the keypad's chosen copy slot.
+	/// </summary>
+	public const int WRITE_TO_COPY_SLOT = 2;
+
+	/// <summary>
+	/// Reads the keypad's copy slots: 0, 1 when the keypad has none, -1 when the drive does not
+	/// answer.
+	/// </summary>
+	public static int getCopyDataInfo(int nAmpIndex, SPrdPara_Data* data)
+	{
+		byte[] states;
+		byte[] cusStates;
+		string[] models;
+		if (CommLine.ReadCopySlots(CommLine.StationOf(nAmpIndex), out states, out cusStates, out models) != CommLine.Result.Ok)
+		{
+			return -1;
+		}
+		int count = Math.Min(COPY_SLOTS_MAX, states.Length);
+		((byte*)data)[COPY_AREA_NUM] = (byte)count;
+		for (int n = 1; n <= count; n++)
+		{
+			((byte*)data)[7014 + n] = states[n - 1];
+			((byte*)data)[7017 + n] = n - 1 < cusStates.Length ? cusStates[n - 1] : (byte)0;
+			PutString((byte*)data + 6996 + n * 25, 25, models[n - 1]);
+		}
+		return count > 0 ? 0 : 1;
+	}
+
+	/// <summary>
+	/// The model code of the chosen copy slot's data: 0, 1 when the slot holds none, -1 when the
+	/// drive does not answer.
+	/// </summary>
+	public static int readCopyHeaderInfo(int nAmpIndex, SPrdPara_Data* data)
+	{
+		int result = getCopyDataInfo(nAmpIndex, data);
+		int slot = ((byte*)data)[COPY_INDEX] + 1;
+		if (result != 0 || slot > ((byte*)data)[COPY_AREA_NUM] || ((byte*)data)[7014 + slot] == 0)
+		{
+			return result < 0 ? -1 : 1;
+		}
+		byte model;
+		byte generation;
+		if (CommLine.Identify(CommLine.StationOf(nAmpIndex), out model, out generation) != CommLine.Result.Ok)
+		{
+			return -1;
+		}
+		*(int*)((byte*)data + COPY_KISYU) = model;
+		return 0;
 	}
 
 	/// <summary>

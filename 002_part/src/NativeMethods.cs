@@ -81,16 +81,6 @@ public static unsafe partial class NativeMethods
 		throw new NotImplementedException();
 	}
 
-	public static int getCopyDataInfo(int nAmpIndex, SPrdPara_Data* data)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static int readCopyHeaderInfo(int nAmpIndex, SPrdPara_Data* data)
-	{
-		throw new NotImplementedException();
-	}
-
 	public static bool isFileSwitchTarget(SPrdPara_Data* data)
 	{
 		throw new NotImplementedException();

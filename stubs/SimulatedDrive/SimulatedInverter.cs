@@ -69,6 +69,18 @@ namespace SimulatedDrive
         public int KeypadRom { get; private set; }
 
         /// <summary>
+        /// The keypad's copy slots: state for function codes and for customizable logic (0 empty,
+        /// 1 data, 2 protected), the model whose data a slot holds, and the data.
+        /// </summary>
+        private byte[] slotStates = new byte[0];
+
+        private byte[] slotCusStates = new byte[0];
+
+        private string[] slotModels = new string[0];
+
+        private Dictionary<string, ushort>[] slotValues = new Dictionary<string, ushort>[0];
+
+        /// <summary>
         /// The station answers every request with a communication error.
         /// </summary>
         public bool CommError { get; private set; }
@@ -120,6 +132,15 @@ namespace SimulatedDrive
                 {
                     drive.codes[code.Key] = ushort.Parse(code.Value, CultureInfo.InvariantCulture);
                 }
+                drive.slotStates = Bytes(Value(s, "SlotStates", ""));
+                drive.slotCusStates = Bytes(Value(s, "SlotCusStates", ""));
+                drive.slotModels = Value(s, "SlotModels", "").Split(',');
+                Array.Resize(ref drive.slotModels, drive.slotStates.Length);
+                drive.slotValues = new Dictionary<string, ushort>[drive.slotStates.Length];
+                for (int slot = 0; slot < drive.slotValues.Length; slot++)
+                {
+                    drive.slotValues[slot] = new Dictionary<string, ushort>(StringComparer.OrdinalIgnoreCase);
+                }
                 drive.Trip(ushort.Parse(Value(s, "Alarm", "0"), CultureInfo.InvariantCulture));
                 found[station] = drive;
             }
@@ -144,6 +165,11 @@ namespace SimulatedDrive
                 }
             }
             return ini;
+        }
+
+        private static byte[] Bytes(string list)
+        {
+            return Array.ConvertAll(list.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), item => byte.Parse(item.Trim(), CultureInfo.InvariantCulture));
         }
 
         private static Dictionary<string, string> Section(Dictionary<string, Dictionary<string, string>> ini, string name)
@@ -269,6 +295,39 @@ namespace SimulatedDrive
                     return false;
                 }
                 codes[code] = raw;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// The keypad's copy slots: their states for function codes and customizable logic and the
+        /// model each holds data of.
+        /// </summary>
+        public void CopySlots(out byte[] states, out byte[] cusStates, out string[] models)
+        {
+            lock (stateLock)
+            {
+                states = (byte[])slotStates.Clone();
+                cusStates = (byte[])slotCusStates.Clone();
+                models = Array.ConvertAll(slotModels, model => model ?? "");
+            }
+        }
+
+        /// <summary>
+        /// Stores a code's raw value in a copy slot, which then holds this drive's data; false for
+        /// a slot the keypad lacks or a protected one.
+        /// </summary>
+        public bool TryWriteSlot(int slot, string code, ushort raw)
+        {
+            lock (stateLock)
+            {
+                if (slot < 0 || slot >= slotStates.Length || slotStates[slot] == 2)
+                {
+                    return false;
+                }
+                slotValues[slot][code] = raw;
+                slotStates[slot] = 1;
+                slotModels[slot] = Model;
                 return true;
             }
         }

@@ -196,8 +196,8 @@ namespace VGX_Dialog
         }
 
         /// <summary>
-        /// Returns 0 in read mode. In write mode it returns the enable state looked up from the
-        /// entry after the selected one. It always records the selected slot.
+        /// Returns 0 in read mode. In write mode it returns the enable state of the selected
+        /// slot. It always records the selected slot.
         /// </summary>
         private int SetUseDataNum()
         {
@@ -208,7 +208,7 @@ namespace VGX_Dialog
 
             if (ReadWriteFlg == 0)
             {
-                e = mwfc.GetEnableFuncCode((byte)DataNumIndex[i + 1], mcusFlg);  // If you do not have DE-AT, 0 is returned
+                e = mwfc.GetEnableFuncCode((byte)(DataNumIndex[i] + 1), mcusFlg);  // If you do not have DE-AT, 0 is returned
                 if (e == 1)
                     e = 1;
             }

@@ -142,8 +142,9 @@ namespace VGX_LOADER
         }
 
         /// <summary>
-        /// Writes the sheet's values to the drive (with y97 when File > Write options says so).
-        /// A password protection level on the sheet asks first and keeps its codes out. Codes the
+        /// Writes the sheet's values to the drive (with y97 when File > Write options says so),
+        /// or through a touch panel into the copy slot MakeCopyDialog chooses. A password
+        /// protection level on the sheet asks first and keeps its codes out. Codes the
         /// drive refused are listed under communication errors. Returns the core's result.
         /// </summary>
         public int WriteToDrive()
@@ -154,7 +155,16 @@ namespace VGX_LOADER
             {
                 return KisyuType.CompareSettingResult.USER_CANCEL;
             }
-            int result = funcCodeCollection.writeToInverter(defineFilePath, nKisyu, nAmpNo, 0, m_nCustomizableOnly, MainSetting.Default.WriteWith_y97 ? 1 : 0);
+            int mode = 0;
+            if (TouchPanel_Connect_Check() == 1 || UsbRtuTP)
+            {
+                if (MakeCopyDialog(0) != 0)
+                {
+                    return KisyuType.CompareSettingResult.USER_CANCEL;
+                }
+                mode = NativeMethods.WRITE_TO_COPY_SLOT;
+            }
+            int result = funcCodeCollection.writeToInverter(defineFilePath, nKisyu, nAmpNo, mode, m_nCustomizableOnly, MainSetting.Default.WriteWith_y97 ? 1 : 0);
             if (result < 0)
             {
                 Common.dispWarning(Resources.WarnMsg_NotGetINVModel);
