@@ -35,7 +35,7 @@ public class DriveSheetTests
             {
                 foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
                 {
-                    if (form.Modal && form.Visible && answered.Add(form))
+                    if (form.Modal && form.Visible && !(form is VGX_FuncCode_Dialog.InfoDialog_Communicating) && answered.Add(form))
                     {
                         ErrorDialog_WriteReadErr errors = form as ErrorDialog_WriteReadErr;
                         seen.Add(errors != null ? "errors:" + errors.Count : form.GetType().Name);
@@ -129,6 +129,27 @@ public class DriveSheetTests
         {
             CommLine.WriteCode(2, "F07", f07);
             CommLine.WriteCode(2, "F03", 6000);
+        }
+    }
+
+    /// <summary>
+    /// Station 1 tunes to the end; station 3 trips with alarm 7 halfway through its tuning.
+    /// </summary>
+    [Fact]
+    public void AutoTuningEndsNormallyOrWithTheAlarmTheDriveTripsWith()
+    {
+        CommSetting.Default.ConnectTable = "1,1;2,1;9,1;3,1";
+        API.Loader_Com_InitializeConnectInfo();
+        int result;
+        using (FuncCodeForm normal = ReadSheet(0, new List<string>(), out result))
+        {
+            Assert.Equal(VGX_FuncCode_Dialog.InfoDialog_Communicating.ATT_EXIT_STATUS.FINISH, Answered(() => normal.StartAutoTuning(1), new List<string>()));
+            Assert.Equal(0, DriveValue(1, "P04"));
+        }
+        using (FuncCodeForm tripping = ReadSheet(3, new List<string>(), out result))
+        {
+            Assert.Equal(VGX_FuncCode_Dialog.InfoDialog_Communicating.ATT_EXIT_STATUS.ALARM, Answered(() => tripping.StartAutoTuning(2), new List<string>()));
+            Assert.Equal(7, DriveValue(3, "M16"));
         }
     }
 

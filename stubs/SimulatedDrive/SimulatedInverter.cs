@@ -54,6 +54,21 @@ namespace SimulatedDrive
 
         private ushort alarm;
 
+        /// <summary>
+        /// Auto-tuning: started by writing its code (TuningCode, P04) non-zero, it reports its
+        /// step 1, 2, 3 in k80, one a second, and ends after three seconds with k80 and the
+        /// tuning code back at 0; with TuningAlarm set it trips with that alarm halfway instead.
+        /// </summary>
+        private const string TuningCode = "P04";
+
+        private const string TuningProgressCode = "k80";
+
+        private const double TuningSeconds = 3.0;
+
+        private double tuningStart = -1.0;
+
+        private ushort tuningAlarm;
+
         public int Station { get; private set; }
 
         public string Model { get; private set; }
@@ -125,6 +140,7 @@ namespace SimulatedDrive
                     KeypadType = byte.Parse(Value(s, "KeypadType", "1"), CultureInfo.InvariantCulture),
                     KeypadRom = int.Parse(Value(s, "KeypadRom", "0"), CultureInfo.InvariantCulture),
                     CommError = Value(s, "CommError", "0") == "1",
+                    tuningAlarm = ushort.Parse(Value(s, "TuningAlarm", "0"), CultureInfo.InvariantCulture),
                     direction = int.Parse(Value(s, "Running", "0"), CultureInfo.InvariantCulture),
                     setFrequency = double.Parse(Value(s, "Frequency", "0"), CultureInfo.InvariantCulture),
                 };
@@ -209,6 +225,25 @@ namespace SimulatedDrive
             lastUpdate = now;
             double target = direction == 0 ? 0.0 : setFrequency;
             outputFrequency = outputFrequency < target ? Math.Min(target, outputFrequency + step) : Math.Max(target, outputFrequency - step);
+            if (tuningStart >= 0.0)
+            {
+                double tuned = now - tuningStart;
+                if (tuningAlarm != 0 && tuned >= TuningSeconds / 2)
+                {
+                    tuningStart = -1.0;
+                    Trip(tuningAlarm);
+                }
+                else if (tuned >= TuningSeconds)
+                {
+                    tuningStart = -1.0;
+                    codes[TuningProgressCode] = 0;
+                    codes[TuningCode] = 0;
+                }
+                else
+                {
+                    codes[TuningProgressCode] = (ushort)(1 + (int)tuned);
+                }
+            }
         }
 
         public ushort Alarm
@@ -295,6 +330,12 @@ namespace SimulatedDrive
                     return false;
                 }
                 codes[code] = raw;
+                if (string.Equals(code, TuningCode, StringComparison.OrdinalIgnoreCase))
+                {
+                    Update();
+                    tuningStart = raw != 0 && alarm == 0 ? clock.Elapsed.TotalSeconds : -1.0;
+                    Update();
+                }
                 return true;
             }
         }

@@ -3,18 +3,37 @@ using System;
 namespace VGX_LOADER.Class
 {
     /// <summary>
-    /// The alarm code list of the model data (filled with the drive's function-code jobs).
+    /// The alarm code list of the model data (ModelData/AlarmCode.xml).
     /// </summary>
     public class AlarmCodeXml
     {
+        public const string FileName = "AlarmCode.xml";
+
         public class ErrorCode
         {
             public string Display { get; set; }
         }
 
+        private readonly System.Collections.Generic.Dictionary<ushort, string> displays = new System.Collections.Generic.Dictionary<ushort, string>();
+
+        /// <summary>
+        /// Reads the alarm codes of the model data: &lt;Alarm No="5" Display="..."/&gt; elements.
+        /// </summary>
+        public AlarmCodeXml(string path)
+        {
+            foreach (System.Xml.Linq.XElement alarm in System.Xml.Linq.XDocument.Load(path).Root.Elements("Alarm"))
+            {
+                displays[(ushort)(int)alarm.Attribute("No")] = (string)alarm.Attribute("Display");
+            }
+        }
+
+        /// <summary>
+        /// The alarm's display text; an unlisted alarm shows its number.
+        /// </summary>
         public ErrorCode GetErrorCode(ushort errorNo)
         {
-            throw new NotImplementedException();
+            string display;
+            return new ErrorCode { Display = displays.TryGetValue(errorNo, out display) ? display : errorNo.ToString(System.Globalization.CultureInfo.InvariantCulture) };
         }
     }
 

@@ -80,9 +80,19 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("InfoMsg_PassProtectLimit", Culture); }
         }
 
+        internal static string InfoMsg_StartTuning
+        {
+            get { return ResourceManager.GetString("InfoMsg_StartTuning", Culture); }
+        }
+
         internal static string InfoMsg_TPDataNull
         {
             get { return ResourceManager.GetString("InfoMsg_TPDataNull", Culture); }
+        }
+
+        internal static string InfoMsg_TuningDone
+        {
+            get { return ResourceManager.GetString("InfoMsg_TuningDone", Culture); }
         }
 
         internal static string InfoMsg_UserCancel
@@ -270,6 +280,16 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("Str_Traceback", Culture); }
         }
 
+        internal static string Str_TuningMethod
+        {
+            get { return ResourceManager.GetString("Str_TuningMethod", Culture); }
+        }
+
+        internal static string Str_TuningStart
+        {
+            get { return ResourceManager.GetString("Str_TuningStart", Culture); }
+        }
+
         internal static string Str_Version
         {
             get { return ResourceManager.GetString("Str_Version", Culture); }
@@ -448,6 +468,16 @@ namespace VGX_LOADER.Properties
         internal static string WarnMsg_TraceUnmatchKisyu
         {
             get { return ResourceManager.GetString("WarnMsg_TraceUnmatchKisyu", Culture); }
+        }
+
+        internal static string WarnMsg_TuningAlarm
+        {
+            get { return ResourceManager.GetString("WarnMsg_TuningAlarm", Culture); }
+        }
+
+        internal static string WarnMsg_TuningStopped
+        {
+            get { return ResourceManager.GetString("WarnMsg_TuningStopped", Culture); }
         }
 
         internal static string WarnMsg_UncorrespondenceExtention

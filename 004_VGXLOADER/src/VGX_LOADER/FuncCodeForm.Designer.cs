@@ -14,6 +14,9 @@ namespace VGX_LOADER
         private System.Windows.Forms.DataGridViewTextBoxColumn LET_Column_Range;
         private System.Windows.Forms.DataGridViewTextBoxColumn LET_Column_Drive;
         private System.Windows.Forms.Button LET_button_Write;
+        private System.Windows.Forms.Label ATT_label_Mode;
+        private System.Windows.Forms.ComboBox ATT_comboBox_Mode;
+        private System.Windows.Forms.Button ATT_button_Start;
         private System.Windows.Forms.TabPage FIT_tabPage;
         private System.Windows.Forms.Label FIT_caption_Model;
         private System.Windows.Forms.Label FIT_caption_SaveFile;
@@ -48,6 +51,9 @@ namespace VGX_LOADER
             this.LET_Column_Range = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LET_Column_Drive = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LET_button_Write = new System.Windows.Forms.Button();
+            this.ATT_label_Mode = new System.Windows.Forms.Label();
+            this.ATT_comboBox_Mode = new System.Windows.Forms.ComboBox();
+            this.ATT_button_Start = new System.Windows.Forms.Button();
             this.FIT_tabPage = new System.Windows.Forms.TabPage();
             this.FIT_caption_Model = new System.Windows.Forms.Label();
             this.FIT_Label_Model = new System.Windows.Forms.Label();
@@ -314,8 +320,21 @@ namespace VGX_LOADER
             //
             // ATT_tabPage
             //
+            this.ATT_tabPage.Controls.Add(this.ATT_label_Mode);
+            this.ATT_tabPage.Controls.Add(this.ATT_comboBox_Mode);
+            this.ATT_tabPage.Controls.Add(this.ATT_button_Start);
             this.ATT_tabPage.Name = "ATT_tabPage";
             this.ATT_tabPage.Text = "Auto-tuning";
+            this.ATT_label_Mode.AutoSize = true;
+            this.ATT_label_Mode.Location = new System.Drawing.Point(12, 17);
+            this.ATT_label_Mode.Text = VGX_LOADER.Properties.Resources.Str_TuningMethod;
+            this.ATT_comboBox_Mode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ATT_comboBox_Mode.Location = new System.Drawing.Point(100, 14);
+            this.ATT_comboBox_Mode.Size = new System.Drawing.Size(200, 21);
+            this.ATT_button_Start.Location = new System.Drawing.Point(100, 48);
+            this.ATT_button_Start.Size = new System.Drawing.Size(120, 26);
+            this.ATT_button_Start.Text = VGX_LOADER.Properties.Resources.Str_TuningStart;
+            this.ATT_button_Start.Click += new System.EventHandler(this.ATT_button_Start_Click);
             //
             // FuncCodeForm
             //

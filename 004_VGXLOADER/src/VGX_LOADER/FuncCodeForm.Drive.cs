@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
+using VGX_FuncCode_Dialog;
 using VGX_LOADER.Properties;
 
 namespace VGX_LOADER
@@ -214,5 +215,59 @@ namespace VGX_LOADER
             }
             Common.dispInfoOK(string.Format(Resources.InfoMsg_CompareResult, differ));
         }
-    }
+            private void ATT_button_Start_Click(object sender, EventArgs e)
+        {
+            if (ATT_comboBox_Mode.SelectedIndex >= 0
+                && Common.dispInfoOKCancel(string.Format(Resources.InfoMsg_StartTuning, ATT_comboBox_Mode.Text, nAmpNo + 1)) == DialogResult.OK)
+            {
+                StartAutoTuning(autoInfo.Modes()[ATT_comboBox_Mode.SelectedIndex].Key);
+            }
+        }
+
+        /// <summary>
+        /// Starts an auto-tuning of the target drive with a method's value and follows it in
+        /// InfoDialog_Communicating until it ends; a tuning the user stops is stopped on the drive.
+        /// Returns how it ended.
+        /// </summary>
+        public InfoDialog_Communicating.ATT_EXIT_STATUS StartAutoTuning(ushort select)
+        {
+            int station = CommLine.StationOf(nAmpNo);
+            if (CommLine.WriteCode(station, autoInfo.TuningCode, select) != CommLine.Result.Ok)
+            {
+                Common.dispWarning(Resources.WarnMsg_NotGetINVModel);
+                return InfoDialog_Communicating.ATT_EXIT_STATUS.TIMEOUT;
+            }
+            InfoDialog_Communicating.ATT_EXIT_STATUS status;
+            string alarm;
+            CommLine.Begin(this, station);
+            try
+            {
+                using (InfoDialog_Communicating dialog = new InfoDialog_Communicating((short)station, select, autoInfo, new Class.AlarmCodeXml(Path.Combine(Common.getTmpDirPath(), Class.AlarmCodeXml.FileName))))
+                {
+                    dialog.StartPosition = FormStartPosition.CenterParent;
+                    dialog.ShowDialog();
+                    status = dialog.GetExitCase();
+                    alarm = dialog.GetAlmCode();
+                }
+            }
+            finally
+            {
+                CommLine.End(this);
+            }
+            switch (status)
+            {
+                case InfoDialog_Communicating.ATT_EXIT_STATUS.FINISH:
+                    Common.dispInfoOK(Resources.InfoMsg_TuningDone);
+                    break;
+                case InfoDialog_Communicating.ATT_EXIT_STATUS.ALARM:
+                    Common.dispWarning(string.Format(Resources.WarnMsg_TuningAlarm, alarm));
+                    break;
+                default:
+                    CommLine.WriteCode(station, autoInfo.TuningCode, 0);
+                    Common.dispWarning(string.Format(Resources.WarnMsg_TuningStopped, status));
+                    break;
+            }
+            return status;
+        }
+}
 }

@@ -403,6 +403,12 @@ namespace VGX_LOADER
         {
             autoInfo = new AutoTuningInfo(Common.GetKisyuIniPath(API.ToKisyuApply(nKisyu)));
             UpdateTabView();
+            ATT_comboBox_Mode.Items.Clear();
+            foreach (KeyValuePair<ushort, string> mode in autoInfo.Modes())
+            {
+                ATT_comboBox_Mode.Items.Add(mode.Value);
+            }
+            ATT_comboBox_Mode.SelectedIndex = ATT_comboBox_Mode.Items.Count > 0 ? 0 : -1;
             BuildTree();
             XloaderIni models = XloaderIni.Shared;
             FIT_Label_Model.Text = string.Format("{0}  {1}  {2}  {3}  ({4})", models.KisyuList[nKisyu].Name,

@@ -1,30 +1,74 @@
-using System;
+using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
-/// The model's auto-tuning settings: whether it tunes, the code that reports its progress, and
-/// how tuning data reads (filled with the drive's function-code jobs).
+/// The model's auto-tuning settings, from its kisyu INI's [AutoTuning] section: whether it tunes
+/// (Enable), the code that starts a tuning (Code) and its methods (ModeN=value|name), the code
+/// that reports its progress (PresentCode, k80 when empty) and the text of each progress step
+/// (PresentN).
 /// </summary>
 public class AutoTuningInfo
 {
+    private const string SECTION = "AutoTuning";
+
     public class PresentDataInfo
     {
         public string FunctionCode { get; set; }
     }
 
-    private readonly string kisyuIniPath;
+    private readonly VGX_LOADER.CIniReadCustom ini;
 
     /// <param name="kisyuIniPath">The model's ini file; its [AutoTuning] section holds the settings.</param>
     public AutoTuningInfo(string kisyuIniPath)
     {
-        this.kisyuIniPath = kisyuIniPath;
+        ini = new VGX_LOADER.CIniReadCustom(kisyuIniPath);
     }
 
-    public PresentDataInfo PresentData => throw new NotImplementedException();
+    public PresentDataInfo PresentData
+    {
+        get { return new PresentDataInfo { FunctionCode = ini.GetIniString(SECTION, "PresentCode") }; }
+    }
 
     /// <summary>1 when the model tunes itself ([AutoTuning] Enable), else 0.</summary>
-    public int IsAutoTune() => new VGX_LOADER.CIniReadCustom(kisyuIniPath).GetIniInt("AutoTuning", "Enable", 0) == 0 ? 0 : 1;
+    public int IsAutoTune() => ini.GetIniInt(SECTION, "Enable", 0) == 0 ? 0 : 1;
 
-    public string ConvertPresentToString(ushort present) => throw new NotImplementedException();
+    /// <summary>
+    /// The code whose value starts a tuning.
+    /// </summary>
+    public string TuningCode
+    {
+        get { return ini.GetIniString(SECTION, "Code"); }
+    }
 
-    public string ToDataFormatString(ushort data, ushort format) => throw new NotImplementedException();
+    /// <summary>
+    /// The tuning methods: the value that starts each, and its name.
+    /// </summary>
+    public List<KeyValuePair<ushort, string>> Modes()
+    {
+        List<KeyValuePair<ushort, string>> modes = new List<KeyValuePair<ushort, string>>();
+        for (int i = 1; ini.GetIniString(SECTION, "Mode" + i) != ""; i++)
+        {
+            string[] cells = ini.GetIniString(SECTION, "Mode" + i).Split('|');
+            modes.Add(new KeyValuePair<ushort, string>(ushort.Parse(cells[0], CultureInfo.InvariantCulture), cells.Length > 1 ? cells[1] : cells[0]));
+        }
+        return modes;
+    }
+
+    /// <summary>
+    /// The text of a progress step; a step without one shows its number.
+    /// </summary>
+    public string ConvertPresentToString(ushort present)
+    {
+        string text = ini.GetIniString(SECTION, "Present" + present);
+        return text != "" ? text : present.ToString(CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// Raw drive data as a number of its data format (signed formats 4 to 7, decimals format % 4).
+    /// </summary>
+    public string ToDataFormatString(ushort data, ushort format)
+    {
+        double value = (format >= 4 && format < 8 ? (short)data : data) * NativeMethods.GetCommFormatStep(format);
+        return value.ToString("F" + (format < 8 ? format % 4 : 0), CultureInfo.CurrentCulture);
+    }
 }
