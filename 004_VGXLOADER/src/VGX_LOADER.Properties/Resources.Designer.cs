@@ -70,6 +70,11 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("InfoMsg_Data_Protected", Culture); }
         }
 
+        internal static string InfoMsg_ExistCodeAll
+        {
+            get { return ResourceManager.GetString("InfoMsg_ExistCodeAll", Culture); }
+        }
+
         internal static string InfoMsg_ExportCommError
         {
             get { return ResourceManager.GetString("InfoMsg_ExportCommError", Culture); }
@@ -218,6 +223,11 @@ namespace VGX_LOADER.Properties
         internal static string Str_ErrOutOfRange
         {
             get { return ResourceManager.GetString("Str_ErrOutOfRange", Culture); }
+        }
+
+        internal static string Str_ExistCodeTitle
+        {
+            get { return ResourceManager.GetString("Str_ExistCodeTitle", Culture); }
         }
 
         internal static string Str_FuncCodeInfo

@@ -269,5 +269,83 @@ namespace VGX_LOADER
             }
             return status;
         }
+        /// <summary>
+        /// A sheet read for a trace back shows the drive's settings of the trace: it is not edited
+        /// or written.
+        /// </summary>
+        public void ChangeTraceBackMode()
+        {
+            isTraceBackMode = true;
+            LET_dataGridView.ReadOnly = true;
+            LET_button_Write.Enabled = false;
+        }
+
+        /// <summary>
+        /// Edit > Existing codes: reads which of the sheet's codes the drive holds, secret ones
+        /// too, and lists the codes only one side holds.
+        /// </summary>
+        public void ExistCodeRead()
+        {
+            funcCodeCollection.clearError();
+            if (funcCodeCollection.compareToInverter(nKisyu, nAmpNo, 1, m_nCustomizableOnly, 0, 0) < 0)
+            {
+                Common.dispWarning(Resources.WarnMsg_NotGetINVModel);
+                return;
+            }
+            using (ErrorDialog_WriteReadErr list = new ErrorDialog_WriteReadErr { Text = Resources.Str_ExistCodeTitle })
+            {
+                foreach (WrapFuncCode code in funcCodeCollection.getTargetNoExistFuncCode())
+                {
+                    list.WriteReadErr_setgrid(code.getCode(), code.getName(), Resources.Str_ErrNotInDrive);
+                }
+                foreach (WrapFuncCode code in funcCodeCollection.getOriginNoExistFuncCode())
+                {
+                    list.WriteReadErr_setgrid(code.getCode(), "", Resources.Str_ErrNotInDefineFile);
+                }
+                funcCodeCollection.clearError();
+                if (list.Count == 0)
+                {
+                    Common.dispInfoOK(Resources.InfoMsg_ExistCodeAll);
+                    return;
+                }
+                list.StartPosition = FormStartPosition.CenterParent;
+                list.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Edit > Export definitions: writes each code's definition (group, names, data format,
+        /// range, step, factory value, cancel code and flags) to a CSV file the user chooses.
+        /// </summary>
+        public void ExportDefineFile()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = Resources.OpenDlg_Filter_CSV_Files_Name + Resources.OpenDlg_Filter_CSV_Files_Filter;
+                dialog.FileName = Path.GetFileNameWithoutExtension(defineFileName);
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string> { "Code,Group,Name,Unit,Format,Min,Max,Step,Default,Cancel,Read-only,Not while driving,Secret,Customizable" };
+                foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
+                {
+                    lines.Add(string.Join(",", code.getCode(), code.getGroup(), CsvCell(code.getName()), CsvCell(code.getUnit()),
+                        code.getDataFormat().ToString(CultureInfo.InvariantCulture), code.getMinValue().ToString(CultureInfo.InvariantCulture),
+                        code.getMaxValue().ToString(CultureInfo.InvariantCulture), code.getStep().ToString(CultureInfo.InvariantCulture),
+                        code.getDefaltValue().ToString(CultureInfo.InvariantCulture), code.getCancelBitArray().ToString(CultureInfo.InvariantCulture),
+                        code.getReadOnlyFlg().ToString(CultureInfo.InvariantCulture), code.getNoChangableWhileDrivingFlg().ToString(CultureInfo.InvariantCulture),
+                        code.getSecret().ToString(CultureInfo.InvariantCulture), code.getUserDefineBitArray().ToString(CultureInfo.InvariantCulture)));
+                }
+                try
+                {
+                    File.WriteAllLines(dialog.FileName, lines, Common.GetCsvFileEncoding());
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    Common.dispWarning(Resources.WarnMsg_FailureExport);
+                }
+            }
+        }
 }
 }

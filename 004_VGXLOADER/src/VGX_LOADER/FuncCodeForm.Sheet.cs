@@ -819,9 +819,6 @@ namespace VGX_LOADER
 
         // Later jobs of the sheet: filled with the function codes' drive jobs.
 
-        public void ChangeTraceBackMode() => throw new NotImplementedException();
-        public void ExistCodeRead() => throw new NotImplementedException();
-        public void ExportDefineFile() => throw new NotImplementedException();
         public void FuncSafeUnlock() => throw new NotImplementedException();
     }
 }
