@@ -312,6 +312,44 @@ public static unsafe partial class NativeMethods
 		return 0;
 	}
 
+	private static int WriteToCurrent(string code, ushort raw)
+	{
+		return CommLine.WriteCode(CommLine.CurrentStation, code, raw) == CommLine.Result.Ok ? 0 : -1;
+	}
+
+	/// <summary>
+	/// Functional safety: the current drive's safety function codes back to their initial values
+	/// (n215 = 1). 0, or -1 when the drive does not take it.
+	/// </summary>
+	public static int initSafetyFuncCode(int nKisyuIndex, SPrdPara_Data* data)
+	{
+		return WriteToCurrent("n215", 1);
+	}
+
+	/// <summary>
+	/// Functional safety: the current drive's safety password reset (SF03 = 1).
+	/// </summary>
+	public static int initSafetyPassword()
+	{
+		return WriteToCurrent("SF03", 1);
+	}
+
+	/// <summary>
+	/// The current drive keeps what it was given in its non-volatile memory (y97 = 0).
+	/// </summary>
+	public static int saveEEPROM()
+	{
+		return WriteToCurrent("y97", 0);
+	}
+
+	/// <summary>
+	/// Data initialization of a target drive: H03 takes the initialization kind.
+	/// </summary>
+	public static int initFuncCodes(int nInitIndex, int nAmpIndex)
+	{
+		return CommLine.WriteCode(CommLine.StationOf(nAmpIndex), "H03", (ushort)nInitIndex) == CommLine.Result.Ok ? 0 : -1;
+	}
+
 	/// <summary>
 	/// Clears the codes' errors and comparison marks and the not-exist lists.
 	/// </summary>

@@ -61,21 +61,6 @@ public static unsafe partial class NativeMethods
 
 	// The drive's side: filled with the function codes' drive jobs.
 
-	public static int initSafetyPassword()
-	{
-		throw new NotImplementedException();
-	}
-
-	public static int saveEEPROM()
-	{
-		throw new NotImplementedException();
-	}
-
-	public static int initSafetyFuncCode(int nKisyuIndex, SPrdPara_Data* data)
-	{
-		throw new NotImplementedException();
-	}
-
 	public static int setCurrentRatingSwitch(SPrdPara_Data* data, int value)
 	{
 		throw new NotImplementedException();

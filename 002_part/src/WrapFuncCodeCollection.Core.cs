@@ -55,9 +55,11 @@ public unsafe partial class WrapFuncCodeCollection
 		return result;
 	}
 
+	/// <summary>
+	/// Initialises the drive's function codes (data initialization of the kind nInitIndex).
+	/// </summary>
 	private int initInverter(int nInitIndex, int nKisyuIndex, int nAmpIndex, int process)
 	{
-		// Initialises the drive's function codes: filled with the drive jobs.
-		throw new NotImplementedException();
+		return NativeMethods.initFuncCodes(nInitIndex, nAmpIndex);
 	}
 }

@@ -80,6 +80,16 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("InfoMsg_ExportCommError", Culture); }
         }
 
+        internal static string InfoMsg_FuncSafeDone
+        {
+            get { return ResourceManager.GetString("InfoMsg_FuncSafeDone", Culture); }
+        }
+
+        internal static string InfoMsg_FuncSafeUnlock
+        {
+            get { return ResourceManager.GetString("InfoMsg_FuncSafeUnlock", Culture); }
+        }
+
         internal static string InfoMsg_PassProtectLimit
         {
             get { return ResourceManager.GetString("InfoMsg_PassProtectLimit", Culture); }

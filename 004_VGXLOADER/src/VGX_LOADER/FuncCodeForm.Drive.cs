@@ -347,5 +347,42 @@ namespace VGX_LOADER
                 }
             }
         }
+        /// <summary>
+        /// Functional safety unlock: the target drive's safety function codes (n215) and safety
+        /// password go back to their initial values and are stored.
+        /// </summary>
+        public void FuncSafeUnlock()
+        {
+            if (Common.dispInfoOKCancel(string.Format(Resources.InfoMsg_FuncSafeUnlock, nAmpNo + 1)) != DialogResult.OK)
+            {
+                return;
+            }
+            int result;
+            CommLine.Begin(this, CommLine.StationOf(nAmpNo));
+            try
+            {
+                result = funcCodeCollection.FuncSafeInit(0, nKisyu, nAmpNo, 0, "n215=1 (safety function codes)");
+                if (result == 0)
+                {
+                    result = funcCodeCollection.FuncSafePasswordInit();
+                }
+                if (result == 0)
+                {
+                    result = funcCodeCollection.FuncSafeEEPROMWrite();
+                }
+            }
+            finally
+            {
+                CommLine.End(this);
+            }
+            if (result == 0)
+            {
+                Common.dispInfoOK(Resources.InfoMsg_FuncSafeDone);
+            }
+            else
+            {
+                Common.dispWarning(Resources.WarnMsg_NotGetINVModel);
+            }
+        }
 }
 }

@@ -817,8 +817,5 @@ namespace VGX_LOADER
             }
         }
 
-        // Later jobs of the sheet: filled with the function codes' drive jobs.
-
-        public void FuncSafeUnlock() => throw new NotImplementedException();
     }
 }
