@@ -223,6 +223,40 @@ public class CopySlotTests
     }
 }
 
+public class TouchPanelReadTests
+{
+    static TouchPanelReadTests()
+    {
+        MODELS_Decrypt.mDecrypt();
+    }
+
+    [Fact]
+    public void ReadingThroughATouchPanelTakesTheChosenSlotAndNoSlotIsACancel()
+    {
+        CommSetting.Default.ConnectTable = "1,1;2,1";
+        API.Loader_Com_InitializeConnectInfo();
+        VGX_LOADER.FormSource.MainForm.SettingFile.MainSetting.Default.TouchPanelFlg = true;
+        try
+        {
+            List<string> seen = new List<string>();
+            using (FuncCodeForm sheet = new FuncCodeForm { NAmpNo = 0, SaveFilePath = "" })
+            {
+                Assert.Equal(0, DriveSheetTests.Answered(() => sheet.InitForm(2, false), seen));
+                Assert.Equal(15.5, sheet.getFuncCodeCollection().getFuncCode("F07").getValue());
+                Assert.Equal("Dialog_DataSlotSelection", seen[0]);
+            }
+            using (FuncCodeForm empty = new FuncCodeForm { NAmpNo = 1, SaveFilePath = "" })
+            {
+                Assert.Equal(KisyuType.CompareSettingResult.RICH_TEXT_BOX_TEXT_DIFFER, DriveSheetTests.Answered(() => empty.InitForm(2, false), new List<string>()));
+            }
+        }
+        finally
+        {
+            VGX_LOADER.FormSource.MainForm.SettingFile.MainSetting.Default.TouchPanelFlg = false;
+        }
+    }
+}
+
 internal static class FormCollectionExtensions
 {
     public static IEnumerable<Form> Cast(this FormCollection forms)

@@ -151,6 +151,14 @@ public static class CommLine
 		return result;
 	}
 
+	public static Result ReadSlotCode(int station, int slot, string code, out ushort raw)
+	{
+		ushort value = 0;
+		Result result = Transact(station, drive => drive.TryReadSlot(slot, code, out value));
+		raw = value;
+		return result;
+	}
+
 	public static Result WriteSlotCode(int station, int slot, string code, ushort raw)
 	{
 		return Transact(station, drive => drive.TryWriteSlot(slot, code, raw));

@@ -13,7 +13,8 @@ using System.Collections.Generic;
 /// +2763/+2767 codes to transfer and transferred so far, the not-exist lists; of the keypad's
 /// copy slots +7013 their number, +7014+n and +7017+n the state of slot n (1 to 3) for function
 /// codes and for customizable logic, +6996+25n its model (25 bytes), +7147 the chosen slot
-/// (0-based), +7148 the model code of the chosen slot's data.
+/// (0-based), +7148 the model code of the chosen slot's data, +684 1 when reads come from
+/// that slot.
 /// </summary>
 public static unsafe partial class NativeMethods
 {
@@ -144,7 +145,7 @@ public static unsafe partial class NativeMethods
 				continue;
 			}
 			ushort raw;
-			CommLine.Result read = CommLine.ReadCode(station, code, out raw);
+			CommLine.Result read = ((byte*)data)[COPY_MODE] != 0 ? CommLine.ReadSlotCode(station, ((byte*)data)[COPY_INDEX], code, out raw) : CommLine.ReadCode(station, code, out raw);
 			*(int*)((byte*)data + COMM_END) = i + 1;
 			if (read == CommLine.Result.TimeOut && i == 0)
 			{
@@ -171,7 +172,7 @@ public static unsafe partial class NativeMethods
 		*(int*)((byte*)data + TARGET_NO_EXIST) = targetMissing;
 		int originMissing = 0;
 		string[] driveCodes;
-		if (CommLine.ListCodes(station, out driveCodes) == CommLine.Result.Ok)
+		if (((byte*)data)[COPY_MODE] == 0 && CommLine.ListCodes(station, out driveCodes) == CommLine.Result.Ok)
 		{
 			foreach (string code in driveCodes)
 			{
@@ -256,6 +257,7 @@ public static unsafe partial class NativeMethods
 		return result;
 	}
 
+	private const int COPY_MODE = 684;
 	private const int COPY_AREA_NUM = 7013;
 	private const int COPY_INDEX = 7147;
 	private const int COPY_KISYU = 7148;
@@ -291,8 +293,9 @@ public static unsafe partial class NativeMethods
 	}
 
 	/// <summary>
-	/// The model code of the chosen copy slot's data: 0, 1 when the slot holds none, -1 when the
-	/// drive does not answer.
+	/// The model code of the chosen copy slot's data, and from then on the parameter set reads
+	/// from that slot (copy mode): 0, 1 when the slot holds none, -1 when the drive does not
+	/// answer.
 	/// </summary>
 	public static int readCopyHeaderInfo(int nAmpIndex, SPrdPara_Data* data)
 	{
@@ -309,6 +312,7 @@ public static unsafe partial class NativeMethods
 			return -1;
 		}
 		*(int*)((byte*)data + COPY_KISYU) = model;
+		((byte*)data)[COPY_MODE] = 1;
 		return 0;
 	}
 

@@ -155,7 +155,8 @@ namespace SimulatedDrive
                 drive.slotValues = new Dictionary<string, ushort>[drive.slotStates.Length];
                 for (int slot = 0; slot < drive.slotValues.Length; slot++)
                 {
-                    drive.slotValues[slot] = new Dictionary<string, ushort>(StringComparer.OrdinalIgnoreCase);
+                    // A slot with data starts with a copy of the drive's codes.
+                    drive.slotValues[slot] = drive.slotStates[slot] != 0 ? new Dictionary<string, ushort>(drive.codes, StringComparer.OrdinalIgnoreCase) : new Dictionary<string, ushort>(StringComparer.OrdinalIgnoreCase);
                 }
                 drive.Trip(ushort.Parse(Value(s, "Alarm", "0"), CultureInfo.InvariantCulture));
                 found[station] = drive;
@@ -370,6 +371,18 @@ namespace SimulatedDrive
                 slotStates[slot] = 1;
                 slotModels[slot] = Model;
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// Reads a code's raw value from a copy slot; false when the slot lacks it.
+        /// </summary>
+        public bool TryReadSlot(int slot, string code, out ushort raw)
+        {
+            lock (stateLock)
+            {
+                raw = 0;
+                return slot >= 0 && slot < slotValues.Length && slotValues[slot].TryGetValue(code, out raw);
             }
         }
 

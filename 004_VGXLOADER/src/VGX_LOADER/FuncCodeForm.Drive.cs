@@ -22,7 +22,8 @@ namespace VGX_LOADER
 
         /// <summary>
         /// A sheet read from the drive: the drive's model, ROM version and rating choose the model
-        /// and define file, then every code is read. Codes one side lacks, codes that failed and
+        /// and define file, then every code is read, through a touch panel from the copy slot
+        /// MakeCopyDialog chooses (4 when none is chosen). Codes one side lacks, codes that failed and
         /// the model's old initial values are listed.
         /// </summary>
         private unsafe int ReadFromInverter()
@@ -64,6 +65,10 @@ namespace VGX_LOADER
                 return KisyuType.CompareSettingResult.INFORMATION_NOT_EXT;
             }
             SetModelInfo();
+            if ((TouchPanel_Connect_Check() == 1 || UsbRtuTP) && (MakeCopyDialog(1) != 0 || funcCodeCollection.ReadCopyHeaderInfo(nAmpNo) != 0))
+            {
+                return KisyuType.CompareSettingResult.RICH_TEXT_BOX_TEXT_DIFFER;
+            }
             if (funcCodeCollection.compareToInverter(nKisyu, nAmpNo, isDecodeSecretCode1() ? 1 : 0, m_nCustomizableOnly, 0, 0) < 0)
             {
                 return KisyuType.CompareSettingResult.TOUCH_PANEL_NOT_CONNECT;
