@@ -154,6 +154,26 @@ public class DriveSheetTests
     }
 
     [Fact]
+    public void ComparingASheetOfAnotherRomVersionWarnsThatItsDefineFileDiffers()
+    {
+        string define = System.IO.Path.Combine(NativeMethods.DefineFolder, "1", "DRVX_1000.def");
+        using (FuncCodeForm older = new FuncCodeForm { NKisyu = 0, NInitSetVal = 0, NVolt = 0, NCapa = 0, NAmpNo = 1, FileName = define, FileNamePath = define })
+        {
+            Assert.Equal(0, older.InitForm(0, false));
+            Assert.False(older.getFuncCodeCollection().isFileSwitchTargetStatus());
+            List<string> seen = new List<string>();
+            Answered(() => { older.Retrieval_Preparation_FuncCodeForm(); return 0; }, seen);
+            Assert.True(older.getFuncCodeCollection().isFileSwitchTargetStatus());
+            Assert.Equal(2, seen.Count);
+        }
+        int result;
+        using (FuncCodeForm same = ReadSheet(1, new List<string>(), out result))
+        {
+            Assert.False(same.getFuncCodeCollection().isFileSwitchTargetStatus());
+        }
+    }
+
+    [Fact]
     public void CompareListsExactlyTheCodesChangedOnTheDrive()
     {
         ushort f08 = DriveValue(2, "F08");

@@ -164,6 +164,27 @@ public class FuncCodeSheetTests
     }
 
     [Fact]
+    public void SheetOnTheNdRatingHasItsCurrentsRaised()
+    {
+        string path = TempFile(".fnl");
+        int result;
+        using (FuncCodeForm form = NewSheet(Japan, DefineFile("1100"), out result))
+        {
+            Assert.Equal(2000.0, Code(form, "P03").getMaxValue());
+            Code(form, "F80").setValue("1", -1);
+            form.OverwriteSaveFuncCode(path);
+        }
+        using (FuncCodeForm opened = new FuncCodeForm { SaveFilePath = path })
+        {
+            Assert.Equal(0, opened.InitForm(1, false));
+            Assert.Equal(2500.0, Code(opened, "P03").getMaxValue());
+            Assert.Equal(10.625, Code(opened, "P03").getDefaltValue());
+            Assert.Equal(1000.0, Code(opened, "P02").getMaxValue());
+        }
+        File.Delete(path);
+    }
+
+    [Fact]
     public void CsvExportReimportsAndAnOutOfRangeValueGoesToTheImportErrors()
     {
         string path = TempFile(".csv");

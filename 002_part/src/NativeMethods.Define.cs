@@ -262,6 +262,9 @@ public static unsafe partial class NativeMethods
 		*(int*)((byte*)data + 2751) = secret;
 		*(int*)((byte*)data + 2755) = special;
 		*(int*)((byte*)data + KWHP_UNIT) = 0;
+		int romVer;
+		*(int*)((byte*)data + DEFINE_ROM) = int.TryParse(file.Keys.ContainsKey("RomVer") ? file.Keys["RomVer"] : "", NumberStyles.Integer, CultureInfo.InvariantCulture, out romVer) ? romVer : 0;
+		*(int*)((byte*)data + CURRENT_RATING) = 0;
 		if (trigger != null)
 		{
 			kwHpTable[*(int*)((byte*)data + 650)] = trigger;

@@ -29,6 +29,18 @@ public static unsafe partial class NativeMethods
 	/// </summary>
 	public const int DRIVE_ROM = 5097;
 
+	/// <summary>
+	/// The ROM version of the loaded define file (+5105) and the current rating, 0 HD or 1 ND
+	/// (+5109): core fields.
+	/// </summary>
+	internal const int DEFINE_ROM = 5105;
+	private const int CURRENT_RATING = 5109;
+
+	/// <summary>
+	/// Currents of the ND rating against the HD rating.
+	/// </summary>
+	private const double ND_CURRENT_RATIO = 1.25;
+
 	private const int TARGET_NO_EXIST = 7194;
 	private const int ORIGIN_NO_EXIST = 52152198;
 	private const int COMM_ALL = 2763;
@@ -109,6 +121,59 @@ public static unsafe partial class NativeMethods
 		return 0;
 	}
 
+	private static void ReadDriveRom(int station, SPrdPara_Data* data)
+	{
+		int rom;
+		if (CommLine.ReadRom(station, out rom) == CommLine.Result.Ok)
+		{
+			*(int*)((byte*)data + DRIVE_ROM) = rom;
+		}
+	}
+
+	/// <summary>
+	/// True when the drive last talked to has another ROM version than the define file of the
+	/// parameter set: the set's define file should be switched for it.
+	/// </summary>
+	public static bool isFileSwitchTarget(SPrdPara_Data* data)
+	{
+		int drive = *(int*)((byte*)data + DRIVE_ROM);
+		int define = *(int*)((byte*)data + DEFINE_ROM);
+		return drive != 0 && define != 0 && drive != define;
+	}
+
+	/// <summary>
+	/// Switches the current rating (0 HD, 1 ND): the limits and factory values of the codes in
+	/// amperes follow it. 0, or -1 for another value.
+	/// </summary>
+	public static int setCurrentRatingSwitch(SPrdPara_Data* data, int value)
+	{
+		if (value != 0 && value != 1)
+		{
+			return -1;
+		}
+		int now = *(int*)((byte*)data + CURRENT_RATING);
+		if (now == value)
+		{
+			return 0;
+		}
+		double factor = value == 1 ? ND_CURRENT_RATIO : 1.0 / ND_CURRENT_RATIO;
+		int count = CodeCount(data);
+		for (int i = 0; i < count; i++)
+		{
+			byte* r = Record(data, i);
+			if (GetString(r + UNIT) == "A")
+			{
+				*(double*)(r + 200) = Math.Round(*(double*)(r + 200) * factor, 6);
+				for (int d = 0; d < 7; d++)
+				{
+					*(double*)(r + 144 + d * 8) = Math.Round(*(double*)(r + 144 + d * 8) * factor, 6);
+				}
+			}
+		}
+		*(int*)((byte*)data + CURRENT_RATING) = value;
+		return 0;
+	}
+
 	public static int GetDriveRom(SPrdPara_Data* data)
 	{
 		return *(int*)((byte*)data + DRIVE_ROM);
@@ -125,6 +190,7 @@ public static unsafe partial class NativeMethods
 	public static int compareFuncCodeToInverter(int nKisyuIndex, int nAmpIndex, int nstateSecretDecode, SPrdPara_Data* data, int nCustomizableOnly, byte byK221Upper, byte byK221Lower)
 	{
 		int station = CommLine.StationOf(nAmpIndex);
+		ReadDriveRom(station, data);
 		int count = CodeCount(data);
 		int targetMissing = 0;
 		int result = 0;
@@ -210,6 +276,7 @@ public static unsafe partial class NativeMethods
 			return -1;
 		}
 		bool driving = (status & CommLine.StatusDriving) != 0;
+		ReadDriveRom(station, data);
 		int count = CodeCount(data);
 		int result = 0;
 		*(int*)((byte*)data + COMM_ALL) = count;

@@ -58,16 +58,4 @@ public static unsafe partial class NativeMethods
 		}
 		return value;
 	}
-
-	// The drive's side: filled with the function codes' drive jobs.
-
-	public static int setCurrentRatingSwitch(SPrdPara_Data* data, int value)
-	{
-		throw new NotImplementedException();
-	}
-
-	public static bool isFileSwitchTarget(SPrdPara_Data* data)
-	{
-		throw new NotImplementedException();
-	}
 }

@@ -455,6 +455,11 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("WarnMsg_RegionSpecGetFailure", Culture); }
         }
 
+        internal static string WarnMsg_RomDiffers
+        {
+            get { return ResourceManager.GetString("WarnMsg_RomDiffers", Culture); }
+        }
+
         internal static string WarnMsg_SelectNotConnectCheck
         {
             get { return ResourceManager.GetString("WarnMsg_SelectNotConnectCheck", Culture); }

@@ -104,6 +104,14 @@ namespace VGX_LOADER
             return KisyuType.CompareSettingResult.SUCCESS;
         }
 
+        private void WarnIfRomDiffers()
+        {
+            if (funcCodeCollection.isFileSwitchTargetStatus())
+            {
+                Common.dispWarning(Resources.WarnMsg_RomDiffers);
+            }
+        }
+
         /// <summary>
         /// Why a code failed on the drive.
         /// </summary>
@@ -179,6 +187,7 @@ namespace VGX_LOADER
             CollectCommErrors();
             BuildTree();
             UpdateAllFuncCodeDataGridView("");
+            WarnIfRomDiffers();
             if (commErrList.Count > 0)
             {
                 Common.dispWarning(string.Format(Resources.WarnMsg_WriteRefused, commErrList.Count));
@@ -210,6 +219,7 @@ namespace VGX_LOADER
                 return;
             }
             compared = true;
+            WarnIfRomDiffers();
             CollectCommErrors();
             BuildTree();
             LET_treeView.SelectedNode = LET_treeView.Nodes[CompareNodeName];

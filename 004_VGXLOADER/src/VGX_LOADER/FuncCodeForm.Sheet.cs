@@ -402,6 +402,13 @@ namespace VGX_LOADER
         private void ShowSheet()
         {
             autoInfo = new AutoTuningInfo(Common.GetKisyuIniPath(API.ToKisyuApply(nKisyu)));
+            foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
+            {
+                if (code.getCode() == CurrentRatingCode)
+                {
+                    funcCodeCollection.SetCurrentRatingSwitch((int)code.getValue());
+                }
+            }
             UpdateTabView();
             ATT_comboBox_Mode.Items.Clear();
             foreach (KeyValuePair<ushort, string> mode in autoInfo.Modes())
@@ -593,7 +600,23 @@ namespace VGX_LOADER
             {
                 code.ChangeUnit();
             }
+            if (code.getCode() == CurrentRatingCode)
+            {
+                funcCodeCollection.SetCurrentRatingSwitch((int)code.getValue());
+                if (LET_dataGridView.IsHandleCreated)
+                {
+                    LET_dataGridView.BeginInvoke((MethodInvoker)(() => UpdateAllFuncCodeDataGridView("")));
+                }
+            }
             isSaveFile = true;
+        }
+
+        /// <summary>
+        /// The code that switches the model's current rating ([SystemInf] CurrentRatingCode).
+        /// </summary>
+        private string CurrentRatingCode
+        {
+            get { return new CIniReadCustom(Common.GetKisyuIniPath(API.ToKisyuApply(nKisyu))).GetIniString(KISYUINI_SECTION_SYSTEMINF, "CurrentRatingCode"); }
         }
 
         private void LET_dataGridView_SelectionChanged(object sender, EventArgs e)
