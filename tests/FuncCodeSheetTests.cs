@@ -234,6 +234,8 @@ public class FuncCodeSheetTests
             }
             program.Kill();
             program.WaitForExit();
+            // Killed, the program leaves its copy of the model data behind.
+            Directory.Delete(Path.Combine(Path.GetTempPath(), "VGX_LOADER_" + program.Id), true);
             Assert.True(found, "sheet window of the older file");
         }
         File.Delete(path);
