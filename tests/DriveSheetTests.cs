@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using VGX_LOADER;
 using VGX_LOADER.Class;
@@ -33,7 +34,7 @@ public class DriveSheetTests
         {
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                foreach (Form form in new List<Form>(Application.OpenForms.OfType<Form>()))
                 {
                     if (form.Modal && form.Visible && !(form is VGX_FuncCode_Dialog.InfoDialog_Communicating) && answered.Add(form))
                     {
@@ -273,17 +274,6 @@ public class TouchPanelReadTests
         finally
         {
             VGX_LOADER.FormSource.MainForm.SettingFile.MainSetting.Default.TouchPanelFlg = false;
-        }
-    }
-}
-
-internal static class FormCollectionExtensions
-{
-    public static IEnumerable<Form> Cast(this FormCollection forms)
-    {
-        foreach (Form form in forms)
-        {
-            yield return form;
         }
     }
 }

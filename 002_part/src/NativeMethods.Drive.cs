@@ -57,7 +57,10 @@ public static unsafe partial class NativeMethods
 		return *(int*)((byte*)data + 2743);
 	}
 
-	private static double RawToValue(ushort format, ushort raw)
+	/// <summary>
+	/// The value of raw 16-bit drive data in a data format.
+	/// </summary>
+	public static double RawToValue(ushort format, ushort raw)
 	{
 		double counts = FormatSigned(format) ? (short)raw : raw;
 		return Math.Round(counts * GetCommFormatStep(format), 6);

@@ -309,9 +309,11 @@ namespace VGX_LOADER
         /// The secret level that XLoader.ini's [Secret] Mode grants: 1 or more shows the secret
         /// codes and the service items.
         /// </summary>
+        private static readonly Lazy<int> secretMode = new Lazy<int>(() => new CIniReadCustom(Path.Combine(Application.StartupPath, INI_XLOADER_PATH)).GetIniInt(INI_SECTION_SECRET, INI_KEY_SECRET_MODE, 0));
+
         private static int SecretMode
         {
-            get { return new CIniReadCustom(Path.Combine(Application.StartupPath, INI_XLOADER_PATH)).GetIniInt(INI_SECTION_SECRET, INI_KEY_SECRET_MODE, 0); }
+            get { return secretMode.Value; }
         }
 
         public bool isDecodeSecretCode1()
@@ -402,9 +404,10 @@ namespace VGX_LOADER
         private void ShowSheet()
         {
             autoInfo = new AutoTuningInfo(Common.GetKisyuIniPath(API.ToKisyuApply(nKisyu)));
+            string ratingCode = CurrentRatingCode;
             foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
             {
-                if (code.getCode() == CurrentRatingCode)
+                if (code.getCode() == ratingCode)
                 {
                     funcCodeCollection.SetCurrentRatingSwitch((int)code.getValue());
                 }

@@ -68,7 +68,6 @@ public class AutoTuningInfo
     /// </summary>
     public string ToDataFormatString(ushort data, ushort format)
     {
-        double value = (format >= 4 && format < 8 ? (short)data : data) * NativeMethods.GetCommFormatStep(format);
-        return value.ToString("F" + (format < 8 ? format % 4 : 0), CultureInfo.CurrentCulture);
+        return NativeMethods.RawToValue(format, data).ToString("F" + (format < 8 ? format % 4 : 0), CultureInfo.CurrentCulture);
     }
 }
