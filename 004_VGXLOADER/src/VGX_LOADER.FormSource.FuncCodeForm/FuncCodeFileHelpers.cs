@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Text;
 
 namespace VGX_LOADER.FormSource.FuncCodeForm
 {
@@ -67,32 +66,12 @@ namespace VGX_LOADER.FormSource.FuncCodeForm
                 {
                     return -1;
                 }
-                string section = "";
-                foreach (string raw in File.ReadAllLines(path, Encoding.UTF8))
+                CIniReadCustom ini = new CIniReadCustom(path);
+                m_BaseKisyu = ini.GetIniString("Header", "Kisyu");
+                m_BaseFile = ini.GetIniString("Header", "BaseFile");
+                foreach (KeyValuePair<string, string> item in ini.GetSection("Data"))
                 {
-                    string line = raw.Trim();
-                    int eq = line.IndexOf('=');
-                    if (line.StartsWith("[") && line.EndsWith("]"))
-                    {
-                        section = line.Substring(1, line.Length - 2);
-                    }
-                    else if (eq > 0 && section == "Header")
-                    {
-                        string value = line.Substring(eq + 1).Trim();
-                        switch (line.Substring(0, eq).Trim())
-                        {
-                            case "Kisyu":
-                                m_BaseKisyu = value;
-                                break;
-                            case "BaseFile":
-                                m_BaseFile = value;
-                                break;
-                        }
-                    }
-                    else if (eq > 0 && section == "Data")
-                    {
-                        data[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Split(',');
-                    }
+                    data[item.Key] = item.Value.Split(',');
                 }
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
@@ -306,26 +285,16 @@ namespace VGX_LOADER.FormSource.FuncCodeForm
 
         public CusComplement()
         {
-            string path = Path.Combine(Common.getTmpDirPath(), INI_FILE);
-            CIniReadCustom ini = new CIniReadCustom(path);
-            if (!File.Exists(path))
+            CIniReadCustom ini = new CIniReadCustom(Path.Combine(Common.getTmpDirPath(), INI_FILE));
+            foreach (string name in ini.SectionNames)
             {
-                return;
-            }
-            foreach (string line in File.ReadAllLines(path))
-            {
-                string name = line.Trim();
-                if (name.StartsWith("[") && name.EndsWith("]"))
+                entries.Add(new KeyValuePair<string, CusComplementData>(name, new CusComplementData
                 {
-                    name = name.Substring(1, name.Length - 2);
-                    entries.Add(new KeyValuePair<string, CusComplementData>(name, new CusComplementData
-                    {
-                        ExchangeName = ini.GetIniString(name, "ExchangeName"),
-                        Funcs = ini.GetIniString(name, "Funcs").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries),
-                        RegistStep = ini.GetIniInt(name, "RegistStep", 0),
-                        UseStep = ini.GetIniInt(name, "UseStep", 0)
-                    }));
-                }
+                    ExchangeName = ini.GetIniString(name, "ExchangeName"),
+                    Funcs = ini.GetIniString(name, "Funcs").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries),
+                    RegistStep = ini.GetIniInt(name, "RegistStep", 0),
+                    UseStep = ini.GetIniInt(name, "UseStep", 0)
+                }));
             }
         }
 

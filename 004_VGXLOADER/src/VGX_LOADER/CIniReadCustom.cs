@@ -50,6 +50,23 @@ namespace VGX_LOADER
         }
 
         /// <summary>
+        /// The names of the file's sections.
+        /// </summary>
+        public IEnumerable<string> SectionNames
+        {
+            get { return sections.Keys; }
+        }
+
+        /// <summary>
+        /// The keys and values of a section; none when it is missing.
+        /// </summary>
+        public IDictionary<string, string> GetSection(string section)
+        {
+            Dictionary<string, string> keys;
+            return sections.TryGetValue(section, out keys) ? keys : new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// The value, or "" when the section or key is missing.
         /// </summary>
         public string GetIniString(string section, string key)
