@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -44,13 +45,15 @@ public class StartupTests
         string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VGX_LOADER.exe");
         ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
         info.EnvironmentVariables["MONO_IOMAP"] = "all";
+        // Windows of the program that another test left behind are not its window.
+        string[] others = Run("xdotool", "search --name PriraLio").Split('\n');
         using (Process program = Process.Start(info))
         {
             string window = "";
             for (int wait = 0; wait < 120 && window.Length == 0; wait++)
             {
                 Thread.Sleep(500);
-                window = Run("xdotool", "search --name PriraLio");
+                window = string.Join("\n", Run("xdotool", "search --name PriraLio").Split('\n').Except(others));
             }
             Assert.NotEqual("", window);
             string tmp = Path.Combine(Path.GetTempPath(), "VGX_LOADER_" + program.Id);

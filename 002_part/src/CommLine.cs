@@ -226,6 +226,21 @@ public static class CommLine
 	}
 
 	/// <summary>
+	/// The drive's model name (its type plate).
+	/// </summary>
+	public static Result ReadModelName(int station, out string model)
+	{
+		string name = "";
+		Result result = Transact(station, drive =>
+		{
+			name = drive.Model;
+			return true;
+		});
+		model = name;
+		return result;
+	}
+
+	/// <summary>
 	/// The ROM version of the station's drive.
 	/// </summary>
 	public static Result ReadRom(int station, out int rom)
@@ -256,5 +271,62 @@ public static class CommLine
 		keypadType = type;
 		keypadRom = rom;
 		return result;
+	}
+
+	/// <summary>
+	/// The drive's stored history, oldest first: each record holds the raw values of
+	/// SimulatedInverter.RecordedCodes.
+	/// </summary>
+	public static Result ReadHistory(int station, out ushort[][] records)
+	{
+		ushort[][] found = new ushort[0][];
+		Result result = Transact(station, drive =>
+		{
+			found = drive.History();
+			return true;
+		});
+		records = found;
+		return result;
+	}
+
+	/// <summary>
+	/// The trace-back banks the drive saved at its alarms, the newest first.
+	/// </summary>
+	public static Result ReadBanks(int station, out SimulatedInverter.Bank[] banks)
+	{
+		SimulatedInverter.Bank[] found = new SimulatedInverter.Bank[0];
+		Result result = Transact(station, drive =>
+		{
+			found = drive.Banks();
+			return true;
+		});
+		banks = found;
+		return result;
+	}
+
+	public static Result DeleteBank(int station, int bank)
+	{
+		return Transact(station, drive => drive.DeleteBank(bank));
+	}
+
+	public static Result ReadClock(int station, out DateTime time)
+	{
+		DateTime found = DateTime.MinValue;
+		Result result = Transact(station, drive =>
+		{
+			found = drive.Clock;
+			return true;
+		});
+		time = found;
+		return result;
+	}
+
+	public static Result WriteClock(int station, DateTime time)
+	{
+		return Transact(station, drive =>
+		{
+			drive.Clock = time;
+			return true;
+		});
 	}
 }

@@ -25,6 +25,10 @@ public struct CDefineFileInfo
 {
 }
 
+/// <summary>
+/// A stopwatch of the core: the tick count (Stopwatch) at its start.
+/// </summary>
 public struct CElapsedTime
 {
+	public long StartTicks;
 }

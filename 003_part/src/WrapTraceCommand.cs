@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// Managed view of the native trace command record; offsets below must match the native layout
 /// exactly.
 /// </summary>
-public class WrapTraceCommand : IDisposable
+public partial class WrapTraceCommand : IDisposable
 {
 	public class Type
 	{
@@ -56,6 +56,8 @@ public class WrapTraceCommand : IDisposable
 		data = (stTRACECOMMANDPRM*)Module1.New(sizeof(stTRACECOMMANDPRM));
 		ltrs = new WrapLTRS();
 		traceBackBankReadInfo = new WrapTraceBackBankReadInfo();
+		// The core finds the bank read info through the record (+228, NativeStructs.cs).
+		*(stTRACE_BACK_BANK_READ_INFO**)((byte*)data + 228) = traceBackBankReadInfo.GetReference();
 	}
 
 	private void xDisposeWrapTraceCommand()

@@ -1,7 +1,8 @@
 // Stand-in for a drive (inverter) on the line: a simulated inverter, in process. Its settings
 // file SimulatedDrives.ini, beside the program, says which stations answer and how each starts.
 // It keeps its state (function-code values, run state, output frequency ramping toward the set
-// frequency, alarm and alarm history) and answers from that state.
+// frequency, alarm and alarm history, a history of its monitor values, trace-back banks saved at
+// its alarms, its clock) and answers from that state.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -66,6 +67,41 @@ namespace SimulatedDrive
         private const double TuningSeconds = 3.0;
 
         private double tuningStart = -1.0;
+
+        /// <summary>
+        /// The codes the drive records every HistoryPeriod seconds in its history (the last
+        /// HistoryLength records) and, at an alarm, in a trace-back bank (the last BankLength
+        /// records; the newest BankCount banks are kept, bank 0 the newest).
+        /// </summary>
+        public static readonly string[] RecordedCodes = { "M09", "M11", "M07", "M12", "M14" };
+
+        public const double HistoryPeriod = 0.1;
+
+        public const int HistoryLength = 600;
+
+        public const int BankLength = 100;
+
+        public const int BankCount = 3;
+
+        /// <summary>
+        /// A trace-back bank: the alarm that saved it, the drive's time then and its records.
+        /// </summary>
+        public class Bank
+        {
+            public ushort Alarm;
+
+            public DateTime Time;
+
+            public ushort[][] Records;
+        }
+
+        private readonly List<ushort[]> history = new List<ushort[]>();
+
+        private readonly List<Bank> banks = new List<Bank>();
+
+        private double nextRecord;
+
+        private TimeSpan clockOffset;
 
         private ushort tuningAlarm;
 
@@ -212,16 +248,56 @@ namespace SimulatedDrive
             }
             alarm = code;
             alarmHistory.Insert(0, code);
+            // The bank ends with the record of the moment of the alarm.
+            Record();
+            int length = Math.Min(BankLength, history.Count);
+            banks.Insert(0, new Bank { Alarm = code, Time = DateTime.Now + clockOffset, Records = history.GetRange(history.Count - length, length).ToArray() });
+            if (banks.Count > BankCount)
+            {
+                banks.RemoveAt(BankCount);
+            }
             direction = 0;
             outputFrequency = 0.0;
         }
 
         /// <summary>
-        /// Moves the output frequency toward its target for the time passed since the last look.
+        /// Moves the state on to now, recording the history at its period on the way.
         /// </summary>
         private void Update()
         {
             double now = clock.Elapsed.TotalSeconds;
+            if (now - nextRecord > HistoryLength * HistoryPeriod)
+            {
+                nextRecord = now - HistoryLength * HistoryPeriod;
+                Advance(nextRecord);
+            }
+            for (; nextRecord <= now; nextRecord += HistoryPeriod)
+            {
+                Advance(nextRecord);
+                Record();
+            }
+            Advance(now);
+        }
+
+        private void Record()
+        {
+            history.Add(Array.ConvertAll(RecordedCodes, code =>
+            {
+                ushort raw;
+                Monitor(code, out raw);
+                return raw;
+            }));
+            if (history.Count > HistoryLength)
+            {
+                history.RemoveAt(0);
+            }
+        }
+
+        /// <summary>
+        /// Moves the output frequency toward its target for the time passed since the last look.
+        /// </summary>
+        private void Advance(double now)
+        {
             double step = (now - lastUpdate) * RampHzPerSecond;
             lastUpdate = now;
             double target = direction == 0 ? 0.0 : setFrequency;
@@ -290,34 +366,88 @@ namespace SimulatedDrive
             lock (stateLock)
             {
                 Update();
-                double load = setFrequency > 0.0 ? outputFrequency / setFrequency : 0.0;
-                switch (code.ToUpperInvariant())
-                {
-                    case "M07":
-                        raw = (ushort)Math.Round(load * 50.0);
-                        return true;
-                    case "M09":
-                        raw = (ushort)Math.Round(outputFrequency * 100.0);
-                        return true;
-                    case "M11":
-                        raw = (ushort)Math.Round((outputFrequency > 0.0 ? 0.3 + 0.7 * load : 0.0) * RatedCurrent * 100.0);
-                        return true;
-                    case "M12":
-                        raw = (ushort)Math.Round(Math.Min(1.0, outputFrequency / BaseFrequency) * RatedVoltage * 10.0);
-                        return true;
-                    case "M14":
-                        raw = StatusWord();
-                        return true;
-                    case "M16":
-                    case "M17":
-                    case "M18":
-                    case "M19":
-                        int age = code[2] - '6';
-                        raw = age < alarmHistory.Count ? alarmHistory[age] : (ushort)0;
-                        return true;
-                }
-                return codes.TryGetValue(code, out raw);
+                return Monitor(code, out raw) || codes.TryGetValue(code, out raw);
             }
+        }
+
+        /// <summary>
+        /// A monitor code's raw value computed from the state; false for any other code.
+        /// </summary>
+        private bool Monitor(string code, out ushort raw)
+        {
+            double load = setFrequency > 0.0 ? outputFrequency / setFrequency : 0.0;
+            switch (code.ToUpperInvariant())
+            {
+                case "M07":
+                    raw = (ushort)Math.Round(load * 50.0);
+                    return true;
+                case "M09":
+                    raw = (ushort)Math.Round(outputFrequency * 100.0);
+                    return true;
+                case "M11":
+                    raw = (ushort)Math.Round((outputFrequency > 0.0 ? 0.3 + 0.7 * load : 0.0) * RatedCurrent * 100.0);
+                    return true;
+                case "M12":
+                    raw = (ushort)Math.Round(Math.Min(1.0, outputFrequency / BaseFrequency) * RatedVoltage * 10.0);
+                    return true;
+                case "M14":
+                    raw = StatusWord();
+                    return true;
+                case "M16":
+                case "M17":
+                case "M18":
+                case "M19":
+                    int age = code[2] - '6';
+                    raw = age < alarmHistory.Count ? alarmHistory[age] : (ushort)0;
+                    return true;
+            }
+            raw = 0;
+            return false;
+        }
+
+        /// <summary>
+        /// The history's records, oldest first, each the raw values of RecordedCodes.
+        /// </summary>
+        public ushort[][] History()
+        {
+            lock (stateLock)
+            {
+                Update();
+                return history.ToArray();
+            }
+        }
+
+        public Bank[] Banks()
+        {
+            lock (stateLock)
+            {
+                return banks.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Clears a trace-back bank; false for a bank the drive does not hold.
+        /// </summary>
+        public bool DeleteBank(int bank)
+        {
+            lock (stateLock)
+            {
+                if (bank < 0 || bank >= banks.Count)
+                {
+                    return false;
+                }
+                banks.RemoveAt(bank);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// The drive's clock, which runs beside the PC's from the time it was last set.
+        /// </summary>
+        public DateTime Clock
+        {
+            get { lock (stateLock) { return DateTime.Now + clockOffset; } }
+            set { lock (stateLock) { clockOffset = value - DateTime.Now; } }
         }
             /// <summary>
         /// Writes a function code's raw 16-bit value; false when the drive has no such code.

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using VGX_LOADER;
 using System.Windows.Forms;
 
 namespace VGX_Dialog
@@ -13,21 +15,124 @@ namespace VGX_Dialog
     }
 
     /// <summary>
-    /// Checks the drive's model code H101 before a trace or logic access (filled with the
-    /// traces).
+    /// The destination check before a trace or logic access: the drive's destination H101
+    /// (0 for none) against the region the program works for; the dialog asks whether to go on.
     /// </summary>
     public class Dialog_GModel : Form
     {
-        public Dialog_GModel(int ampNo, Form parent) => throw new NotImplementedException();
+        private readonly int ampNo;
 
-        public bool CheckH101() => throw new NotImplementedException();
+        private readonly Label label_Message = new Label { Location = new Point(12, 12), Size = new Size(336, 60) };
+
+        public Dialog_GModel(int ampNo, Form parent)
+        {
+            this.ampNo = ampNo;
+            Owner = parent;
+            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(182, 80), Size = new Size(80, 26), DialogResult = DialogResult.OK };
+            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(268, 80), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Controls.AddRange(new Control[] { label_Message, button_OK, button_Cancel });
+            AcceptButton = button_OK;
+            CancelButton = button_Cancel;
+            ClientSize = new Size(360, 118);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            Text = "Destination";
+        }
+
+        /// <summary>
+        /// True when the target drive has a destination other than the program's region; the
+        /// dialog then says so.
+        /// </summary>
+        public bool CheckH101()
+        {
+            ushort destination;
+            if (CommLine.ReadCode(CommLine.StationOf(ampNo), "H101", out destination) != CommLine.Result.Ok || destination == 0)
+            {
+                return false;
+            }
+            XloaderIni.RegionInfo region = XloaderIni.Shared.RegionList[XloaderIni.Shared.CurrentRegionIndex];
+            if (destination == region.RegionCode)
+            {
+                return false;
+            }
+            label_Message.Text = string.Format("The drive's destination (H101 = {0}) is not the region of the program ({1}, code {2}). Go on?", destination, region.RegionName, region.RegionCode);
+            return true;
+        }
     }
 
     /// <summary>
-    /// Realtime monitor > Date and time (filled with the traces).
+    /// Realtime monitor > Date and time: shows the target drive's clock beside the PC's and sets
+    /// it to the PC's time or a chosen one.
     /// </summary>
     public class Dialog_InvDateTime : Form
     {
-        public Dialog_InvDateTime() => throw new NotImplementedException();
+        private readonly Label label_Drive = new Label { Location = new Point(12, 12), AutoSize = true };
+
+        private readonly Label label_PC = new Label { Location = new Point(12, 36), AutoSize = true };
+
+        private readonly DateTimePicker dateTimePicker_Time = new DateTimePicker { Location = new Point(12, 64), Width = 200, Format = DateTimePickerFormat.Custom, CustomFormat = "yyyy/MM/dd HH:mm:ss" };
+
+        private readonly Timer timer_Clock = new Timer { Interval = 500 };
+
+        private readonly int station;
+
+        /// <summary>
+        /// The drive's clock less the PC's, from the last read.
+        /// </summary>
+        private TimeSpan offset;
+
+        private bool answered;
+
+        public Dialog_InvDateTime()
+        {
+            API.Loader_Com_StateReady();
+            station = CommLine.CurrentStation;
+            Button button_Read = new Button { Text = "Read", Location = new Point(12, 100), Size = new Size(90, 26) };
+            Button button_PC = new Button { Name = "button_OK", Text = "Set PC time", Location = new Point(108, 100), Size = new Size(90, 26) };
+            Button button_Chosen = new Button { Text = "Set this time", Location = new Point(204, 100), Size = new Size(90, 26) };
+            Button button_Close = new Button { Text = "Close", Location = new Point(300, 100), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            button_Read.Click += (sender, e) => ReadClock();
+            button_PC.Click += (sender, e) => WriteClock(DateTime.Now);
+            button_Chosen.Click += (sender, e) => WriteClock(dateTimePicker_Time.Value);
+            timer_Clock.Tick += (sender, e) => ShowClocks();
+            Controls.AddRange(new Control[] { label_Drive, label_PC, dateTimePicker_Time, button_Read, button_PC, button_Chosen, button_Close });
+            CancelButton = button_Close;
+            ClientSize = new Size(392, 138);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Date and time of the drive";
+            dateTimePicker_Time.Value = DateTime.Now;
+            ReadClock();
+            timer_Clock.Start();
+            FormClosed += (sender, e) => timer_Clock.Dispose();
+        }
+
+        private void ReadClock()
+        {
+            DateTime clock;
+            answered = CommLine.ReadClock(station, out clock) == CommLine.Result.Ok;
+            offset = answered ? clock - DateTime.Now : TimeSpan.Zero;
+            ShowClocks();
+        }
+
+        private void WriteClock(DateTime time)
+        {
+            if (CommLine.WriteClock(station, time) != CommLine.Result.Ok)
+            {
+                VGX_LOADER.Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_TargetInverterNotFound);
+            }
+            ReadClock();
+        }
+
+        private void ShowClocks()
+        {
+            label_Drive.Text = answered ? string.Format("Drive (station {0}): {1:yyyy/MM/dd HH:mm:ss}", station, DateTime.Now + offset) : string.Format("Drive (station {0}): does not answer", station);
+            label_PC.Text = string.Format("PC: {0:yyyy/MM/dd HH:mm:ss}", DateTime.Now);
+        }
     }
 }

@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace VGX_LOADER.FormSource.RealTimeTrace.Dialog
 {
     /// <summary>
-    /// Online (the connected drive) or offline (a chosen model) trace (filled with the traces).
+    /// Online (a connected drive of the connection table that answers) or offline (a model
+    /// chosen next) trace.
     /// </summary>
     public class Dialog_OnlineOffline : Form
     {
@@ -13,22 +17,116 @@ namespace VGX_LOADER.FormSource.RealTimeTrace.Dialog
             public int index_ZeroStart { get; set; }
         }
 
-        public Dialog_OnlineOffline(RealTimeTraceForm.TRACE_MODE mode, int connectType, int usbConTarget) => throw new NotImplementedException();
+        private readonly RadioButton radioButton_Online = new RadioButton { Text = "Online: the connected drive", Location = new Point(12, 12), AutoSize = true };
 
-        public int ConnectState => throw new NotImplementedException();
+        private readonly RadioButton radioButton_Offline = new RadioButton { Text = "Offline: choose a model", Location = new Point(12, 70), AutoSize = true };
 
-        public ConnectInfo ConnectInf => throw new NotImplementedException();
+        private readonly ComboBox comboBox_Drive = new ComboBox { Location = new Point(30, 38), Width = 260, DropDownStyle = ComboBoxStyle.DropDownList };
 
-        public string KisyuName => throw new NotImplementedException();
+        /// <summary>
+        /// Connection table row and model code of each drive the combo box lists.
+        /// </summary>
+        private readonly List<KeyValuePair<int, byte>> drives = new List<KeyValuePair<int, byte>>();
+
+        public Dialog_OnlineOffline(RealTimeTraceForm.TRACE_MODE mode, int connectType, int usbConTarget)
+        {
+            API.Loader_Com_StateReady();
+            stConnectedSetData_View rows = new stConnectedSetData_View();
+            string[] names = API.GetConnectionInverterList();
+            if (API.Loader_Com_ConectSetGet(ref rows) == 0)
+            {
+                for (int row = 0, checkedRow = 0; row < rows.stData.Length; row++)
+                {
+                    if (rows.stData[row].bCheck != 0)
+                    {
+                        if (rows.stData[row].byKisyuCode != SettingInfo.INVALID_INV_TYPE)
+                        {
+                            drives.Add(new KeyValuePair<int, byte>(row, rows.stData[row].byKisyuCode));
+                            comboBox_Drive.Items.Add(names[checkedRow]);
+                        }
+                        checkedRow++;
+                    }
+                }
+            }
+            radioButton_Online.Enabled = comboBox_Drive.Enabled = drives.Count > 0;
+            radioButton_Online.Checked = drives.Count > 0;
+            radioButton_Offline.Checked = drives.Count == 0;
+            if (drives.Count > 0)
+            {
+                comboBox_Drive.SelectedIndex = 0;
+            }
+            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(128, 104), Size = new Size(80, 26), DialogResult = DialogResult.OK };
+            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(214, 104), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Controls.AddRange(new Control[] { radioButton_Online, comboBox_Drive, radioButton_Offline, button_OK, button_Cancel });
+            AcceptButton = button_OK;
+            CancelButton = button_Cancel;
+            ClientSize = new Size(306, 142);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = RealTimeTraceForm.GetTraceCaption(mode);
+        }
+
+        /// <summary>
+        /// 2 online with a drive that answers, 1 offline.
+        /// </summary>
+        public int ConnectState
+        {
+            get { return radioButton_Online.Checked && comboBox_Drive.SelectedIndex >= 0 ? 2 : 1; }
+        }
+
+        public ConnectInfo ConnectInf
+        {
+            get { return new ConnectInfo { index_ZeroStart = ConnectState == 2 ? drives[comboBox_Drive.SelectedIndex].Key : 0 }; }
+        }
+
+        /// <summary>
+        /// The model of the chosen drive, by its model code.
+        /// </summary>
+        public string KisyuName
+        {
+            get
+            {
+                string name;
+                return ConnectState == 2 && XloaderIni.Shared.InverterTypes.TryGetValue(drives[comboBox_Drive.SelectedIndex].Value, out name) ? name : "";
+            }
+        }
     }
 
     /// <summary>
-    /// Chooses the model of an offline trace (filled with the traces).
+    /// Chooses the model of an offline trace among the models the program knows.
     /// </summary>
     public class Dialog_InvSelect : Form
     {
-        public Dialog_InvSelect(int index, RealTimeTraceForm.TRACE_MODE mode) => throw new NotImplementedException();
+        private readonly ComboBox comboBox_Model = new ComboBox { Location = new Point(12, 30), Width = 220, DropDownStyle = ComboBoxStyle.DropDownList };
 
-        public string GetSelectedKisyu => throw new NotImplementedException();
+        public Dialog_InvSelect(int index, RealTimeTraceForm.TRACE_MODE mode)
+        {
+            comboBox_Model.Items.AddRange(XloaderIni.Shared.InverterTypes.Values.ToArray());
+            if (comboBox_Model.Items.Count > 0)
+            {
+                comboBox_Model.SelectedIndex = Math.Min(Math.Max(index, 0), comboBox_Model.Items.Count - 1);
+            }
+            Label label = new Label { Text = "Model:", Location = new Point(12, 10), AutoSize = true };
+            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(66, 66), Size = new Size(80, 26), DialogResult = DialogResult.OK };
+            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(152, 66), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Controls.AddRange(new Control[] { label, comboBox_Model, button_OK, button_Cancel });
+            AcceptButton = button_OK;
+            CancelButton = button_Cancel;
+            ClientSize = new Size(244, 104);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = RealTimeTraceForm.GetTraceCaption(mode);
+        }
+
+        public string GetSelectedKisyu
+        {
+            get { return comboBox_Model.Text; }
+        }
     }
 }

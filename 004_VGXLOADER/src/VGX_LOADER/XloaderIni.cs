@@ -58,6 +58,11 @@ namespace VGX_LOADER
 
         public List<KisyuInfo> KisyuList { get; } = new List<KisyuInfo>();
 
+        /// <summary>
+        /// The model names by model code ([InverterType] Inverter{code}), installed or not.
+        /// </summary>
+        public SortedDictionary<int, string> InverterTypes { get; } = new SortedDictionary<int, string>();
+
         public XloaderIni()
         {
             CIniReadCustom ini = new CIniReadCustom(Path.Combine(Application.StartupPath, INI_XLOADER_PATH));
@@ -81,6 +86,10 @@ namespace VGX_LOADER
                     kisyu.RegionEnableList.Add(enabled.Trim() == "1");
                 }
                 KisyuList.Add(kisyu);
+            }
+            foreach (KeyValuePair<string, string> type in ini.GetSection("InverterType"))
+            {
+                InverterTypes[int.Parse(type.Key.Substring("Inverter".Length))] = type.Value;
             }
         }
 
