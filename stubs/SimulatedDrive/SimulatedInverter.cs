@@ -33,6 +33,15 @@ namespace SimulatedDrive
         public const ushort StatusReverse = 0x0002;
         public const ushort StatusTrouble = 0x0800;
 
+        /// <summary>
+        /// Commands over the line: S01 the frequency command (0.01 Hz), S06 the run command (bit 0
+        /// FWD, bit 1 REV, neither: stop; refused while the drive is in an alarm). The terminal
+        /// monitors: M43 the input terminals (bit 0 FWD, bit 1 REV), M44 the output terminals
+        /// (bit 0 Y1 running, bit 1 Y2 frequency arrival, bit 2 30ABC alarm).
+        /// </summary>
+        public const string FrequencyCommand = "S01";
+        public const string RunCommand = "S06";
+
         private static Dictionary<int, SimulatedInverter> stations;
 
         private static readonly object stationsLock = new object();
@@ -393,6 +402,16 @@ namespace SimulatedDrive
                 case "M14":
                     raw = StatusWord();
                     return true;
+                case "S01":
+                    raw = (ushort)Math.Round(setFrequency * 100.0);
+                    return true;
+                case "S06":
+                case "M43":
+                    raw = (ushort)(direction > 0 ? 1 : direction < 0 ? 2 : 0);
+                    return true;
+                case "M44":
+                    raw = (ushort)((outputFrequency > 0.0 ? 1 : 0) | (direction != 0 && outputFrequency == setFrequency ? 2 : 0) | (alarm != 0 ? 4 : 0));
+                    return true;
                 case "M16":
                 case "M17":
                 case "M18":
@@ -456,6 +475,10 @@ namespace SimulatedDrive
         {
             lock (stateLock)
             {
+                if (string.Equals(code, FrequencyCommand, StringComparison.OrdinalIgnoreCase) || string.Equals(code, RunCommand, StringComparison.OrdinalIgnoreCase))
+                {
+                    return Command(code.ToUpperInvariant(), raw);
+                }
                 if (!codes.ContainsKey(code))
                 {
                     return false;
@@ -469,6 +492,23 @@ namespace SimulatedDrive
                 }
                 return true;
             }
+        }
+
+        private bool Command(string code, ushort raw)
+        {
+            Update();
+            if (code == FrequencyCommand)
+            {
+                setFrequency = raw / 100.0;
+                return true;
+            }
+            int run = (raw & 1) != 0 ? 1 : (raw & 2) != 0 ? -1 : 0;
+            if (run != 0 && alarm != 0)
+            {
+                return false;
+            }
+            direction = run;
+            return true;
         }
 
         /// <summary>

@@ -31,10 +31,45 @@ namespace VGX_LOADER
 
         public static DockPanel DockPanelRef { get; set; }
 
+        /// <summary>
+        /// Shows a trial-run panel floating over the dock panel, or hides it again; its
+        /// menu item (and for the drive panel the toolbar button) is checked while it shows.
+        /// </summary>
         public static void switchControlVisible(TrialRunDef.Control c)
         {
-            // Shows or hides a panel in the dock panel: filled with the trial run.
-            throw new NotImplementedException();
+            UserControl panel = c == TrialRunDef.Control.MainControl ? (UserControl)MainControlRef : TerminalControlRef;
+            DockContent host = panel.Parent as DockContent;
+            if (host == null)
+            {
+                host = new DockContent { Text = c == TrialRunDef.Control.MainControl ? "Drive panel" : "Terminals", HideOnClose = true };
+                panel.Dock = DockStyle.Fill;
+                host.Controls.Add(panel);
+                host.VisibleChanged += (sender, e) => ShowChecks(c, host.Visible && !host.IsHidden);
+            }
+            if (host.Visible && !host.IsHidden)
+            {
+                host.Hide();
+                panel.Visible = false;
+            }
+            else
+            {
+                panel.Visible = true;
+                host.Show(DockPanelRef, DockState.Float);
+            }
+            ShowChecks(c, panel.Visible);
+        }
+
+        private static void ShowChecks(TrialRunDef.Control c, bool shown)
+        {
+            if (c == TrialRunDef.Control.MainControl)
+            {
+                MainControlMenu.Checked = shown;
+                MainControlButton.Checked = shown;
+            }
+            else
+            {
+                TerminalControlMenu.Checked = shown;
+            }
         }
 
         /// <summary>
