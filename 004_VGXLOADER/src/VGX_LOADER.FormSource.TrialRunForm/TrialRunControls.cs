@@ -58,7 +58,7 @@ namespace VGX_LOADER.FormSource.TrialRunForm
             }
             else
             {
-                Common.dispWarning(Properties.Resources.WarnMsg_WriteRefused);
+                Common.dispWarning(Properties.Resources.WarnMsg_DriveCommandRefused);
             }
             ShowDrive();
             return done;

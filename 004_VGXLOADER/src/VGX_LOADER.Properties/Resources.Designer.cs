@@ -520,6 +520,16 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("WarnMsg_WriteFieldNull", Culture); }
         }
 
+        internal static string WarnMsg_DriveCommandRefused
+        {
+            get { return ResourceManager.GetString("WarnMsg_DriveCommandRefused", Culture); }
+        }
+
+        internal static string WarnMsg_LogicUsesDrive
+        {
+            get { return ResourceManager.GetString("WarnMsg_LogicUsesDrive", Culture); }
+        }
+
         internal static string WarnMsg_WriteRefused
         {
             get { return ResourceManager.GetString("WarnMsg_WriteRefused", Culture); }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -176,7 +177,19 @@ namespace VGX_LOADER
     /// </summary>
     public static class CustomizableLogicFunc
     {
-        public static bool IsAnyFormsInverterAccessOK() => throw new NotImplementedException();
+        /// <summary>
+        /// False, after a warning, while a customizable logic window holds the drive: it
+        /// monitors it or operates it online.
+        /// </summary>
+        public static bool IsAnyFormsInverterAccessOK()
+        {
+            if (Application.OpenForms.OfType<CustomizableLogicForm>().Any(form => form.IsMonitoring || form.IsOnlineOperation))
+            {
+                Common.dispWarning(Properties.Resources.WarnMsg_LogicUsesDrive);
+                return false;
+            }
+            return true;
+        }
 
         public static bool IsCustomizableLogicInverterAccessOK() => throw new NotImplementedException();
 
