@@ -69,6 +69,15 @@ namespace VGX_LOADER.Class
             }
         }
 
+        /// <summary>
+        /// Writes an add-in list in the form FromFile reads.
+        /// </summary>
+        public static void ToFile(string path, List<ModelsInfo> models)
+        {
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            new XDocument(new XElement("AddinSetting", models.ConvertAll(model => new XElement("Addin", new XAttribute("Path", model.Path), new XAttribute("State", (int)model.State))))).Save(path);
+        }
+
         public static List<ModelsInfo> GetList()
         {
             return list;
@@ -87,8 +96,8 @@ namespace VGX_LOADER.Class
     public class MODELS_AddIN
     {
         /// <summary>
-        /// Extracts the add-in into tmpDir, overwriting files of the same name: 0 when done, -1
-        /// when it is missing or not a readable zip.
+        /// Extracts the add-in into tmpDir, overwriting files of the same name (its models'
+        /// entries go to AddIn/*.ini): 0 when done, -1 when it is missing or not a readable zip.
         /// </summary>
         public int InstallAddIn(string path, string tmpDir)
         {
@@ -108,6 +117,8 @@ namespace VGX_LOADER.Class
                         entry.ExtractToFile(target, true);
                     }
                 }
+                // The model lists take the add-in's models when they are next read.
+                XloaderIni.Reload();
                 return 0;
             }
             catch (Exception ex) when (ex is IOException || ex is InvalidDataException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)

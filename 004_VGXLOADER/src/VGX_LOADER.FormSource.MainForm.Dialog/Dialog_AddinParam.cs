@@ -1,15 +1,57 @@
-using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using VGX_LOADER.Class;
 
 namespace VGX_LOADER.FormSource.MainForm.Dialog
 {
     /// <summary>
-    /// The installed add-ins and a new one to add (filled with the add-ins).
+    /// The add-ins and a new one opened from a .cip file: a checked add-in is enabled (installed
+    /// at the next start). OK saves Add-IN/AddinSetting.xml in the user's folder.
     /// </summary>
     public class Dialog_AddinParam : Form
     {
-        public Dialog_AddinParam(List<ModelsInfo> models, string addinPath) => throw new NotImplementedException();
+        private readonly List<ModelsInfo> models;
+
+        private readonly ListView listView_Addin = new ListView { Name = "listView_Addin", Location = new Point(12, 12), Size = new Size(460, 160), View = View.Details, CheckBoxes = true, FullRowSelect = true };
+
+        public Dialog_AddinParam(List<ModelsInfo> models, string addinPath)
+        {
+            this.models = models;
+            ModelsInfo added = models.Find(model => string.Equals(model.Path, addinPath, System.StringComparison.OrdinalIgnoreCase));
+            if (added == null)
+            {
+                models.Add(added = new ModelsInfo { Path = addinPath, State = AddINState.None });
+            }
+            listView_Addin.Columns.Add("Add-in", 360);
+            listView_Addin.Columns.Add("State", 80);
+            foreach (ModelsInfo model in models)
+            {
+                listView_Addin.Items.Add(new ListViewItem(new[] { model.Path, model.State == AddINState.IsError ? "error" : model.State == AddINState.Enable ? "enabled" : "" }) { Checked = model == added || model.State == AddINState.Enable });
+            }
+            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(306, 182), Size = new Size(80, 26), DialogResult = DialogResult.OK };
+            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(392, 182), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Controls.AddRange(new Control[] { listView_Addin, new Label { Text = "Checked add-ins are installed at the next start.", Location = new Point(12, 188), AutoSize = true }, button_OK, button_Cancel });
+            AcceptButton = button_OK;
+            CancelButton = button_Cancel;
+            ClientSize = new Size(484, 220);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Text = "Add-ins";
+            FormClosing += (sender, e) =>
+            {
+                if (DialogResult == DialogResult.OK)
+                {
+                    for (int i = 0; i < models.Count; i++)
+                    {
+                        models[i].State = listView_Addin.Items[i].Checked ? AddINState.Enable : models[i].State == AddINState.IsError ? AddINState.IsError : AddINState.None;
+                    }
+                    MODELS_Data.ToFile(Common.GetUserAppDir(System.IO.Path.Combine("Add-IN", "AddinSetting.xml")), models);
+                }
+            };
+        }
     }
 }

@@ -70,6 +70,24 @@ namespace VGX_LOADER
             {
                 RegionList.Add(new RegionInfo { RegionName = ini.GetIniString("Region", "Region" + i), RegionCode = (ushort)ini.GetIniInt("Region", "RegionCode" + i, i) });
             }
+            AddModels(ini);
+            // Models of installed add-ins: [KISYUINF] of each AddIn/*.ini of the run's model data.
+            string addins = Path.Combine(Common.getTmpDirPath(), "AddIn");
+            foreach (string file in Directory.Exists(addins) ? Directory.GetFiles(addins, "*.ini") : new string[0])
+            {
+                AddModels(new CIniReadCustom(file));
+            }
+            foreach (KeyValuePair<string, string> type in ini.GetSection("InverterType"))
+            {
+                InverterTypes[int.Parse(type.Key.Substring("Inverter".Length))] = type.Value;
+            }
+        }
+
+        /// <summary>
+        /// The models of an INI's [KISYUINF]: name, model code, kisyu INI, base and regions.
+        /// </summary>
+        private void AddModels(CIniReadCustom ini)
+        {
             int count = ini.GetIniInt(WrapPRDDef._SRV_PRD_X_TYPE_KISYUINF_SECTION, WrapPRDDef._SRV_PRD_X_TYPE_NUMOFKISYU_KEY, 0);
             for (int i = 1; i <= count; i++)
             {
@@ -87,14 +105,18 @@ namespace VGX_LOADER
                 }
                 KisyuList.Add(kisyu);
             }
-            foreach (KeyValuePair<string, string> type in ini.GetSection("InverterType"))
-            {
-                InverterTypes[int.Parse(type.Key.Substring("Inverter".Length))] = type.Value;
-            }
         }
 
         /// <summary>
-        /// The lists as XLoader.ini holds them at start.
+        /// Reads the lists again at their next use, as an installed add-in adds models.
+        /// </summary>
+        public static void Reload()
+        {
+            shared = null;
+        }
+
+        /// <summary>
+        /// The lists as XLoader.ini and the installed add-ins hold them.
         /// </summary>
         public static XloaderIni Shared
         {
