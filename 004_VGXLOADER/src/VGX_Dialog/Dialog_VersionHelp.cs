@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace VGX_Dialog
 {
     /// <summary>
-    /// Help > About: shows the version text that the main window builds.
+    /// Help > About: shows the version text that the main window builds and the add-ins of the
+    /// list it has just read again.
     /// </summary>
     public class Dialog_VersionHelp : Form
     {
@@ -18,7 +19,13 @@ namespace VGX_Dialog
             button_OK.Dock = DockStyle.Bottom;
             label_Message.Dock = DockStyle.Fill;
             label_Message.Padding = new Padding(12);
+            ListBox listBox_Addin = new ListBox { Name = "listBox_Addin", Dock = DockStyle.Bottom, Height = 70 };
+            foreach (VGX_LOADER.Class.ModelsInfo addin in VGX_LOADER.Class.MODELS_Data.GetList())
+            {
+                listBox_Addin.Items.Add("Add-in " + System.IO.Path.GetFileName(addin.Path) + ": " + addin.State);
+            }
             Controls.Add(label_Message);
+            Controls.Add(listBox_Addin);
             Controls.Add(button_OK);
             AcceptButton = button_OK;
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -26,7 +33,7 @@ namespace VGX_Dialog
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(400, 220);
+            ClientSize = new Size(400, 290);
         }
 
         public string mTitle
