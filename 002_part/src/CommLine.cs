@@ -118,6 +118,21 @@ public static class CommLine
 		}
 	}
 
+	/// <summary>
+	/// A request that reads one value of the station's drive; otherwise when it does not answer.
+	/// </summary>
+	private static Result Query<T>(int station, Func<SimulatedInverter, T> read, T otherwise, out T value)
+	{
+		T found = otherwise;
+		Result result = Transact(station, drive =>
+		{
+			found = read(drive);
+			return true;
+		});
+		value = found;
+		return result;
+	}
+
 	public static Result ReadCode(int station, string code, out ushort raw)
 	{
 		ushort value = 0;
@@ -169,14 +184,7 @@ public static class CommLine
 	/// </summary>
 	public static Result ListCodes(int station, out string[] codes)
 	{
-		string[] names = new string[0];
-		Result result = Transact(station, drive =>
-		{
-			names = drive.CodeNames();
-			return true;
-		});
-		codes = names;
-		return result;
+		return Query(station, drive => drive.CodeNames(), new string[0], out codes);
 	}
 
 	/// <summary>
@@ -230,14 +238,7 @@ public static class CommLine
 	/// </summary>
 	public static Result ReadModelName(int station, out string model)
 	{
-		string name = "";
-		Result result = Transact(station, drive =>
-		{
-			name = drive.Model;
-			return true;
-		});
-		model = name;
-		return result;
+		return Query(station, drive => drive.Model, "", out model);
 	}
 
 	/// <summary>
@@ -245,14 +246,7 @@ public static class CommLine
 	/// </summary>
 	public static Result ReadRom(int station, out int rom)
 	{
-		int value = 0;
-		Result result = Transact(station, drive =>
-		{
-			value = drive.Rom;
-			return true;
-		});
-		rom = value;
-		return result;
+		return Query(station, drive => drive.Rom, 0, out rom);
 	}
 
 	/// <summary>
@@ -279,14 +273,7 @@ public static class CommLine
 	/// </summary>
 	public static Result ReadHistory(int station, out ushort[][] records)
 	{
-		ushort[][] found = new ushort[0][];
-		Result result = Transact(station, drive =>
-		{
-			found = drive.History();
-			return true;
-		});
-		records = found;
-		return result;
+		return Query(station, drive => drive.History(), new ushort[0][], out records);
 	}
 
 	/// <summary>
@@ -294,14 +281,7 @@ public static class CommLine
 	/// </summary>
 	public static Result ReadBanks(int station, out SimulatedInverter.Bank[] banks)
 	{
-		SimulatedInverter.Bank[] found = new SimulatedInverter.Bank[0];
-		Result result = Transact(station, drive =>
-		{
-			found = drive.Banks();
-			return true;
-		});
-		banks = found;
-		return result;
+		return Query(station, drive => drive.Banks(), new SimulatedInverter.Bank[0], out banks);
 	}
 
 	public static Result DeleteBank(int station, int bank)
@@ -311,14 +291,7 @@ public static class CommLine
 
 	public static Result ReadClock(int station, out DateTime time)
 	{
-		DateTime found = DateTime.MinValue;
-		Result result = Transact(station, drive =>
-		{
-			found = drive.Clock;
-			return true;
-		});
-		time = found;
-		return result;
+		return Query(station, drive => drive.Clock, DateTime.MinValue, out time);
 	}
 
 	public static Result WriteClock(int station, DateTime time)

@@ -24,7 +24,7 @@ public static unsafe partial class NativeMethods
 	/// <summary>
 	/// Allocates a zeroed block of the given size.
 	/// </summary>
-	internal static void* New(uint size)
+	public static void* New(uint size)
 	{
 		byte* p = (byte*)Marshal.AllocHGlobal((IntPtr)(long)size);
 		ulong* words = (ulong*)p;

@@ -85,9 +85,7 @@ public static unsafe class Module1
 
 	internal static void* New(int size)
 	{
-		IntPtr p = Marshal.AllocHGlobal(size);
-		Marshal.Copy(new byte[size], 0, p, size);
-		return (void*)p;
+		return NativeMethods.New((uint)size);
 	}
 
 	public static void delete(void* p)

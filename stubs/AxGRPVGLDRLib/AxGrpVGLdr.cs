@@ -287,36 +287,31 @@ namespace AxGRPVGLDRLib
         }
 
         /// <summary>
-        /// The Next of an enumerator: up to celt items from next on.
+        /// An enumerator over a fixed array, the part the two COM enumerators share.
         /// </summary>
-        private static int Fetch<T>(T[] items, ref int next, int celt, T[] rgelt, IntPtr pceltFetched)
+        private class ItemList<T>
         {
-            int fetched = 0;
-            for (; fetched < celt && next < items.Length; fetched++)
-            {
-                rgelt[fetched] = items[next++];
-            }
-            if (pceltFetched != IntPtr.Zero)
-            {
-                System.Runtime.InteropServices.Marshal.WriteInt32(pceltFetched, fetched);
-            }
-            return fetched == celt ? 0 : 1;
-        }
+            protected readonly T[] items;
 
-        private class PointList : IEnumConnectionPoints
-        {
-            private readonly IConnectionPoint[] items;
+            protected int next;
 
-            private int next;
-
-            public PointList(IConnectionPoint[] items)
+            protected ItemList(T[] items)
             {
                 this.items = items;
             }
 
-            public int Next(int celt, IConnectionPoint[] rgelt, IntPtr pceltFetched)
+            public int Next(int celt, T[] rgelt, IntPtr pceltFetched)
             {
-                return Fetch(items, ref next, celt, rgelt, pceltFetched);
+                int fetched = 0;
+                for (; fetched < celt && next < items.Length; fetched++)
+                {
+                    rgelt[fetched] = items[next++];
+                }
+                if (pceltFetched != IntPtr.Zero)
+                {
+                    System.Runtime.InteropServices.Marshal.WriteInt32(pceltFetched, fetched);
+                }
+                return fetched == celt ? 0 : 1;
             }
 
             public int Skip(int celt)
@@ -328,6 +323,13 @@ namespace AxGRPVGLDRLib
             public void Reset()
             {
                 next = 0;
+            }
+        }
+
+        private class PointList : ItemList<IConnectionPoint>, IEnumConnectionPoints
+        {
+            public PointList(IConnectionPoint[] items) : base(items)
+            {
             }
 
             public void Clone(out IEnumConnectionPoints ppenum)
@@ -336,31 +338,10 @@ namespace AxGRPVGLDRLib
             }
         }
 
-        private class ConnectionList : IEnumConnections
+        private class ConnectionList : ItemList<CONNECTDATA>, IEnumConnections
         {
-            private readonly CONNECTDATA[] items;
-
-            private int next;
-
-            public ConnectionList(CONNECTDATA[] items)
+            public ConnectionList(CONNECTDATA[] items) : base(items)
             {
-                this.items = items;
-            }
-
-            public int Next(int celt, CONNECTDATA[] rgelt, IntPtr pceltFetched)
-            {
-                return Fetch(items, ref next, celt, rgelt, pceltFetched);
-            }
-
-            public int Skip(int celt)
-            {
-                next += celt;
-                return next <= items.Length ? 0 : 1;
-            }
-
-            public void Reset()
-            {
-                next = 0;
             }
 
             public void Clone(out IEnumConnections ppenum)

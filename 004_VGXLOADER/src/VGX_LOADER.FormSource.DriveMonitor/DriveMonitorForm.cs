@@ -35,6 +35,22 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         }
 
         /// <summary>
+        /// The run state of the drive's operation status word (M14: bit 0 FWD, bit 1 REV).
+        /// </summary>
+        public static string RunState(ushort status)
+        {
+            return (status & 0x0002) != 0 ? "Running REV" : (status & 0x0001) != 0 ? "Running FWD" : "Stopped";
+        }
+
+        /// <summary>
+        /// The trouble bit (11) of the operation status word.
+        /// </summary>
+        public static bool IsAlarm(ushort status)
+        {
+            return (status & 0x0800) != 0;
+        }
+
+        /// <summary>
         /// Reads the drive's values; the list of signals follows the model of the drive.
         /// </summary>
         public void UpdateValues()
@@ -71,8 +87,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                 ushort raw;
                 listView_Monitor.Items[i].SubItems[2].Text = CommLine.ReadCode(now, signals[i].Code, out raw) == CommLine.Result.Ok ? signals[i].ToValue(raw).ToString("F" + signals[i].Decimals) : "-";
             }
-            string run = (status & 0x0002) != 0 ? "Running REV" : (status & 0x0001) != 0 ? "Running FWD" : "Stopped";
-            label_State.Text = "Station " + now + ": " + run + ((status & 0x0800) != 0 ? ", alarm " + alarm : "");
+            label_State.Text = "Station " + now + ": " + RunState(status) + (IsAlarm(status) ? ", alarm " + alarm : "");
         }
     }
 }

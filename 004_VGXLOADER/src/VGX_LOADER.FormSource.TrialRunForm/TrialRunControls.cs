@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using VGX_LOADER.FormSource.DriveMonitor;
 
 namespace VGX_LOADER.FormSource.TrialRunForm
 {
@@ -76,7 +77,7 @@ namespace VGX_LOADER.FormSource.TrialRunForm
                 return;
             }
             label_Output.Text = string.Format("Output frequency: {0:0.00} Hz", frequency / 100.0);
-            label_State.Text = (status & 0x0800) != 0 ? "Alarm" : (status & 0x0002) != 0 ? "Running REV" : (status & 0x0001) != 0 ? "Running FWD" : "Stopped";
+            label_State.Text = DriveMonitorForm.IsAlarm(status) ? "Alarm" : DriveMonitorForm.RunState(status);
         }
 
         /// <summary>

@@ -502,10 +502,9 @@ namespace VGX_LOADER
             saveInvData = parser.InvData;
             StartTime = doc.Data.StartTime;
             TriggerTime = doc.Data.TriggerIndex < 0 ? new DateTime() : StartTime.AddMilliseconds(doc.Data.TriggerIndex * doc.Data.SamplingTime);
-            OnUpdate(this, null);
+            // The graph is laid out for the file's samples, then drawn once by OnUpdate.
             initRealTimeTraceGraph();
-            OnUpdateGraphTub();
-            OnUpdateMonitorTub();
+            OnUpdate(this, null);
             return true;
         }
 
