@@ -50,6 +50,12 @@ namespace SimulatedDrive
 
         private readonly Dictionary<string, ushort> codes = new Dictionary<string, ushort>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>
+        /// Monitors the drive holds without computing them (its logic's step outputs); a write
+        /// sets one, as the logic running would.
+        /// </summary>
+        private readonly Dictionary<string, ushort> heldMonitors = new Dictionary<string, ushort>(StringComparer.OrdinalIgnoreCase);
+
         private readonly List<ushort> alarmHistory = new List<ushort>();
 
         private readonly Stopwatch clock = Stopwatch.StartNew();
@@ -164,7 +170,8 @@ namespace SimulatedDrive
         /// <summary>
         /// Reads the settings file: [Drives] Stations=1,2; [StationN] Model, ModelCode,
         /// GenerationCode, Rom, Running (1 forward, -1 reverse, 0 stopped), Frequency (Hz), Alarm,
-        /// CommError, KeypadType, KeypadRom; [Codes] code=raw value held by every drive at start.
+        /// CommError, KeypadType, KeypadRom; [Codes] code=raw value held by every drive at start;
+        /// [Monitors] monitor code=raw value, the monitors the drive holds but does not compute.
         /// </summary>
         private static Dictionary<int, SimulatedInverter> Load(string path)
         {
@@ -192,6 +199,10 @@ namespace SimulatedDrive
                 foreach (KeyValuePair<string, string> code in codes)
                 {
                     drive.codes[code.Key] = ushort.Parse(code.Value, CultureInfo.InvariantCulture);
+                }
+                foreach (KeyValuePair<string, string> code in Section(ini, "Monitors"))
+                {
+                    drive.heldMonitors[code.Key] = ushort.Parse(code.Value, CultureInfo.InvariantCulture);
                 }
                 drive.slotStates = Bytes(Value(s, "SlotStates", ""));
                 drive.slotCusStates = Bytes(Value(s, "SlotCusStates", ""));
@@ -375,7 +386,7 @@ namespace SimulatedDrive
             lock (stateLock)
             {
                 Update();
-                return Monitor(code, out raw) || codes.TryGetValue(code, out raw);
+                return Monitor(code, out raw) || heldMonitors.TryGetValue(code, out raw) || codes.TryGetValue(code, out raw);
             }
         }
 
@@ -478,6 +489,11 @@ namespace SimulatedDrive
                 if (string.Equals(code, FrequencyCommand, StringComparison.OrdinalIgnoreCase) || string.Equals(code, RunCommand, StringComparison.OrdinalIgnoreCase))
                 {
                     return Command(code.ToUpperInvariant(), raw);
+                }
+                if (heldMonitors.ContainsKey(code))
+                {
+                    heldMonitors[code] = raw;
+                    return true;
                 }
                 if (!codes.ContainsKey(code))
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace CommonParts
@@ -23,12 +24,33 @@ namespace CommonParts
     }
 
     /// <summary>
-    /// Text and number helpers of the user function dialog (filled with the logic's drive jobs).
+    /// Text and number helpers of the user function dialog.
     /// </summary>
     public static class CommonFunc
     {
-        public static int GetByteLength(string s) => throw new NotImplementedException();
+        /// <summary>
+        /// The bytes of a text in the CSV files' encoding.
+        /// </summary>
+        public static int GetByteLength(string s)
+        {
+            return VGX_LOADER.Common.GetCsvFileEncoding().GetByteCount(s ?? "");
+        }
 
-        public static bool TryGetDigit(string s, out double d, out int digits) => throw new NotImplementedException();
+        /// <summary>
+        /// A number written as text (-9999 to 9999.99 and the like), with its count of decimals;
+        /// false when the text is not a plain decimal number.
+        /// </summary>
+        public static bool TryGetDigit(string s, out double d, out int digits)
+        {
+            digits = 0;
+            string text = (s ?? "").Trim();
+            if (!double.TryParse(text, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out d))
+            {
+                return false;
+            }
+            int point = text.IndexOf('.');
+            digits = point < 0 ? 0 : text.Length - point - 1;
+            return true;
+        }
     }
 }

@@ -13,5 +13,25 @@ namespace LoaderDoc
         {
             get { return defaultInstance; }
         }
+
+        /// <summary>
+        /// The folder of the logic files last opened or saved.
+        /// </summary>
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string LogicFolder
+        {
+            get { return (string)this["LogicFolder"]; }
+            set { this["LogicFolder"] = value; }
+        }
+
+        /// <summary>
+        /// The folder of the user function files last opened or saved.
+        /// </summary>
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string UserFunctionFolder
+        {
+            get { return (string)this["UserFunctionFolder"]; }
+            set { this["UserFunctionFolder"] = value; }
+        }
     }
 }

@@ -6,12 +6,21 @@ using System.Windows.Forms;
 namespace VGX_Dialog
 {
     /// <summary>
-    /// The function-code value dialog; getHaba gives the width of a value's step (filled with
-    /// the customizable logic's user functions).
+    /// The function-code value dialog; getHaba gives the width of a value's text in its data format.
     /// </summary>
     public class Dialog_FuncCodeSet : Form
     {
-        public static void getHaba(ushort dataFormat, double value, bool plus, int a, int b, int c, ref int wK, bool flag) => throw new NotImplementedException();
+        /// <summary>
+        /// wK: the characters of the value in the format (a minus sign unless plus, the integer
+        /// digits, the point and decimals), with a, b and c more; flag counts thousands separators.
+        /// </summary>
+        public static void getHaba(ushort dataFormat, double value, bool plus, int a, int b, int c, ref int wK, bool flag)
+        {
+            double step = NativeMethods.GetCommFormatStep(dataFormat);
+            int decimals = step < 1.0 ? (int)Math.Round(-Math.Log10(step)) : 0;
+            int digits = Math.Max(1, ((long)Math.Abs(Math.Round(value, decimals))).ToString().Length);
+            wK = (plus ? 0 : 1) + digits + (decimals > 0 ? decimals + 1 : 0) + (flag ? (digits - 1) / 3 : 0) + a + b + c;
+        }
     }
 
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using LoaderDoc;
@@ -19,7 +20,8 @@ namespace VGX_LOADER
 
     /// <summary>
     /// CustomizableLogic.ini next to the program: [STARTUP] StartUp=1 opens the logic editor at
-    /// start instead of the files named on the command line.
+    /// start instead of the files named on the command line; Model, RegionCode, VoltageCode,
+    /// Capacity and Version name the model of a project made at start.
     /// </summary>
     public static class CustomizableLogicIni
     {
@@ -27,7 +29,7 @@ namespace VGX_LOADER
         {
             public bool IsStartUp { get; set; }
 
-            public CustomizableLogicInverterInfo Inverter => throw new NotImplementedException();
+            public CustomizableLogicInverterInfo Inverter { get; set; }
         }
 
         private const string INI_FILE = "CustomizableLogic.ini";
@@ -44,7 +46,19 @@ namespace VGX_LOADER
         public static void Read()
         {
             CIniReadCustom ini = new CIniReadCustom(Path.Combine(Application.StartupPath, INI_FILE));
-            STARTUP = new StartupInfo { IsStartUp = ini.GetIniInt(SECTION_STARTUP, "StartUp", 0) == 1 };
+            double capacity;
+            double.TryParse(ini.GetIniString(SECTION_STARTUP, "Capacity"), NumberStyles.Float, CultureInfo.InvariantCulture, out capacity);
+            STARTUP = new StartupInfo
+            {
+                IsStartUp = ini.GetIniInt(SECTION_STARTUP, "StartUp", 0) == 1,
+                Inverter = new CustomizableLogicInverterInfo
+                {
+                    Kisyu = new CustomizableLogicKisyu(ini.GetIniString(SECTION_STARTUP, "Model"),
+                        (ushort)ini.GetIniInt(SECTION_STARTUP, "RegionCode", 0), (ushort)ini.GetIniInt(SECTION_STARTUP, "VoltageCode", 0)),
+                    Capacity = capacity,
+                    FuncCodeSetVersion = ini.GetIniString(SECTION_STARTUP, "Version")
+                }
+            };
         }
     }
 
@@ -86,7 +100,12 @@ namespace VGX_LOADER
         /// </summary>
         private static readonly Dictionary<string, WrapFuncCodeCollection> funcCodeCollections = new Dictionary<string, WrapFuncCodeCollection>();
 
-        private static string DataPath(string name)
+        /// <summary>
+        /// The projects that use each define file's data.
+        /// </summary>
+        private static readonly Dictionary<string, List<object>> funcCodeCollectionUsers = new Dictionary<string, List<object>>();
+
+        public static string DataPath(string name)
         {
             return Path.Combine(Common.getTmpDirPath(), DATA_FOLDER, name);
         }
@@ -163,12 +182,48 @@ namespace VGX_LOADER
                 collection.Dispose();
             }
             funcCodeCollections.Clear();
+            funcCodeCollectionUsers.Clear();
         }
 
+        /// <summary>
+        /// The function-code data of a define file for a project, read at its first use; null
+        /// when the file cannot be read.
+        /// </summary>
+        public static WrapFuncCodeCollection OpenFuncCodeCollection(string defineFile, object user)
+        {
+            WrapFuncCodeCollection collection;
+            if (!funcCodeCollections.TryGetValue(defineFile, out collection))
+            {
+                collection = new WrapFuncCodeCollection();
+                if (collection.LoadDefineFile(defineFile) != 0)
+                {
+                    collection.Dispose();
+                    return null;
+                }
+                funcCodeCollections[defineFile] = collection;
+                funcCodeCollectionUsers[defineFile] = new List<object>();
+            }
+            funcCodeCollectionUsers[defineFile].Add(user);
+            return collection;
+        }
+
+        /// <summary>
+        /// Releases the data that no open project uses any more, after target (a project, or
+        /// null) stops using its data.
+        /// </summary>
         public static void CloseFuncCodeCollection(object target)
         {
-            // Releases the data no open project uses: filled with the logic editor.
-            throw new NotImplementedException();
+            foreach (string defineFile in funcCodeCollectionUsers.Keys.ToList())
+            {
+                List<object> users = funcCodeCollectionUsers[defineFile];
+                users.RemoveAll(user => user == target || (user is Form && ((Form)user).IsDisposed));
+                if (users.Count == 0)
+                {
+                    funcCodeCollections[defineFile].Dispose();
+                    funcCodeCollections.Remove(defineFile);
+                    funcCodeCollectionUsers.Remove(defineFile);
+                }
+            }
         }
     }
 
@@ -191,22 +246,94 @@ namespace VGX_LOADER
             return true;
         }
 
-        public static bool IsCustomizableLogicInverterAccessOK() => throw new NotImplementedException();
+        /// <summary>
+        /// False, after a warning, when the logic's drive jobs cannot reach a drive: no target
+        /// drive is checked in the connection settings, or a logic window monitors the drive.
+        /// </summary>
+        public static bool IsCustomizableLogicInverterAccessOK()
+        {
+            if (!API.ConnectTable.dataLines.Any(line => line.bCheck))
+            {
+                Common.dispWarning(Properties.Resources.WarnMsg_TargetInverterNotFound);
+                return false;
+            }
+            if (CustomizableLogicForm.IsMonitoringFormExists())
+            {
+                Common.dispWarning(CustomizableLogicResources.Communicating_CustomizableLogic2);
+                return false;
+            }
+            return true;
+        }
 
-        public static DialogResult OpenUserFunctionFileDialog(FileDialog dlg) => throw new NotImplementedException();
+        /// <summary>
+        /// Makes a form a fixed dialog of a size, with Cancel (and OK) at its bottom right.
+        /// </summary>
+        internal static void MakeDialog(Form form, string title, Size size, bool withOk)
+        {
+            form.Text = title;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.ClientSize = size;
+            Button cancel = new Button { Text = "Cancel", Location = new Point(size.Width - 85, size.Height - 35), DialogResult = DialogResult.Cancel };
+            form.Controls.Add(cancel);
+            form.CancelButton = cancel;
+            if (withOk)
+            {
+                Button ok = new Button { Text = "OK", Location = new Point(size.Width - 170, size.Height - 35), DialogResult = DialogResult.OK };
+                form.Controls.Add(ok);
+                form.AcceptButton = ok;
+            }
+        }
 
-        public static DialogResult OpenUserFunctionFile_InOut_Dialog(SaveFileDialog dlg) => throw new NotImplementedException();
+        private static DialogResult ShowFileDialog(FileDialog dlg, string filter)
+        {
+            dlg.Filter = filter;
+            if (Directory.Exists(CstmLogicSetting.Default.UserFunctionFolder))
+            {
+                dlg.InitialDirectory = CstmLogicSetting.Default.UserFunctionFolder;
+            }
+            DialogResult result = dlg.ShowDialog();
+            if (result == DialogResult.OK)
+            {
+                CstmLogicSetting.Default.UserFunctionFolder = Path.GetDirectoryName(dlg.FileName);
+            }
+            return result;
+        }
 
-        public static DialogResult OpenUserFunctionFile_Logic_Dialog(SaveFileDialog dlg) => throw new NotImplementedException();
+        /// <summary>
+        /// The open or save dialog of a user function CSV, in the folder last used.
+        /// </summary>
+        public static DialogResult OpenUserFunctionFileDialog(FileDialog dlg)
+        {
+            return ShowFileDialog(dlg, "User function files (*.csv)|*.csv|All files (*.*)|*.*");
+        }
+
+        public static DialogResult OpenUserFunctionFile_InOut_Dialog(SaveFileDialog dlg)
+        {
+            return ShowFileDialog(dlg, "Input and output lists (*.csv)|*.csv|All files (*.*)|*.*");
+        }
+
+        public static DialogResult OpenUserFunctionFile_Logic_Dialog(SaveFileDialog dlg)
+        {
+            return ShowFileDialog(dlg, "Logic lists (*.csv)|*.csv|All files (*.*)|*.*");
+        }
     }
 
     /// <summary>
-    /// The logic's file error messages (filled with the logic's drive jobs).
+    /// The logic's file error messages.
     /// </summary>
     public static class CustomizableLogicMsgBox
     {
-        public static void ShowFileReadFailed(string path) => throw new NotImplementedException();
+        public static void ShowFileReadFailed(string path)
+        {
+            Common.dispError("The file could not be read.\r\n" + path);
+        }
 
-        public static void ShowFileWriteFailed(string path) => throw new NotImplementedException();
+        public static void ShowFileWriteFailed(string path)
+        {
+            Common.dispError("The file could not be written.\r\n" + path);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
@@ -6,13 +7,16 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace VGX_LOADER
 {
     /// <summary>
-    /// The docked toolbox of the logic editor: the master function blocks to place on a sheet.
+    /// The docked toolbox of the logic editor: the master function blocks and the input and output
+    /// symbols; a double click places one on the active project's sheet.
     /// </summary>
     public class CustomizableLogicToolBox : DockContent
     {
         private const string PERSIST_STRING = "CstmLogicToolBox";
 
         private readonly ListBox listBox_Blocks = new ListBox();
+
+        private CustomizableLogicForm project;
 
         public CustomizableLogicToolBox()
         {
@@ -21,8 +25,16 @@ namespace VGX_LOADER
             listBox_Blocks.IntegralHeight = false;
             Controls.Add(listBox_Blocks);
             DockAreas = DockAreas.DockLeft | DockAreas.DockRight | DockAreas.Float;
-            ShowHint = DockState.DockLeft;
+            // Docked, the toolbox stays blank under Mono; it floats as the trial run panels do.
+            ShowHint = DockState.Float;
             HideOnClose = true;
+            listBox_Blocks.DoubleClick += (sender, e) =>
+            {
+                if (project != null && !project.IsDisposed && listBox_Blocks.SelectedItem != null)
+                {
+                    project.PlaceSymbol(((KeyValuePair<string, object>)listBox_Blocks.SelectedItem).Value);
+                }
+            };
         }
 
         /// <summary>
@@ -39,21 +51,28 @@ namespace VGX_LOADER
         }
 
         /// <summary>
-        /// Lists the master function blocks.
+        /// Lists the input and output symbols and the master function blocks.
         /// </summary>
         public void Initialize()
         {
+            listBox_Blocks.DisplayMember = "Key";
             listBox_Blocks.Items.Clear();
+            listBox_Blocks.Items.Add(new KeyValuePair<string, object>("Input signal", CustomizableLogicInOutControl.SymbolDetailTypes.In));
+            listBox_Blocks.Items.Add(new KeyValuePair<string, object>("Logic output", CustomizableLogicInOutControl.SymbolDetailTypes.Out));
             foreach (CustomizableLogicMasterFb fb in CustomizableLogicGlobal.MasterFbList)
             {
-                listBox_Blocks.Items.Add(fb.No + " " + fb.Name);
+                listBox_Blocks.Items.Add(new KeyValuePair<string, object>(fb.No + " " + fb.Name, fb));
             }
         }
 
+        /// <summary>
+        /// Places the toolbox's items on this project from now on; a locked one takes none.
+        /// </summary>
         public void SwitchProject(CustomizableLogicForm form)
         {
-            // Offers the blocks and symbols of the project's model: filled with the logic editor.
-            throw new NotImplementedException();
+            project = form;
+            listBox_Blocks.Enabled = form != null && !form.IsProjectLocked;
+            Text = form != null ? "ToolBox - " + form.Text : "ToolBox";
         }
 
         protected override string GetPersistString()

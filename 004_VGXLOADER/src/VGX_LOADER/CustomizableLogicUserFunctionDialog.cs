@@ -1489,7 +1489,7 @@ namespace VGX_LOADER
             // 
             // Input_Column_Exclusive
             // 
-            this.Input_Column_Exclusive.DataPropertyName = "Exclusive";
+            this.Input_Column_Exclusive.DataPropertyName = "IsExclusive";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle3.Padding = new System.Windows.Forms.Padding(0, 0, 2, 0);
             this.Input_Column_Exclusive.DefaultCellStyle = dataGridViewCellStyle3;
@@ -1572,7 +1572,7 @@ namespace VGX_LOADER
             // 
             // Output_Column_Exclusive
             // 
-            this.Output_Column_Exclusive.DataPropertyName = "Exclusive";
+            this.Output_Column_Exclusive.DataPropertyName = "IsExclusive";
             dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle8.Padding = new System.Windows.Forms.Padding(0, 0, 2, 0);
             this.Output_Column_Exclusive.DefaultCellStyle = dataGridViewCellStyle8;

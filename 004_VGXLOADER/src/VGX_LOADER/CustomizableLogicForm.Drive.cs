@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VGX_LOADER
+{
+    /// <summary>
+    /// The project's work with the target drive: write, compare, monitor, online operation, the
+    /// user function dialog and Export logic.
+    /// </summary>
+    public partial class CustomizableLogicForm
+    {
+        private readonly Timer timer_Monitor = new Timer { Interval = 1000 };
+
+        private bool monitoring;
+
+        private bool onlineOperation;
+
+        /// <summary>
+        /// The monitored values: time, then each symbol's value, one row a read.
+        /// </summary>
+        private readonly List<string[]> monitorRecords = new List<string[]>();
+
+        private void InitializeMonitor()
+        {
+            timer_Monitor.Tick += (sender, e) => ReadMonitorValues();
+        }
+
+        private void StopMonitorTimer()
+        {
+            timer_Monitor.Stop();
+        }
+
+        public bool IsMonitoring
+        {
+            get { return monitoring; }
+        }
+
+        public bool IsOnlineOperation
+        {
+            get { return onlineOperation; }
+        }
+
+        private static bool HasTarget
+        {
+            get { return API.ConnectTable.dataLines.Any(line => line.bCheck); }
+        }
+
+        /// <summary>
+        /// The station of the target drive.
+        /// </summary>
+        private static short TargetStation
+        {
+            get
+            {
+                API.Loader_Com_StateReady();
+                return (short)CommLine.CurrentStation;
+            }
+        }
+
+        public bool CanShowCompareResult
+        {
+            get { return HasTarget && !monitoring && Blocks.Count > 0; }
+        }
+
+        public bool CanWriteToInverter
+        {
+            get { return HasTarget && !monitoring && !IsProjectLocked && Blocks.Count > 0; }
+        }
+
+        public bool CanStartMonitor
+        {
+            get { return HasTarget && stepNoValid && Blocks.Count > 0; }
+        }
+
+        public bool CanStopMonitor
+        {
+            get { return monitoring; }
+        }
+
+        public bool CanBulkWriting
+        {
+            get { return HasTarget && stepNoValid && !IsProjectLocked; }
+        }
+
+        public bool CanSaveOffileMonitorFile
+        {
+            get { return monitorRecords.Count > 0; }
+        }
+
+        public bool CanShowUserFunctionDialog
+        {
+            get { return IsFunctionCodeCollectionReaded && KisyuIni.UserFunctionSetting.Codes.Count > 0; }
+        }
+
+        /// <summary>
+        /// Writes codes to the station; false, after a message, when the drive does not answer or
+        /// refuses one.
+        /// </summary>
+        private bool WriteCodes(short station, IEnumerable<KeyValuePair<string, ushort>> codes)
+        {
+            foreach (KeyValuePair<string, ushort> code in codes)
+            {
+                CommLine.Result result = CommLine.WriteCode(station, code.Key, code.Value);
+                if (result != CommLine.Result.Ok)
+                {
+                    WriteLog(string.Format("Writing {0} to the drive (ID {1}) failed: {2}.", code.Key, station, result == CommLine.Result.TimeOut ? "no answer" : "refused"));
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Numbers and checks the logic, then writes its codes and the logic version (its low part
+        /// counts the writes) to the target drive; an open user function dialog then offers its
+        /// codes too.
+        /// </summary>
+        public void WriteToInverter()
+        {
+            if (!CustomizableLogicFunc.IsCustomizableLogicInverterAccessOK() || !EnsureFunctionCodes())
+            {
+                return;
+            }
+            short station = TargetStation;
+            if (Common.dispInfoOKCancel(string.Format("Write the logic to the drive (ID {0})?", station)) != DialogResult.OK)
+            {
+                return;
+            }
+            List<KeyValuePair<string, ushort>> codes = FunctionCodeValues().ToList();
+            codes.Add(new KeyValuePair<string, ushort>(KisyuIni.LogicVersionHFuncCode, (ushort)logicVersionHigh));
+            codes.Add(new KeyValuePair<string, ushort>(KisyuIni.LogicVersionLFuncCode, (ushort)(logicVersionLow + 1)));
+            bool written;
+            PrdAdaptor.StartCommunicationWithPortLock(this, station);
+            try
+            {
+                written = WriteCodes(station, codes);
+            }
+            finally
+            {
+                PrdAdaptor.EndCommunication(this);
+            }
+            if (!written)
+            {
+                Common.dispError(string.Format("The logic could not be written to the drive (ID {0}).", station));
+                return;
+            }
+            logicVersionLow++;
+            modified = true;
+            WriteLog(string.Format("Wrote the logic ({0} codes, version {1}.{2}) to the drive (ID {3}).", codes.Count, logicVersionHigh, logicVersionLow, station));
+            CustomizableLogicUserFunctionDialog userFunction = CustomizableLogicUserFunctionDialog.FindOpenForm(this);
+            if (userFunction != null)
+            {
+                userFunction.WriteValuesToInverterWithConfirm();
+            }
+            else
+            {
+                Common.dispInfoOK(string.Format("The logic was written to the drive (ID {0}).", station));
+            }
+        }
+
+        /// <summary>
+        /// Reads the logic's codes from the target drive and marks the symbols whose codes differ.
+        /// </summary>
+        public void Compare()
+        {
+            if (!CustomizableLogicFunc.IsCustomizableLogicInverterAccessOK() || !EnsureFunctionCodes())
+            {
+                return;
+            }
+            short station = TargetStation;
+            List<string> differing = new List<string>();
+            PrdAdaptor.StartCommunicationWithPortLock(this, station);
+            try
+            {
+                foreach (KeyValuePair<string, ushort> code in FunctionCodeValues())
+                {
+                    ushort raw;
+                    CommLine.Result result = CommLine.ReadCode(station, code.Key, out raw);
+                    if (result != CommLine.Result.Ok)
+                    {
+                        WriteLog(string.Format("Reading {0} from the drive (ID {1}) failed.", code.Key, station));
+                        Common.dispError(string.Format("The logic could not be read from the drive (ID {0}).", station));
+                        return;
+                    }
+                    if (raw != code.Value)
+                    {
+                        differing.Add(code.Key);
+                        WriteLog(string.Format("{0}: project {1}, drive {2}", code.Key, code.Value, raw));
+                    }
+                }
+            }
+            finally
+            {
+                PrdAdaptor.EndCommunication(this);
+            }
+            foreach (CustomizableLogicSymbol symbol in Symbols)
+            {
+                symbol.Differs = WrittenCodes(symbol).Intersect(differing, StringComparer.OrdinalIgnoreCase).Any();
+            }
+            RefreshSheet();
+            string message = differing.Count == 0
+                ? string.Format("The logic matches the drive (ID {0}).", station)
+                : string.Format("{0} codes differ from the drive (ID {1}); their symbols are marked red.", differing.Count, station);
+            WriteLog(message);
+            Common.dispInfoOK(message);
+        }
+
+        /// <summary>
+        /// Starts or stops showing each symbol's live value, read from the target drive once a
+        /// second; stopping also ends the online operation.
+        /// </summary>
+        public void StartStopMonitor()
+        {
+            if (monitoring)
+            {
+                timer_Monitor.Stop();
+                monitoring = false;
+                onlineOperation = false;
+                Symbols.ForEach(symbol => symbol.MonitorValue = null);
+                WriteLog("Monitor stopped.");
+                RefreshSheet();
+                return;
+            }
+            if (!CustomizableLogicFunc.IsCustomizableLogicInverterAccessOK())
+            {
+                return;
+            }
+            monitorRecords.Clear();
+            monitoring = true;
+            WriteLog(string.Format("Monitoring the drive (ID {0}).", TargetStation));
+            ReadMonitorValues();
+            timer_Monitor.Start();
+            RaiseUIMaskChange();
+        }
+
+        /// <summary>
+        /// The monitor code of a symbol's value: a step's output, an input's status bit, or the
+        /// value of what feeds an output; "" for none.
+        /// </summary>
+        private string MonitorCode(CustomizableLogicSymbol symbol)
+        {
+            CustomizableLogicLogicControl block = symbol as CustomizableLogicLogicControl;
+            CustomizableLogicInOutControl inout = symbol as CustomizableLogicInOutControl;
+            string code;
+            if (block != null)
+            {
+                return block.StepNo > 0 ? KisyuIni.StepMonitorPrefix + block.StepNo.ToString("D2") : "";
+            }
+            if (inout.SymbolDetailType == CustomizableLogicInOutControl.SymbolDetailTypes.Out)
+            {
+                return inout.GetSource(0) != null ? MonitorCode(inout.GetSource(0)) : "";
+            }
+            return KisyuIni.InputMonitorMap.TryGetValue(inout.InOutNo, out code) ? code : "";
+        }
+
+        private void ReadMonitorValues()
+        {
+            short station = TargetStation;
+            List<string> row = new List<string> { DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture) };
+            foreach (CustomizableLogicSymbol symbol in Symbols)
+            {
+                string[] code = MonitorCode(symbol).Split('.');
+                ushort raw;
+                if (code[0] == "")
+                {
+                    symbol.MonitorValue = "-";
+                }
+                else if (CommLine.ReadCode(station, code[0], out raw) != CommLine.Result.Ok)
+                {
+                    symbol.MonitorValue = "?";
+                }
+                else
+                {
+                    symbol.MonitorValue = code.Length > 1 ? ((raw >> int.Parse(code[1])) & 1).ToString() : ((short)raw).ToString();
+                }
+                row.Add(symbol.MonitorValue);
+                symbol.Invalidate();
+            }
+            monitorRecords.Add(row.ToArray());
+        }
+
+        /// <summary>
+        /// Switches the online operation: while on, a changed parameter is written at once.
+        /// </summary>
+        public void OnlineOperation()
+        {
+            if (!onlineOperation && !CustomizableLogicFunc.IsCustomizableLogicInverterAccessOK())
+            {
+                return;
+            }
+            onlineOperation = !onlineOperation;
+            WriteLog(onlineOperation ? "Online operation: a changed parameter is written to the drive at once." : "Online operation ended.");
+            RaiseUIMaskChange();
+        }
+
+        private void WriteOnline(CustomizableLogicLogicControl block)
+        {
+            if (!onlineOperation || block == null || block.StepNo < 1)
+            {
+                return;
+            }
+            CustomizableLogicInverterFunctionCodeList list = new CustomizableLogicInverterFunctionCodeList();
+            block.CollectWriteFunctionCode(list);
+            short station = TargetStation;
+            if (WriteCodes(station, list.Select(code => new KeyValuePair<string, ushort>(code.Code, code.Value))))
+            {
+                WriteLog(string.Format("Wrote step {0} to the drive (ID {1}).", block.StepNo, station));
+            }
+        }
+
+        /// <summary>
+        /// Saves the monitored values as a CSV: time, then a column a symbol.
+        /// </summary>
+        public void SaveTraceMonitorFile()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Monitor files (*.csv)|*.csv", FileName = Text + "_Monitor.csv" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                try
+                {
+                    List<string> lines = new List<string> { "Time," + string.Join(",", Symbols.Select(symbol => symbol.Caption.Replace(",", " "))) };
+                    lines.AddRange(monitorRecords.Select(row => string.Join(",", row)));
+                    File.WriteAllLines(dialog.FileName, lines, Common.GetCsvFileEncoding());
+                    WriteLog("Saved the monitored values to " + dialog.FileName + ".");
+                }
+                catch (Exception)
+                {
+                    CustomizableLogicMsgBox.ShowFileWriteFailed(dialog.FileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the project's user function dialog with the model's user function codes and the
+        /// target drive.
+        /// </summary>
+        public void ShowUserFunctionDialog()
+        {
+            bool open = CustomizableLogicUserFunctionDialog.FindOpenForm(this) != null;
+            CustomizableLogicUserFunctionDialog dialog = CustomizableLogicUserFunctionDialog.ShowOrActive(this);
+            if (open)
+            {
+                return;
+            }
+            short station = TargetStation;
+            string[] targets;
+            try
+            {
+                targets = API.GetConnectionInverterList();
+            }
+            catch (InvalidOperationException)
+            {
+                targets = new string[0];
+            }
+            int amp = CommLine.CurrentIndex;
+            dialog.SetDataSource(station, amp, amp < targets.Length ? targets[amp] : "-", MdiParent,
+                new CustomizableLogicUserFunctionCodeList(KisyuIni.UserFunctionSetting.Codes, funcCodeCollection));
+        }
+
+        /// <summary>
+        /// Opens a new function code sheet of the project's model with the logic's values.
+        /// </summary>
+        public void ExportLogic()
+        {
+            MainForm main = MdiParent as MainForm;
+            if (main == null || !EnsureFunctionCodes())
+            {
+                return;
+            }
+            API.Loader_Com_StateReady();
+            main.FuncCodeForm_Making_Inv(new CustomizableLogicExportInfo
+            {
+                InverterInfo = InverterInfo,
+                InvTargetIndex = CommLine.CurrentIndex,
+                FunctionCodeValues = FunctionCodeValues().ToList()
+            });
+        }
+    }
+}
