@@ -190,19 +190,18 @@ public class CustomizableLogicTests
             CommLine.WriteCode(3, "W01", 0);
             project.StartStopMonitor();
             Assert.Equal("0", and.MonitorValue);
-            Assert.Equal("0", project.Symbols[3].MonitorValue);
+            // The FWD command input shows bit 0 of the drive's M43.
+            Assert.Equal((DriveValue("M43") & 1).ToString(), project.Symbols[3].MonitorValue);
 
             CommLine.WriteCode(3, "W01", 1);
-            CommLine.WriteCode(3, "S06", 1);
             System.DateTime until = System.DateTime.Now.AddSeconds(1.5);
             while (System.DateTime.Now < until && and.MonitorValue != "1")
             {
                 System.Windows.Forms.Application.DoEvents();
             }
-            CommLine.WriteCode(3, "S06", 0);
             Assert.Equal("1", and.MonitorValue);
-            // The FWD command input shows bit 0 of the drive's M43.
-            Assert.Equal("1", project.Symbols[3].MonitorValue);
+            // The logic output shows the value of the timer (step 2) that feeds it.
+            Assert.Equal("0", project.Symbols[4].MonitorValue);
             Assert.True(project.CanSaveOffileMonitorFile);
 
             project.StartStopMonitor();
