@@ -23,7 +23,7 @@ namespace VGX_LOADER
                 CustomizableLogicSymbol symbol = e.Node.Tag as CustomizableLogicSymbol;
                 if (symbol != null && e.Action != TreeViewAction.Unknown)
                 {
-                    symbol.Project.SelectSymbol(symbol);
+                    symbol.Project.ShowSymbol(symbol);
                 }
             };
         }

@@ -154,6 +154,7 @@ namespace VGX_LOADER
             CustomizableLogicUserFunctionDialog userFunction = CustomizableLogicUserFunctionDialog.FindOpenForm(this);
             if (userFunction != null)
             {
+                userFunction.ReadLogicVersuinFromInverter();
                 userFunction.WriteValuesToInverterWithConfirm();
             }
             else
@@ -338,8 +339,8 @@ namespace VGX_LOADER
         }
 
         /// <summary>
-        /// Shows the project's user function dialog with the model's user function codes and the
-        /// target drive.
+        /// Shows the project's user function dialog with the model's user function codes, the
+        /// target drive and the logic version it holds.
         /// </summary>
         public void ShowUserFunctionDialog()
         {
@@ -362,6 +363,7 @@ namespace VGX_LOADER
             int amp = CommLine.CurrentIndex;
             dialog.SetDataSource(station, amp, amp < targets.Length ? targets[amp] : "-", MdiParent,
                 new CustomizableLogicUserFunctionCodeList(KisyuIni.UserFunctionSetting.Codes, funcCodeCollection));
+            dialog.ReadLogicVersuinFromInverter();
         }
 
         /// <summary>

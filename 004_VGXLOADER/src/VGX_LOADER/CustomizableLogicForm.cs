@@ -358,7 +358,7 @@ namespace VGX_LOADER
                 : new CustomizableLogicInOutControl(this, (CustomizableLogicInOutControl.SymbolDetailTypes)item);
             AddSymbol(symbol, FreeLocation(symbol.Size));
             SymbolChanged(symbol, true);
-            SelectSymbol(symbol);
+            ShowSymbol(symbol);
             return symbol;
         }
 
@@ -384,7 +384,7 @@ namespace VGX_LOADER
         {
             for (int i = 0; ; i++)
             {
-                Rectangle place = new Rectangle(20 + (i % 4) * 180, 20 + (i / 4) * 110, size.Width, size.Height);
+                Rectangle place = new Rectangle(20 + (i % 4) * 160, 20 + (i / 4) * 110, size.Width, size.Height);
                 if (!Symbols.Any(symbol => new Rectangle(SheetLocation(symbol), symbol.Size).IntersectsWith(place)))
                 {
                     return place.Location;
@@ -442,13 +442,15 @@ namespace VGX_LOADER
         }
 
         /// <summary>
-        /// After an edit: the project is changed and its function codes stale; a change of the
-        /// symbols or joins (structure) also makes the step numbers stale.
+        /// After an edit: the project is changed, and its function codes and the marks of the last
+        /// compare stale; a change of the symbols or joins (structure) also makes the step numbers
+        /// stale.
         /// </summary>
         public void SymbolChanged(CustomizableLogicSymbol symbol, bool structure)
         {
             modified = true;
             functionCodes = null;
+            Symbols.ForEach(item => item.Differs = false);
             if (structure)
             {
                 stepNoValid = false;
@@ -487,9 +489,17 @@ namespace VGX_LOADER
                     symbol.Invalidate();
                 }
             }
-            if (selected != null)
+        }
+
+        /// <summary>
+        /// Selects a symbol and scrolls the sheet to it.
+        /// </summary>
+        public void ShowSymbol(CustomizableLogicSymbol symbol)
+        {
+            SelectSymbol(symbol);
+            if (symbol != null)
             {
-                panel_Sheet.ScrollControlIntoView(selected);
+                panel_Sheet.ScrollControlIntoView(symbol);
                 panel_Sheet.Invalidate();
             }
         }
@@ -576,7 +586,7 @@ namespace VGX_LOADER
         private bool Refuse(string message, CustomizableLogicSymbol symbol)
         {
             WriteLog(message);
-            SelectSymbol(symbol);
+            ShowSymbol(symbol);
             Common.dispWarning(message);
             return false;
         }
@@ -998,10 +1008,7 @@ namespace VGX_LOADER
             }
             int start = Symbols.FindIndex(symbol => symbol.Selected) + 1;
             CustomizableLogicSymbol found = Symbols.Skip(start).Concat(Symbols.Take(start)).FirstOrDefault(match);
-            if (found != null)
-            {
-                SelectSymbol(found);
-            }
+            ShowSymbol(found);
             return found;
         }
 

@@ -276,12 +276,13 @@ namespace VGX_LOADER
             form.MinimizeBox = false;
             form.StartPosition = FormStartPosition.CenterParent;
             form.ClientSize = size;
-            Button cancel = new Button { Text = "Cancel", Location = new Point(size.Width - 85, size.Height - 35), DialogResult = DialogResult.Cancel };
+            // The buttons come last in the tab order, so that the dialog's own fields take the focus.
+            Button cancel = new Button { Text = "Cancel", Location = new Point(size.Width - 85, size.Height - 35), DialogResult = DialogResult.Cancel, TabIndex = 101 };
             form.Controls.Add(cancel);
             form.CancelButton = cancel;
             if (withOk)
             {
-                Button ok = new Button { Text = "OK", Location = new Point(size.Width - 170, size.Height - 35), DialogResult = DialogResult.OK };
+                Button ok = new Button { Text = "OK", Location = new Point(size.Width - 170, size.Height - 35), DialogResult = DialogResult.OK, TabIndex = 100 };
                 form.Controls.Add(ok);
                 form.AcceptButton = ok;
             }

@@ -145,7 +145,7 @@ namespace VGX_LOADER
 		#region 開く
 		private void Open_ToolStripButton_Click(object sender, EventArgs e)
 		{
-			// Both flags are set before opening. FileOpen may clear the static one to suppress the
+			// Both flags are set before opening. FileOpen clears one of them to suppress the
 			// generic error below when it has already reported the problem itself.
 			m_bShowFileOpenErrorMessage = true;
 			Common.m_bShowFileOpenErrorMessageS = true;
@@ -206,7 +206,7 @@ namespace VGX_LOADER
 			}
 			if (!bResult)
 			{
-				if (Common.m_bShowFileOpenErrorMessageS)
+				if (Common.m_bShowFileOpenErrorMessageS && m_bShowFileOpenErrorMessage)
 				{
 					// エラーの場合
 					Common.dispWarning(Properties.Resources.WarnMsg_FileOpen);
