@@ -262,17 +262,21 @@ namespace VGX_LOADER
         {
             short station = TargetStation;
             List<string> row = new List<string> { DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture) };
+            // After a read that fails the drive is not asked again in this round, so that a silent
+            // drive costs one time-out a second.
+            bool answering = true;
             foreach (CustomizableLogicSymbol symbol in Symbols)
             {
                 string[] code = MonitorCode(symbol).Split('.');
-                ushort raw;
+                ushort raw = 0;
                 if (code[0] == "")
                 {
                     symbol.MonitorValue = "-";
                 }
-                else if (CommLine.ReadCode(station, code[0], out raw) != CommLine.Result.Ok)
+                else if (!answering || CommLine.ReadCode(station, code[0], out raw) != CommLine.Result.Ok)
                 {
                     symbol.MonitorValue = "?";
+                    answering = false;
                 }
                 else
                 {
