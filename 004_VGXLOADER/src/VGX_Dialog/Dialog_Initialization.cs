@@ -57,17 +57,9 @@ namespace VGX_Dialog
             label_ReadDate.Text = "Date: " + DateTime.Now.ToShortDateString();
             label_ReadDate.Location = new Point(12, 200);
             label_ReadDate.AutoSize = true;
-            Button button_OK = new Button { Text = "OK", Location = new Point(202, 228), Size = new Size(80, 26), DialogResult = DialogResult.OK };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(288, 228), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { button_Select, label_ReadDate, button_OK, button_Cancel });
-            AcceptButton = button_OK;
-            CancelButton = button_Cancel;
-            ClientSize = new Size(380, 266);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            Text = "Initial data";
+            Controls.AddRange(new Control[] { button_Select, label_ReadDate });
+            Common.MakeDialog(this, "Initial data", new Size(380, 266));
+            Common.AddOkCancel(this);
 
             comboBox_InvType.SelectedIndexChanged += comboBox_InvType_SelectedIndexChanged;
             comboBox_Voltage.SelectedIndexChanged += (sender, e) => FillCapacities();

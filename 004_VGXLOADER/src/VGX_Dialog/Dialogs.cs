@@ -37,17 +37,9 @@ namespace VGX_Dialog
         {
             this.ampNo = ampNo;
             Owner = parent;
-            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(182, 80), Size = new Size(80, 26), DialogResult = DialogResult.OK };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(268, 80), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { label_Message, button_OK, button_Cancel });
-            AcceptButton = button_OK;
-            CancelButton = button_Cancel;
-            ClientSize = new Size(360, 118);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            Text = "Destination";
+            Controls.Add(label_Message);
+            Common.MakeDialog(this, "Destination", new Size(360, 118));
+            Common.AddOkCancel(this);
         }
 
         /// <summary>
@@ -108,13 +100,8 @@ namespace VGX_Dialog
             timer_Clock.Tick += (sender, e) => ShowClocks();
             Controls.AddRange(new Control[] { label_Drive, label_PC, dateTimePicker_Time, button_Read, button_PC, button_Chosen, button_Close });
             CancelButton = button_Close;
-            ClientSize = new Size(392, 138);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
+            Common.MakeDialog(this, "Date and time of the drive", new Size(392, 138));
             StartPosition = FormStartPosition.CenterParent;
-            Text = "Date and time of the drive";
             dateTimePicker_Time.Value = DateTime.Now;
             ReadClock();
             timer_Clock.Start();

@@ -54,12 +54,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             button_OK.Click += button_OK_Click;
             Controls.AddRange(new Control[] { dataGridView_Connection, button_Add, button_Delete, button_Search, button_OK, button_Cancel });
             CancelButton = button_Cancel;
-            ClientSize = new Size(394, 356);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            Text = "Connection settings";
+            Common.MakeDialog(this, "Connection settings", new Size(394, 356));
 
             foreach (ConnectViewDataLine line in new ConnectionApi().getData().dataLines)
             {

@@ -29,18 +29,10 @@ namespace VGX_LOADER.FormSource.MainForm.Dialog
             {
                 listView_Addin.Items.Add(new ListViewItem(new[] { model.Path, model.State == AddINState.IsError ? "error" : model.State == AddINState.Enable ? "enabled" : "" }) { Checked = model == added || model.State == AddINState.Enable });
             }
-            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(306, 182), Size = new Size(80, 26), DialogResult = DialogResult.OK };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(392, 182), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { listView_Addin, new Label { Text = "Checked add-ins are installed at the next start.", Location = new Point(12, 188), AutoSize = true }, button_OK, button_Cancel });
-            AcceptButton = button_OK;
-            CancelButton = button_Cancel;
-            ClientSize = new Size(484, 220);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
+            Controls.AddRange(new Control[] { listView_Addin, new Label { Text = "Checked add-ins are installed at the next start.", Location = new Point(12, 188), AutoSize = true } });
+            Common.MakeDialog(this, "Add-ins", new Size(484, 220));
+            Common.AddOkCancel(this);
             StartPosition = FormStartPosition.CenterParent;
-            Text = "Add-ins";
             FormClosing += (sender, e) =>
             {
                 if (DialogResult == DialogResult.OK)

@@ -55,18 +55,10 @@ namespace VGX_LOADER.FormSource.RealTimeTrace.Dialog
             {
                 comboBox_Drive.SelectedIndex = 0;
             }
-            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(128, 104), Size = new Size(80, 26), DialogResult = DialogResult.OK };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(214, 104), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { radioButton_Online, comboBox_Drive, radioButton_Offline, button_OK, button_Cancel });
-            AcceptButton = button_OK;
-            CancelButton = button_Cancel;
-            ClientSize = new Size(306, 142);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
+            Controls.AddRange(new Control[] { radioButton_Online, comboBox_Drive, radioButton_Offline });
+            Common.MakeDialog(this, RealTimeTraceForm.GetTraceCaption(mode), new Size(306, 142));
+            Common.AddOkCancel(this);
             StartPosition = FormStartPosition.CenterParent;
-            Text = RealTimeTraceForm.GetTraceCaption(mode);
         }
 
         /// <summary>
@@ -110,18 +102,10 @@ namespace VGX_LOADER.FormSource.RealTimeTrace.Dialog
                 comboBox_Model.SelectedIndex = Math.Min(Math.Max(index, 0), comboBox_Model.Items.Count - 1);
             }
             Label label = new Label { Text = "Model:", Location = new Point(12, 10), AutoSize = true };
-            Button button_OK = new Button { Name = "button_OK", Text = "OK", Location = new Point(66, 66), Size = new Size(80, 26), DialogResult = DialogResult.OK };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(152, 66), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { label, comboBox_Model, button_OK, button_Cancel });
-            AcceptButton = button_OK;
-            CancelButton = button_Cancel;
-            ClientSize = new Size(244, 104);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
+            Controls.AddRange(new Control[] { label, comboBox_Model });
+            Common.MakeDialog(this, RealTimeTraceForm.GetTraceCaption(mode), new Size(244, 104));
+            Common.AddOkCancel(this);
             StartPosition = FormStartPosition.CenterParent;
-            Text = RealTimeTraceForm.GetTraceCaption(mode);
         }
 
         public string GetSelectedKisyu

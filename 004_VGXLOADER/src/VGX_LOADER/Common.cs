@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -18,6 +19,70 @@ namespace VGX_LOADER
         /// Whether FileOpen's callers show the generic open-error warning.
         /// </summary>
         public static bool m_bShowFileOpenErrorMessageS = true;
+
+        /// <summary>
+        /// Makes a form a fixed dialog of a client size with a title, kept out of the taskbar.
+        /// </summary>
+        public static void MakeDialog(Form form, string title, System.Drawing.Size clientSize)
+        {
+            form.ClientSize = clientSize;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.ShowInTaskbar = false;
+            form.Text = title;
+        }
+
+        /// <summary>
+        /// Adds OK (button_OK) and Cancel at a dialog's bottom right as its accept and cancel
+        /// buttons, last in the tab order; returns OK.
+        /// </summary>
+        public static Button AddOkCancel(Form form)
+        {
+            System.Drawing.Size size = form.ClientSize;
+            Button ok = new Button { Name = "button_OK", Text = "OK", Location = new System.Drawing.Point(size.Width - 178, size.Height - 38), Size = new System.Drawing.Size(80, 26), DialogResult = DialogResult.OK, TabIndex = 100 };
+            Button cancel = new Button { Text = "Cancel", Location = new System.Drawing.Point(size.Width - 92, size.Height - 38), Size = new System.Drawing.Size(80, 26), DialogResult = DialogResult.Cancel, TabIndex = 101 };
+            form.Controls.AddRange(new Control[] { ok, cancel });
+            form.AcceptButton = ok;
+            form.CancelButton = cancel;
+            return ok;
+        }
+
+        /// <summary>
+        /// A print document with the program's printer and page settings (either may be null).
+        /// </summary>
+        public static PrintDocument NewPrintDocument(string name, PageSettings ps, PrinterSettings prs)
+        {
+            PrintDocument document = new PrintDocument { DocumentName = name };
+            if (prs != null)
+            {
+                document.PrinterSettings = prs;
+            }
+            if (ps != null)
+            {
+                document.DefaultPageSettings = ps;
+            }
+            return document;
+        }
+
+        /// <summary>
+        /// Prints a document, or shows it in a print preview over owner; disposes it after.
+        /// </summary>
+        public static void PrintOrPreview(PrintDocument document, Form owner, bool preview)
+        {
+            using (document)
+            {
+                if (!preview)
+                {
+                    document.Print();
+                    return;
+                }
+                using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = document, Width = 800, Height = 600 })
+                {
+                    dialog.ShowDialog(owner);
+                }
+            }
+        }
 
         public static void SetOpenErrMessageFlag(bool flag)
         {

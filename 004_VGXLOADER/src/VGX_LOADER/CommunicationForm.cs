@@ -43,18 +43,9 @@ namespace VGX_LOADER
             numericUpDown_Interval.Increment = 100;
             numericUpDown_Interval.Location = new Point(150, 132);
             numericUpDown_Interval.Size = new Size(100, 21);
-            Button button_OK = new Button { Text = "OK", Location = new Point(164, 172), Size = new Size(80, 26), DialogResult = DialogResult.OK };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(250, 172), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
-            button_OK.Click += button_OK_Click;
-            Controls.AddRange(new Control[] { label_ConnectType, comboBox_ConnectType, label_USBTarget, comboBox_USBTarget, checkBox_TouchPanel, checkBox_ConnectCheck, label_Interval, numericUpDown_Interval, button_OK, button_Cancel });
-            AcceptButton = button_OK;
-            CancelButton = button_Cancel;
-            ClientSize = new Size(342, 210);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            Text = "Communication settings";
+            Controls.AddRange(new Control[] { label_ConnectType, comboBox_ConnectType, label_USBTarget, comboBox_USBTarget, checkBox_TouchPanel, checkBox_ConnectCheck, label_Interval, numericUpDown_Interval });
+            Common.MakeDialog(this, "Communication settings", new Size(342, 210));
+            Common.AddOkCancel(this).Click += button_OK_Click;
 
             comboBox_ConnectType.Enabled = isBlankTopFormOnly;
             checkBox_TouchPanel.Enabled = isBlankTopFormOnly;

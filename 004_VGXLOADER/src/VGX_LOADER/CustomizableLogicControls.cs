@@ -426,7 +426,9 @@ namespace VGX_LOADER
         {
             using (Form dialog = new Form())
             {
-                CustomizableLogicFunc.MakeDialog(dialog, Fb.Name, new Size(360, 145), true);
+                Common.MakeDialog(dialog, Fb.Name, new Size(360, 145));
+                Common.AddOkCancel(dialog);
+                dialog.StartPosition = FormStartPosition.CenterParent;
                 List<Func<string>> errors = new List<Func<string>>();
                 List<Action> apply = new List<Action>();
                 AddParameterRow(dialog, 0, Fb.UseParameter1, Fb.Parameter1IsFunCode, Parameter1, Parameter1Code, errors, apply, (value, code) => { Parameter1 = value; Parameter1Code = code; });
@@ -696,8 +698,10 @@ namespace VGX_LOADER
     {
         protected CustomizableLogicInOutPropertyDialog(CustomizableLogicInOutPropertyControl page, string title)
         {
-            CustomizableLogicFunc.MakeDialog(this, title, new Size(340, 145), true);
             Controls.Add(page);
+            Common.MakeDialog(this, title, new Size(340, 145));
+            Common.AddOkCancel(this);
+            StartPosition = FormStartPosition.CenterParent;
             FormClosed += (sender, e) =>
             {
                 if (DialogResult == DialogResult.OK)

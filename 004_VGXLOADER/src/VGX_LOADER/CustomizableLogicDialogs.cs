@@ -116,7 +116,8 @@ namespace VGX_LOADER
 
         public CustomizableLogicStartStopDialog(short kyoku)
         {
-            CustomizableLogicFunc.MakeDialog(this, "Customizable logic start/stop (U00)", new Size(360, 110), false);
+            Common.MakeDialog(this, "Customizable logic start/stop (U00)", new Size(360, 110));
+            StartPosition = FormStartPosition.CenterParent;
             foreach (FormSource.ConnectionForm.ConnectViewDataLine line in API.ConnectTable.dataLines.Where(line => line.bCheck))
             {
                 comboBox_Kyoku.Items.Add((short)line.nID);
@@ -127,11 +128,13 @@ namespace VGX_LOADER
                 comboBox_Kyoku.SelectedIndex = 0;
             }
             comboBox_Kyoku.SelectedIndexChanged += (sender, e) => ShowState();
-            Button start = new Button { Text = "Start", Location = new Point(90, 75) };
-            Button stop = new Button { Text = "Stop", Location = new Point(175, 75) };
+            Button start = new Button { Text = "Start", Location = new Point(96, 72), Size = new Size(80, 26) };
+            Button stop = new Button { Text = "Stop", Location = new Point(182, 72), Size = new Size(80, 26) };
+            Button cancel = new Button { Text = "Cancel", Location = new Point(268, 72), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
             start.Click += (sender, e) => SetRun(1);
             stop.Click += (sender, e) => SetRun(0);
-            Controls.AddRange(new Control[] { new Label { Text = "ID", Location = new Point(10, 13), AutoSize = true }, comboBox_Kyoku, label_State, start, stop });
+            Controls.AddRange(new Control[] { new Label { Text = "ID", Location = new Point(10, 13), AutoSize = true }, comboBox_Kyoku, label_State, start, stop, cancel });
+            CancelButton = cancel;
             ShowState();
         }
 
@@ -182,7 +185,9 @@ namespace VGX_LOADER
 
         public CustomizableLogicStartupDialog()
         {
-            CustomizableLogicFunc.MakeDialog(this, "Customizable logic", new Size(380, 130), true);
+            Common.MakeDialog(this, "Customizable logic", new Size(380, 130));
+            Common.AddOkCancel(this);
+            StartPosition = FormStartPosition.CenterParent;
             Button browse = new Button { Text = "Browse...", Location = new Point(295, 60) };
             browse.Click += (sender, e) =>
             {
@@ -235,7 +240,9 @@ namespace VGX_LOADER
 
         public CustomizableLogicInverterSelectDialog()
         {
-            CustomizableLogicFunc.MakeDialog(this, "Model of the project", new Size(330, 210), true);
+            Common.MakeDialog(this, "Model of the project", new Size(330, 210));
+            Common.AddOkCancel(this);
+            StartPosition = FormStartPosition.CenterParent;
             string[] labels = { "Model", "Region", "Voltage", "Capacity", "Function code set" };
             ComboBox[] boxes = { comboBox_Model, comboBox_Region, comboBox_Voltage, comboBox_Capacity, comboBox_Version };
             for (int i = 0; i < boxes.Length; i++)

@@ -15,8 +15,6 @@ namespace VGX_LOADER
     {
         private readonly Timer timer_Monitor = new Timer { Interval = 1000 };
 
-        private bool monitoring;
-
         private bool onlineOperation;
 
         /// <summary>
@@ -36,7 +34,7 @@ namespace VGX_LOADER
 
         public bool IsMonitoring
         {
-            get { return monitoring; }
+            get { return timer_Monitor.Enabled; }
         }
 
         public bool IsOnlineOperation
@@ -63,12 +61,12 @@ namespace VGX_LOADER
 
         public bool CanShowCompareResult
         {
-            get { return HasTarget && !monitoring && Blocks.Count > 0; }
+            get { return HasTarget && !IsMonitoring && Blocks.Count > 0; }
         }
 
         public bool CanWriteToInverter
         {
-            get { return HasTarget && !monitoring && !IsProjectLocked && Blocks.Count > 0; }
+            get { return HasTarget && !IsMonitoring && !IsProjectLocked && Blocks.Count > 0; }
         }
 
         public bool CanStartMonitor
@@ -78,7 +76,7 @@ namespace VGX_LOADER
 
         public bool CanStopMonitor
         {
-            get { return monitoring; }
+            get { return IsMonitoring; }
         }
 
         public bool CanBulkWriting
@@ -216,10 +214,9 @@ namespace VGX_LOADER
         /// </summary>
         public void StartStopMonitor()
         {
-            if (monitoring)
+            if (IsMonitoring)
             {
                 timer_Monitor.Stop();
-                monitoring = false;
                 onlineOperation = false;
                 Symbols.ForEach(symbol => symbol.MonitorValue = null);
                 WriteLog("Monitor stopped.");
@@ -231,7 +228,6 @@ namespace VGX_LOADER
                 return;
             }
             monitorRecords.Clear();
-            monitoring = true;
             WriteLog(string.Format("Monitoring the drive (ID {0}).", TargetStation));
             ReadMonitorValues();
             timer_Monitor.Start();

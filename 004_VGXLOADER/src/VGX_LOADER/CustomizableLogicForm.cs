@@ -848,15 +848,7 @@ namespace VGX_LOADER
 
         private PrintDocument MakePrintDocument(PageSettings ps, PrinterSettings prs, bool symbolList)
         {
-            PrintDocument document = new PrintDocument { DocumentName = Text };
-            if (prs != null)
-            {
-                document.PrinterSettings = prs;
-            }
-            if (ps != null)
-            {
-                document.DefaultPageSettings = ps;
-            }
+            PrintDocument document = Common.NewPrintDocument(Text, ps, prs);
             int row = 0;
             document.BeginPrint += (sender, e) => row = 0;
             document.PrintPage += (sender, e) =>
@@ -937,40 +929,24 @@ namespace VGX_LOADER
             return row;
         }
 
-        private void ShowPrint(PageSettings ps, PrinterSettings prs, bool symbolList, bool preview)
-        {
-            using (PrintDocument document = MakePrintDocument(ps, prs, symbolList))
-            {
-                if (!preview)
-                {
-                    document.Print();
-                    return;
-                }
-                using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = document, Width = 800, Height = 600 })
-                {
-                    dialog.ShowDialog(this);
-                }
-            }
-        }
-
         public void Print(PageSettings ps, PrinterSettings prs)
         {
-            ShowPrint(ps, prs, false, false);
+            Common.PrintOrPreview(MakePrintDocument(ps, prs, false), this, false);
         }
 
         public void PrintPreview(PageSettings ps, PrinterSettings prs)
         {
-            ShowPrint(ps, prs, false, true);
+            Common.PrintOrPreview(MakePrintDocument(ps, prs, false), this, true);
         }
 
         public void PrintSymbol(PageSettings ps, PrinterSettings prs)
         {
-            ShowPrint(ps, prs, true, false);
+            Common.PrintOrPreview(MakePrintDocument(ps, prs, true), this, false);
         }
 
         public void PrintSymbolPreview(PageSettings ps, PrinterSettings prs)
         {
-            ShowPrint(ps, prs, true, true);
+            Common.PrintOrPreview(MakePrintDocument(ps, prs, true), this, true);
         }
 
         // Search.

@@ -265,29 +265,6 @@ namespace VGX_LOADER
             return true;
         }
 
-        /// <summary>
-        /// Makes a form a fixed dialog of a size, with Cancel (and OK) at its bottom right.
-        /// </summary>
-        internal static void MakeDialog(Form form, string title, Size size, bool withOk)
-        {
-            form.Text = title;
-            form.FormBorderStyle = FormBorderStyle.FixedDialog;
-            form.MaximizeBox = false;
-            form.MinimizeBox = false;
-            form.StartPosition = FormStartPosition.CenterParent;
-            form.ClientSize = size;
-            // The buttons come last in the tab order, so that the dialog's own fields take the focus.
-            Button cancel = new Button { Text = "Cancel", Location = new Point(size.Width - 85, size.Height - 35), DialogResult = DialogResult.Cancel, TabIndex = 101 };
-            form.Controls.Add(cancel);
-            form.CancelButton = cancel;
-            if (withOk)
-            {
-                Button ok = new Button { Text = "OK", Location = new Point(size.Width - 170, size.Height - 35), DialogResult = DialogResult.OK, TabIndex = 100 };
-                form.Controls.Add(ok);
-                form.AcceptButton = ok;
-            }
-        }
-
         private static DialogResult ShowFileDialog(FileDialog dlg, string filter)
         {
             dlg.Filter = filter;

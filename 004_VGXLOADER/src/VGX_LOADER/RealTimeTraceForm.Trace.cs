@@ -560,15 +560,7 @@ namespace VGX_LOADER
 
         private PrintDocument MakePrintDocument(PageSettings ps, PrinterSettings prs)
         {
-            PrintDocument document = new PrintDocument { DocumentName = Text };
-            if (prs != null)
-            {
-                document.PrinterSettings = prs;
-            }
-            if (ps != null)
-            {
-                document.DefaultPageSettings = ps;
-            }
+            PrintDocument document = Common.NewPrintDocument(Text, ps, prs);
             SetPrintTexts();
             document.PrintPage += PrintGraphPage;
             return document;
@@ -604,19 +596,12 @@ namespace VGX_LOADER
 
         public void Print(PageSettings ps, PrinterSettings prs)
         {
-            using (PrintDocument document = MakePrintDocument(ps, prs))
-            {
-                document.Print();
-            }
+            Common.PrintOrPreview(MakePrintDocument(ps, prs), this, false);
         }
 
         public void PrintPreview(PageSettings ps, PrinterSettings prs)
         {
-            using (PrintDocument document = MakePrintDocument(ps, prs))
-            using (PrintPreviewDialog preview = new PrintPreviewDialog { Document = document, Width = 800, Height = 600 })
-            {
-                preview.ShowDialog(this);
-            }
+            Common.PrintOrPreview(MakePrintDocument(ps, prs), this, true);
         }
     }
 }

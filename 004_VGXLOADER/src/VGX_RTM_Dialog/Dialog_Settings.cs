@@ -73,18 +73,12 @@ namespace VGX_RTM_Dialog
             AddRow(traceGroup, 1, "Analog trigger", comboBox_TriggerChannel, "Edge", comboBox_TriggerType, "Level", numericUpDown_TriggerValue);
             AddRow(traceGroup, 2, "Digital trigger", comboBox_DigitalTriggerChannel, "Edge", comboBox_DigitalTriggerType, null, null);
             traceGroup.Enabled = mode == RealTimeTraceForm.TRACE_MODE.RTM;
-            Button button_OK = new Button { Name = "button_OK", Text = "Apply", Location = new Point(516, 384), Size = new Size(80, 26), DialogResult = DialogResult.Yes };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(602, 384), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { analogGroup, digitalGroup, traceGroup, button_OK, button_Cancel });
-            AcceptButton = button_OK;
-            CancelButton = button_Cancel;
-            ClientSize = new Size(694, 420);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
+            Controls.AddRange(new Control[] { analogGroup, digitalGroup, traceGroup });
+            Common.MakeDialog(this, RealTimeTraceForm.GetTraceCaption(mode) + " settings - " + currentInv, new Size(694, 420));
+            Button button_OK = Common.AddOkCancel(this);
+            button_OK.Text = "Apply";
+            button_OK.DialogResult = DialogResult.Yes;
             StartPosition = FormStartPosition.CenterParent;
-            Text = RealTimeTraceForm.GetTraceCaption(mode) + " settings - " + currentInv;
             FormClosing += Dialog_Settings_FormClosing;
         }
 
