@@ -174,6 +174,39 @@ public class DriveSheetTests
         }
     }
 
+    /// <summary>
+    /// A password protection level (K221 0x0305) asks and keeps the U codes out of that write;
+    /// the next write, with no level, writes them.
+    /// </summary>
+    [Fact]
+    public void PasswordProtectionKeepsItsCodesOutOfThatWriteOnly()
+    {
+        ushort u31 = DriveValue(2, "U31");
+        ushort k221 = DriveValue(2, "K221");
+        int result;
+        try
+        {
+            using (FuncCodeForm sheet = ReadSheet(1, new List<string>(), out result))
+            {
+                List<string> seen = new List<string>();
+                sheet.getFuncCodeCollection().getFuncCode("U31").setValue((u31 + 7).ToString(), -1);
+                sheet.getFuncCodeCollection().getFuncCode("K221").setValue("0x0305", -1);
+                Answered(() => sheet.WriteToDrive(), seen);
+                Assert.Equal(u31, DriveValue(2, "U31"));
+                Assert.Equal(2, seen.Count);
+                sheet.getFuncCodeCollection().getFuncCode("K221").setValue("0x0000", -1);
+                Answered(() => sheet.WriteToDrive(), seen);
+                Assert.Equal(u31 + 7, DriveValue(2, "U31"));
+                Assert.Equal(3, seen.Count);
+            }
+        }
+        finally
+        {
+            CommLine.WriteCode(2, "U31", u31);
+            CommLine.WriteCode(2, "K221", k221);
+        }
+    }
+
     [Fact]
     public void CompareListsExactlyTheCodesChangedOnTheDrive()
     {

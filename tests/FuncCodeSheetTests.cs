@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using VGX_LOADER;
 using VGX_LOADER.Class;
@@ -21,7 +22,7 @@ public class FuncCodeSheetTests
         MODELS_Decrypt.mDecrypt();
     }
 
-    private static string DefineFile(string romVer)
+    internal static string DefineFile(string romVer)
     {
         return Path.Combine(NativeMethods.DefineFolder, "1", "DRVX_" + romVer + ".def");
     }
@@ -29,7 +30,7 @@ public class FuncCodeSheetTests
     /// <summary>
     /// A new sheet as File > New makes it from the dialog's choices.
     /// </summary>
-    private static FuncCodeForm NewSheet(int region, string defineFile, out int result)
+    internal static FuncCodeForm NewSheet(int region, string defineFile, out int result)
     {
         FuncCodeForm form = new FuncCodeForm { NKisyu = 0, NInitSetVal = region, NVolt = 0, NCapa = 0, NAmpNo = 0, SaveFilePath = "", FormName = "Function1" };
         form.FileName = defineFile;
@@ -44,7 +45,7 @@ public class FuncCodeSheetTests
         return form.getFuncCodeCollection().getFuncCode(code);
     }
 
-    private static string TempFile(string extension)
+    internal static string TempFile(string extension)
     {
         return Path.Combine(Path.GetTempPath(), "vgx-sheet-" + Guid.NewGuid().ToString("N") + extension);
     }
@@ -134,6 +135,22 @@ public class FuncCodeSheetTests
             WrapFuncCode f07 = Code(form, "F07");
             Assert.Equal(1, f07.checkValue("OFF"));
             Assert.Throws<FormatException>(() => f07.setValue("OFF", -1));
+        }
+    }
+
+    /// <summary>
+    /// The group tree has a node for each group of the define file, u and U apart.
+    /// </summary>
+    [Fact]
+    public void GroupTreeKeepsGroupsThatDifferOnlyInCaseApart()
+    {
+        int result;
+        using (FuncCodeForm form = NewSheet(Japan, DefineFile("1100"), out result))
+        {
+            System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)form.Controls.Find("LET_treeView", true)[0];
+            string[] groups = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Select(node => (string)node.Tag).ToArray();
+            Assert.Contains("u", groups);
+            Assert.Contains("U", groups);
         }
     }
 

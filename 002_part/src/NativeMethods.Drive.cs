@@ -265,7 +265,7 @@ public static unsafe partial class NativeMethods
 	/// Writes the values to the drive: every code (nWriteMode 0), the changed ones (1) or every
 	/// code into the keypad's chosen copy slot (WRITE_TO_COPY_SLOT), only
 	/// customizable logic codes with nUserDefine. Read-only codes and those the password
-	/// protection marked unwritable are never written; while the drive runs, codes not changeable
+	/// protection marked unwritable for this write are never written; while the drive runs, codes not changeable
 	/// while driving are refused. With ny97Flag, y97 is set to 1 for the writing and back to 0
 	/// after it. 0 when every code was written, 1 when some were refused or failed, -1 when the
 	/// drive does not answer.
@@ -273,6 +273,14 @@ public static unsafe partial class NativeMethods
 	public static int writeFuncCodesToInverter(int nAmpIndex, int nKisyuIndex, int nWriteMode, SPrdPara_Data* data, int nUserDefine, int ny97Flag)
 	{
 		int station = CommLine.StationOf(nAmpIndex);
+		int count = CodeCount(data);
+		// The password protection marks hold for this write only: the next write sets its own.
+		bool[] locked = new bool[count];
+		for (int i = 0; i < count; i++)
+		{
+			locked[i] = Record(data, i)[10426] == 1;
+			Record(data, i)[10426] = 0;
+		}
 		byte status;
 		if (CommLine.CheckStation(station, out status) != CommLine.Result.Ok)
 		{
@@ -280,7 +288,6 @@ public static unsafe partial class NativeMethods
 		}
 		bool driving = (status & CommLine.StatusDriving) != 0;
 		ReadDriveRom(station, data);
-		int count = CodeCount(data);
 		int result = 0;
 		*(int*)((byte*)data + COMM_ALL) = count;
 		*(int*)((byte*)data + COMM_END) = 0;
@@ -293,7 +300,7 @@ public static unsafe partial class NativeMethods
 			byte* r = Record(data, i);
 			*(int*)((byte*)data + COMM_END) = i + 1;
 			SetError(r, ERR_NONE);
-			if (r[227] != 0 || r[10426] == 1 || (nWriteMode == 1 && *(int*)(r + 4) == 0) || (nUserDefine != 0 && r[5325] == 0))
+			if (r[227] != 0 || locked[i] || (nWriteMode == 1 && *(int*)(r + 4) == 0) || (nUserDefine != 0 && r[5325] == 0))
 			{
 				continue;
 			}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using VGX_LOADER.FormSource.MainForm.SettingFile;
 using VGX_LOADER.Properties;
@@ -440,7 +441,8 @@ namespace VGX_LOADER
         }
 
         /// <summary>
-        /// The tree: all codes, then one node a group.
+        /// The tree: all codes, then one node a group; groups differ by case (u and U apart), as node
+        /// keys do not.
         /// </summary>
         private void BuildTree()
         {
@@ -448,7 +450,7 @@ namespace VGX_LOADER
             TreeNode all = LET_treeView.Nodes.Add(Resources.Str_AllCodes);
             foreach (WrapFuncCode code in funcCodeCollection.getFuncCodes())
             {
-                if (IsShown(code) && !all.Nodes.ContainsKey(code.getGroup()))
+                if (IsShown(code) && !all.Nodes.Cast<TreeNode>().Any(node => (string)node.Tag == code.getGroup()))
                 {
                     all.Nodes.Add(code.getGroup(), string.Format(Resources.Str_CodeGroup, code.getGroup())).Tag = code.getGroup();
                 }
@@ -680,7 +682,13 @@ namespace VGX_LOADER
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
+                    // Mono's grid draws with its cell styles' fonts, not with the grid's own.
                     LET_dataGridView.Font = dialog.Font;
+                    LET_dataGridView.DefaultCellStyle.Font = dialog.Font;
+                    LET_dataGridView.ColumnHeadersDefaultCellStyle.Font = dialog.Font;
+                    LET_dataGridView.RowTemplate.Height = dialog.Font.Height + 6;
+                    LET_dataGridView.ColumnHeadersHeight = dialog.Font.Height + 8;
+                    FillGrid();
                 }
             }
         }

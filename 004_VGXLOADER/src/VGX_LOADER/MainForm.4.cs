@@ -377,6 +377,7 @@ namespace VGX_LOADER
             // Every handler hides FuncSafe, so it stays hidden whichever child is active.
             FuncSafe_ToolStripMenuItem.Visible = false;  //b0664-FuncSafe機能無効
             Edit_ToolStripMenuItem.Visible = true;
+            NewWindowToolStripMenuItem.Visible = true;
             Returns_ToolStripMenuItem.Visible = true;
             InitialValue_ToolStripMenuItem.Visible = true;
             Retrieval_ToolStripMenuItem.Visible = true;

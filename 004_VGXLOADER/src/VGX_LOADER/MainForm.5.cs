@@ -226,6 +226,10 @@ namespace VGX_LOADER
         {
             bool is_open = false;
             string[] path;
+            if (!File.Exists(filepath))
+            {
+                return false;   // a recent file that was deleted: the caller warns and drops it
+            }
             // The extension is the text after the last '.', compared in lower case, so "A.FNL" and
             // "a.fnl" are handled alike. A path with no dot is matched as a whole and falls to the
             // default case.

@@ -185,7 +185,7 @@ namespace VGX_LOADER
             //
             // File_ToolStripMenuItem
             //
-            this.File_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.New_ToolStripMenuItem, this.Open_ToolStripMenuItem, this.Close_ToolStripMenuItem, this.ToolStripSeparator1, this.Save_ToolStripMenuItem, this.SaveAs_ToolStripMenuItem, this.ToolStripSeparator2, this.CsvImport_ToolStripMenuItem, this.CsvExport_ToolStripMenuItem, this.ListEdit_ToolStripMenuItem, this.ToolStripSeparator3, this.PageSetup_ToolStripMenuItem, this.Print_ToolStripMenuItem, this.PrintPreview_ToolStripMenuItem, this.PrintSymbol_ToolStripMenuItem, this.PrintSymbolPreview_ToolStripMenuItem, this.ToolStripSeparator5, this.LatestFile_ToolStripMenuItem, this.ToolStripSeparator14, this.Exit_ToolStripMenuItem });
+            this.File_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.New_ToolStripMenuItem, this.Open_ToolStripMenuItem, this.Close_ToolStripMenuItem, this.ToolStripSeparator1, this.Save_ToolStripMenuItem, this.SaveAs_ToolStripMenuItem, this.ToolStripSeparator2, this.CsvImport_ToolStripMenuItem, this.CsvExport_ToolStripMenuItem, this.ListEdit_ToolStripMenuItem, this.ToolStripSeparator3, this.PageSetup_ToolStripMenuItem, this.Print_ToolStripMenuItem, this.PrintPreview_ToolStripMenuItem, this.PrintSymbol_ToolStripMenuItem, this.PrintSymbolPreview_ToolStripMenuItem, this.ToolStripSeparator5, this.LatestFile_ToolStripMenuItem, this.LatestFile1_toolStripMenuItem, this.LatestFile2_toolStripMenuItem, this.LatestFile3_toolStripMenuItem, this.LatestFile4_toolStripMenuItem, this.LatestFile5_toolStripMenuItem, this.LatestFile6_toolStripMenuItem, this.ToolStripSeparator14, this.Exit_ToolStripMenuItem });
             this.File_ToolStripMenuItem.Name = "File_ToolStripMenuItem";
             this.File_ToolStripMenuItem.Text = "&File";
             this.File_ToolStripMenuItem.AccessibleDescription = "Files of sheets, traces and logic";
@@ -286,7 +286,7 @@ namespace VGX_LOADER
             //
             // LatestFile_ToolStripMenuItem
             //
-            this.LatestFile_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.LatestFile1_toolStripMenuItem, this.LatestFile2_toolStripMenuItem, this.LatestFile3_toolStripMenuItem, this.LatestFile4_toolStripMenuItem, this.LatestFile5_toolStripMenuItem, this.LatestFile6_toolStripMenuItem });
+            this.LatestFile_ToolStripMenuItem.Enabled = false;
             this.LatestFile_ToolStripMenuItem.Name = "LatestFile_ToolStripMenuItem";
             this.LatestFile_ToolStripMenuItem.Text = "&Recent files";
             this.LatestFile_ToolStripMenuItem.AccessibleDescription = "Files opened recently";
