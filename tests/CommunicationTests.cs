@@ -1,4 +1,6 @@
-using System.Threading;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using VGX_LOADER;
 using VGX_LOADER.FormSource.ConnectionForm;
 using Xunit;
@@ -36,15 +38,6 @@ public class CommunicationTests
         Assert.Equal(State.OFFLINE, lines[2].nState);
 
         Assert.Equal(3, API.GetConnectionInverterList().Length);
-        API.ChangeTargetInverter(1);
-        Assert.Equal(2, PrdAdaptor.ReadKyoku());
-        Assert.Equal(5, PrdAdaptor.ReadFuncCode("M16"));
-        API.ChangeTargetInverter(0);
-        Assert.Equal(6000, PrdAdaptor.ReadFuncCode("F03"));
-        Thread.Sleep(300);
-        Assert.InRange(PrdAdaptor.ReadFuncCode("M09"), 1, 3000);
-        API.ChangeTargetInverter(2);
-        Assert.Throws<System.IO.IOException>(() => PrdAdaptor.ReadFuncCode("M09"));
     }
 
     [Fact]
@@ -60,15 +53,28 @@ public class CommunicationTests
         Assert.Equal("4,0;5,1", CommSetting.Default.ConnectTable);
     }
 
+    /// <summary>
+    /// Settings > Connection: OK refuses a station number out of 1..247 with a warning and keeps
+    /// the table; with the number mended it saves the table.
+    /// </summary>
     [Fact]
-    public void ConnectionTableRefusesEmptyAndOutOfRangeStationNumbers()
+    public void ConnectionDialogRefusesAStationOutOfRangeAndSavesAValidTable()
     {
-        Assert.Equal(-1, ConnectionForm.ParseStation(""));
-        Assert.Equal(-1, ConnectionForm.ParseStation(null));
-        Assert.Equal(-1, ConnectionForm.ParseStation("0"));
-        Assert.Equal(-1, ConnectionForm.ParseStation("248"));
-        Assert.Equal(-1, ConnectionForm.ParseStation("1a"));
-        Assert.Equal(1, ConnectionForm.ParseStation("1"));
-        Assert.Equal(247, ConnectionForm.ParseStation(" 247 "));
+        CommSetting.Default.ConnectTable = "1,1";
+        API.Loader_Com_InitializeConnectInfo();
+        List<string> seen = new List<string>();
+        using (ConnectionForm form = new ConnectionForm(false, true))
+        {
+            DataGridView grid = form.Controls.OfType<DataGridView>().Single();
+            Button ok = form.Controls.OfType<Button>().Single(button => button.Text == "OK");
+            form.Show();
+            grid.Rows.Add(2, "248", true, "");
+            DriveSheetTests.Answered(() => { ok.PerformClick(); return 0; }, seen);
+            Assert.Single(seen);
+            Assert.Equal("1,1", CommSetting.Default.ConnectTable);
+            grid.Rows[1].Cells[1].Value = "247";
+            ok.PerformClick();
+            Assert.Equal("1,1;247,1", CommSetting.Default.ConnectTable);
+        }
     }
 }

@@ -215,9 +215,12 @@ namespace AxGRPVGLDRLib
             events.Raise(sink => sink.DblClick());
         }
 
+        /// <summary>
+        /// Not enumerated: the program finds its connection point by interface.
+        /// </summary>
         public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum)
         {
-            ppEnum = new PointList(new IConnectionPoint[] { events });
+            throw new NotSupportedException();
         }
 
         /// <summary>
@@ -277,76 +280,7 @@ namespace AxGRPVGLDRLib
 
             public void EnumConnections(out IEnumConnections ppEnum)
             {
-                List<CONNECTDATA> list = new List<CONNECTDATA>();
-                foreach (KeyValuePair<int, _DGrpVGLdrEvents> sink in sinks)
-                {
-                    list.Add(new CONNECTDATA { dwCookie = sink.Key, pUnk = sink.Value });
-                }
-                ppEnum = new ConnectionList(list.ToArray());
-            }
-        }
-
-        /// <summary>
-        /// An enumerator over a fixed array, the part the two COM enumerators share.
-        /// </summary>
-        private class ItemList<T>
-        {
-            protected readonly T[] items;
-
-            protected int next;
-
-            protected ItemList(T[] items)
-            {
-                this.items = items;
-            }
-
-            public int Next(int celt, T[] rgelt, IntPtr pceltFetched)
-            {
-                int fetched = 0;
-                for (; fetched < celt && next < items.Length; fetched++)
-                {
-                    rgelt[fetched] = items[next++];
-                }
-                if (pceltFetched != IntPtr.Zero)
-                {
-                    System.Runtime.InteropServices.Marshal.WriteInt32(pceltFetched, fetched);
-                }
-                return fetched == celt ? 0 : 1;
-            }
-
-            public int Skip(int celt)
-            {
-                next += celt;
-                return next <= items.Length ? 0 : 1;
-            }
-
-            public void Reset()
-            {
-                next = 0;
-            }
-        }
-
-        private class PointList : ItemList<IConnectionPoint>, IEnumConnectionPoints
-        {
-            public PointList(IConnectionPoint[] items) : base(items)
-            {
-            }
-
-            public void Clone(out IEnumConnectionPoints ppenum)
-            {
-                ppenum = new PointList(items) { next = next };
-            }
-        }
-
-        private class ConnectionList : ItemList<CONNECTDATA>, IEnumConnections
-        {
-            public ConnectionList(CONNECTDATA[] items) : base(items)
-            {
-            }
-
-            public void Clone(out IEnumConnections ppenum)
-            {
-                ppenum = new ConnectionList(items) { next = next };
+                throw new NotSupportedException();
             }
         }
     }

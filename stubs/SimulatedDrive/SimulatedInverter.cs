@@ -120,8 +120,6 @@ namespace SimulatedDrive
 
         private ushort tuningAlarm;
 
-        public int Station { get; private set; }
-
         public string Model { get; private set; }
 
         public byte ModelCode { get; private set; }
@@ -184,7 +182,6 @@ namespace SimulatedDrive
                 Dictionary<string, string> s = Section(ini, "Station" + station);
                 SimulatedInverter drive = new SimulatedInverter
                 {
-                    Station = station,
                     Model = Value(s, "Model", ""),
                     ModelCode = byte.Parse(Value(s, "ModelCode", "0"), CultureInfo.InvariantCulture),
                     GenerationCode = byte.Parse(Value(s, "GenerationCode", "0"), CultureInfo.InvariantCulture),
@@ -479,7 +476,8 @@ namespace SimulatedDrive
             get { lock (stateLock) { return DateTime.Now + clockOffset; } }
             set { lock (stateLock) { clockOffset = value - DateTime.Now; } }
         }
-            /// <summary>
+
+        /// <summary>
         /// Writes a function code's raw 16-bit value; false when the drive has no such code.
         /// </summary>
         public bool TryWrite(string code, ushort raw)
@@ -582,5 +580,5 @@ namespace SimulatedDrive
                 return new List<string>(codes.Keys).ToArray();
             }
         }
-}
+    }
 }

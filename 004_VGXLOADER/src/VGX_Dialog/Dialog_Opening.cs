@@ -82,7 +82,16 @@ namespace VGX_Dialog
         private void closeTimer_Tick(object sender, EventArgs e)
         {
             closeTimer.Stop();
-            Close();
+            // A warning shown by another thread (the connection check) disables every window
+            // while it is open, and a disabled window does not close: the splash is then disposed.
+            if (Enabled)
+            {
+                Close();
+            }
+            else
+            {
+                Dispose();
+            }
         }
 
         protected override void Dispose(bool disposing)

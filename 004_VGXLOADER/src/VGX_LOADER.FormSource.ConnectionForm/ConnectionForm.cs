@@ -104,7 +104,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
         /// <summary>
         /// The station number of a row, or -1 when it is empty, not a number or out of range.
         /// </summary>
-        public static int ParseStation(object value)
+        private static int ParseStation(object value)
         {
             int station;
             if (value == null || !int.TryParse(value.ToString().Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out station) || station < MinStation || station > MaxStation)

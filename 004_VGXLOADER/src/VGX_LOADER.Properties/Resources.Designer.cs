@@ -535,6 +535,11 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("WarnMsg_WriteRefused", Culture); }
         }
 
+        internal static string WarnMsg_NoTraceBackBank
+        {
+            get { return ResourceManager.GetString("WarnMsg_NoTraceBackBank", Culture); }
+        }
+
         internal static Bitmap Toolbar
         {
             get { return (Bitmap)ResourceManager.GetObject("Toolbar", Culture); }

@@ -230,7 +230,8 @@ namespace VGX_LOADER
             }
             Common.dispInfoOK(string.Format(Resources.InfoMsg_CompareResult, differ));
         }
-            private void ATT_button_Start_Click(object sender, EventArgs e)
+
+        private void ATT_button_Start_Click(object sender, EventArgs e)
         {
             if (ATT_comboBox_Mode.SelectedIndex >= 0
                 && Common.dispInfoOKCancel(string.Format(Resources.InfoMsg_StartTuning, ATT_comboBox_Mode.Text, nAmpNo + 1)) == DialogResult.OK)
@@ -284,6 +285,7 @@ namespace VGX_LOADER
             }
             return status;
         }
+
         /// <summary>
         /// A sheet read for a trace back shows the drive's settings of the trace: it is not edited
         /// or written.

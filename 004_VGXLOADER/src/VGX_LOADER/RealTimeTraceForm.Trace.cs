@@ -236,7 +236,7 @@ namespace VGX_LOADER
             }
             if (!read)
             {
-                Common.dispWarning(Properties.Resources.RealTimeTrace_InvError);
+                Common.dispWarning(traceMode == TRACE_MODE.TBM && comboBox_Bank.SelectedIndex < 0 ? Properties.Resources.WarnMsg_NoTraceBackBank : Properties.Resources.RealTimeTrace_InvError);
                 return;
             }
             doc.Data.Fetch(doc.Adaptor, count);
