@@ -14,6 +14,7 @@ namespace VGX_LOADER
         /// </summary>
         private void InitializeComponent()
         {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.components = new System.ComponentModel.Container();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.ToolStrip = new System.Windows.Forms.ToolStrip();
@@ -187,243 +188,212 @@ namespace VGX_LOADER
             //
             this.File_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.New_ToolStripMenuItem, this.Open_ToolStripMenuItem, this.Close_ToolStripMenuItem, this.ToolStripSeparator1, this.Save_ToolStripMenuItem, this.SaveAs_ToolStripMenuItem, this.ToolStripSeparator2, this.CsvImport_ToolStripMenuItem, this.CsvExport_ToolStripMenuItem, this.ListEdit_ToolStripMenuItem, this.ToolStripSeparator3, this.PageSetup_ToolStripMenuItem, this.Print_ToolStripMenuItem, this.PrintPreview_ToolStripMenuItem, this.PrintSymbol_ToolStripMenuItem, this.PrintSymbolPreview_ToolStripMenuItem, this.ToolStripSeparator5, this.LatestFile_ToolStripMenuItem, this.LatestFile1_toolStripMenuItem, this.LatestFile2_toolStripMenuItem, this.LatestFile3_toolStripMenuItem, this.LatestFile4_toolStripMenuItem, this.LatestFile5_toolStripMenuItem, this.LatestFile6_toolStripMenuItem, this.ToolStripSeparator14, this.Exit_ToolStripMenuItem });
             this.File_ToolStripMenuItem.Name = "File_ToolStripMenuItem";
-            this.File_ToolStripMenuItem.Text = "&File";
-            this.File_ToolStripMenuItem.AccessibleDescription = "Files of sheets, traces and logic";
+            resources.ApplyResources(this.File_ToolStripMenuItem, "File_ToolStripMenuItem");
             //
             // New_ToolStripMenuItem
             //
             this.New_ToolStripMenuItem.Name = "New_ToolStripMenuItem";
-            this.New_ToolStripMenuItem.Text = "&New...";
-            this.New_ToolStripMenuItem.AccessibleDescription = "Create a new function code sheet";
+            resources.ApplyResources(this.New_ToolStripMenuItem, "New_ToolStripMenuItem");
             this.New_ToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N;
             //
             // Open_ToolStripMenuItem
             //
             this.Open_ToolStripMenuItem.Name = "Open_ToolStripMenuItem";
-            this.Open_ToolStripMenuItem.Text = "&Open...";
-            this.Open_ToolStripMenuItem.AccessibleDescription = "Open a file";
+            resources.ApplyResources(this.Open_ToolStripMenuItem, "Open_ToolStripMenuItem");
             this.Open_ToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O;
             //
             // Close_ToolStripMenuItem
             //
             this.Close_ToolStripMenuItem.Name = "Close_ToolStripMenuItem";
-            this.Close_ToolStripMenuItem.Text = "&Close";
-            this.Close_ToolStripMenuItem.AccessibleDescription = "Close the active window";
+            resources.ApplyResources(this.Close_ToolStripMenuItem, "Close_ToolStripMenuItem");
             this.ToolStripSeparator1.Name = "ToolStripSeparator1";
             //
             // Save_ToolStripMenuItem
             //
             this.Save_ToolStripMenuItem.Name = "Save_ToolStripMenuItem";
-            this.Save_ToolStripMenuItem.Text = "&Save";
-            this.Save_ToolStripMenuItem.AccessibleDescription = "Save the active window's file";
+            resources.ApplyResources(this.Save_ToolStripMenuItem, "Save_ToolStripMenuItem");
             this.Save_ToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
             //
             // SaveAs_ToolStripMenuItem
             //
             this.SaveAs_ToolStripMenuItem.Name = "SaveAs_ToolStripMenuItem";
-            this.SaveAs_ToolStripMenuItem.Text = "Save &As...";
-            this.SaveAs_ToolStripMenuItem.AccessibleDescription = "Save the active window's file under a new name";
+            resources.ApplyResources(this.SaveAs_ToolStripMenuItem, "SaveAs_ToolStripMenuItem");
             this.ToolStripSeparator2.Name = "ToolStripSeparator2";
             //
             // CsvImport_ToolStripMenuItem
             //
             this.CsvImport_ToolStripMenuItem.Name = "CsvImport_ToolStripMenuItem";
-            this.CsvImport_ToolStripMenuItem.Text = "CSV &import...";
-            this.CsvImport_ToolStripMenuItem.AccessibleDescription = "Import function code values from a CSV file";
+            resources.ApplyResources(this.CsvImport_ToolStripMenuItem, "CsvImport_ToolStripMenuItem");
             //
             // CsvExport_ToolStripMenuItem
             //
             this.CsvExport_ToolStripMenuItem.Name = "CsvExport_ToolStripMenuItem";
-            this.CsvExport_ToolStripMenuItem.Text = "CSV &export...";
-            this.CsvExport_ToolStripMenuItem.AccessibleDescription = "Export the sheet to a CSV file";
+            resources.ApplyResources(this.CsvExport_ToolStripMenuItem, "CsvExport_ToolStripMenuItem");
             //
             // ListEdit_ToolStripMenuItem
             //
             this.ListEdit_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.ToolStripMenuItem_y97Mode });
             this.ListEdit_ToolStripMenuItem.Name = "ListEdit_ToolStripMenuItem";
-            this.ListEdit_ToolStripMenuItem.Text = "&Write options";
-            this.ListEdit_ToolStripMenuItem.AccessibleDescription = "Options for writing the sheet to the drive";
+            resources.ApplyResources(this.ListEdit_ToolStripMenuItem, "ListEdit_ToolStripMenuItem");
             //
             // ToolStripMenuItem_y97Mode
             //
             this.ToolStripMenuItem_y97Mode.Name = "ToolStripMenuItem_y97Mode";
-            this.ToolStripMenuItem_y97Mode.Text = "Write with &y97";
-            this.ToolStripMenuItem_y97Mode.AccessibleDescription = "Write the sheet together with y97";
+            resources.ApplyResources(this.ToolStripMenuItem_y97Mode, "ToolStripMenuItem_y97Mode");
             this.ToolStripMenuItem_y97Mode.CheckOnClick = true;
             this.ToolStripSeparator3.Name = "ToolStripSeparator3";
             //
             // PageSetup_ToolStripMenuItem
             //
             this.PageSetup_ToolStripMenuItem.Name = "PageSetup_ToolStripMenuItem";
-            this.PageSetup_ToolStripMenuItem.Text = "Page set&up...";
-            this.PageSetup_ToolStripMenuItem.AccessibleDescription = "Set up the printed page";
+            resources.ApplyResources(this.PageSetup_ToolStripMenuItem, "PageSetup_ToolStripMenuItem");
             //
             // Print_ToolStripMenuItem
             //
             this.Print_ToolStripMenuItem.Name = "Print_ToolStripMenuItem";
-            this.Print_ToolStripMenuItem.Text = "&Print...";
-            this.Print_ToolStripMenuItem.AccessibleDescription = "Print the active window";
+            resources.ApplyResources(this.Print_ToolStripMenuItem, "Print_ToolStripMenuItem");
             this.Print_ToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P;
             //
             // PrintPreview_ToolStripMenuItem
             //
             this.PrintPreview_ToolStripMenuItem.Name = "PrintPreview_ToolStripMenuItem";
-            this.PrintPreview_ToolStripMenuItem.Text = "Print pre&view";
-            this.PrintPreview_ToolStripMenuItem.AccessibleDescription = "Preview the printout of the active window";
+            resources.ApplyResources(this.PrintPreview_ToolStripMenuItem, "PrintPreview_ToolStripMenuItem");
             //
             // PrintSymbol_ToolStripMenuItem
             //
             this.PrintSymbol_ToolStripMenuItem.Name = "PrintSymbol_ToolStripMenuItem";
-            this.PrintSymbol_ToolStripMenuItem.Text = "Print s&ymbols...";
-            this.PrintSymbol_ToolStripMenuItem.AccessibleDescription = "Print the symbol list of the logic";
+            resources.ApplyResources(this.PrintSymbol_ToolStripMenuItem, "PrintSymbol_ToolStripMenuItem");
             //
             // PrintSymbolPreview_ToolStripMenuItem
             //
             this.PrintSymbolPreview_ToolStripMenuItem.Name = "PrintSymbolPreview_ToolStripMenuItem";
-            this.PrintSymbolPreview_ToolStripMenuItem.Text = "Symbol list previe&w";
-            this.PrintSymbolPreview_ToolStripMenuItem.AccessibleDescription = "Preview the symbol list of the logic";
+            resources.ApplyResources(this.PrintSymbolPreview_ToolStripMenuItem, "PrintSymbolPreview_ToolStripMenuItem");
             this.ToolStripSeparator5.Name = "ToolStripSeparator5";
             //
             // LatestFile_ToolStripMenuItem
             //
             this.LatestFile_ToolStripMenuItem.Enabled = false;
             this.LatestFile_ToolStripMenuItem.Name = "LatestFile_ToolStripMenuItem";
-            this.LatestFile_ToolStripMenuItem.Text = "&Recent files";
-            this.LatestFile_ToolStripMenuItem.AccessibleDescription = "Files opened recently";
+            resources.ApplyResources(this.LatestFile_ToolStripMenuItem, "LatestFile_ToolStripMenuItem");
             //
             // LatestFile1_toolStripMenuItem
             //
             this.LatestFile1_toolStripMenuItem.Name = "LatestFile1_toolStripMenuItem";
             this.LatestFile1_toolStripMenuItem.Text = "1";
-            this.LatestFile1_toolStripMenuItem.AccessibleDescription = "Open this recent file";
+            resources.ApplyResources(this.LatestFile1_toolStripMenuItem, "LatestFile1_toolStripMenuItem");
             //
             // LatestFile2_toolStripMenuItem
             //
             this.LatestFile2_toolStripMenuItem.Name = "LatestFile2_toolStripMenuItem";
             this.LatestFile2_toolStripMenuItem.Text = "2";
-            this.LatestFile2_toolStripMenuItem.AccessibleDescription = "Open this recent file";
+            resources.ApplyResources(this.LatestFile2_toolStripMenuItem, "LatestFile2_toolStripMenuItem");
             //
             // LatestFile3_toolStripMenuItem
             //
             this.LatestFile3_toolStripMenuItem.Name = "LatestFile3_toolStripMenuItem";
             this.LatestFile3_toolStripMenuItem.Text = "3";
-            this.LatestFile3_toolStripMenuItem.AccessibleDescription = "Open this recent file";
+            resources.ApplyResources(this.LatestFile3_toolStripMenuItem, "LatestFile3_toolStripMenuItem");
             //
             // LatestFile4_toolStripMenuItem
             //
             this.LatestFile4_toolStripMenuItem.Name = "LatestFile4_toolStripMenuItem";
             this.LatestFile4_toolStripMenuItem.Text = "4";
-            this.LatestFile4_toolStripMenuItem.AccessibleDescription = "Open this recent file";
+            resources.ApplyResources(this.LatestFile4_toolStripMenuItem, "LatestFile4_toolStripMenuItem");
             //
             // LatestFile5_toolStripMenuItem
             //
             this.LatestFile5_toolStripMenuItem.Name = "LatestFile5_toolStripMenuItem";
             this.LatestFile5_toolStripMenuItem.Text = "5";
-            this.LatestFile5_toolStripMenuItem.AccessibleDescription = "Open this recent file";
+            resources.ApplyResources(this.LatestFile5_toolStripMenuItem, "LatestFile5_toolStripMenuItem");
             //
             // LatestFile6_toolStripMenuItem
             //
             this.LatestFile6_toolStripMenuItem.Name = "LatestFile6_toolStripMenuItem";
             this.LatestFile6_toolStripMenuItem.Text = "6";
-            this.LatestFile6_toolStripMenuItem.AccessibleDescription = "Open this recent file";
+            resources.ApplyResources(this.LatestFile6_toolStripMenuItem, "LatestFile6_toolStripMenuItem");
             this.ToolStripSeparator14.Name = "ToolStripSeparator14";
             //
             // Exit_ToolStripMenuItem
             //
             this.Exit_ToolStripMenuItem.Name = "Exit_ToolStripMenuItem";
-            this.Exit_ToolStripMenuItem.Text = "E&xit";
-            this.Exit_ToolStripMenuItem.AccessibleDescription = "Close the program";
+            resources.ApplyResources(this.Exit_ToolStripMenuItem, "Exit_ToolStripMenuItem");
             //
             // Edit_ToolStripMenuItem
             //
             this.Edit_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.Returns_ToolStripMenuItem, this.InitialValue_ToolStripMenuItem, this.Retrieval_ToolStripMenuItem, this.ToolStripSeparator6, this.Export_ToolStripMenuItem, this.Exist_ToolStripMenuItem, this.FuncSafe_ToolStripMenuItem, this.FuncCodeModeChange_ToolStripMenuItem });
             this.Edit_ToolStripMenuItem.Name = "Edit_ToolStripMenuItem";
-            this.Edit_ToolStripMenuItem.Text = "&Edit";
-            this.Edit_ToolStripMenuItem.AccessibleDescription = "Edit the function code sheet";
+            resources.ApplyResources(this.Edit_ToolStripMenuItem, "Edit_ToolStripMenuItem");
             //
             // Returns_ToolStripMenuItem
             //
             this.Returns_ToolStripMenuItem.Name = "Returns_ToolStripMenuItem";
-            this.Returns_ToolStripMenuItem.Text = "&Undo";
-            this.Returns_ToolStripMenuItem.AccessibleDescription = "Undo the last change of a value";
+            resources.ApplyResources(this.Returns_ToolStripMenuItem, "Returns_ToolStripMenuItem");
             //
             // InitialValue_ToolStripMenuItem
             //
             this.InitialValue_ToolStripMenuItem.Name = "InitialValue_ToolStripMenuItem";
-            this.InitialValue_ToolStripMenuItem.Text = "&Factory value";
-            this.InitialValue_ToolStripMenuItem.AccessibleDescription = "Set the selected codes to their factory values";
+            resources.ApplyResources(this.InitialValue_ToolStripMenuItem, "InitialValue_ToolStripMenuItem");
             //
             // Retrieval_ToolStripMenuItem
             //
             this.Retrieval_ToolStripMenuItem.Name = "Retrieval_ToolStripMenuItem";
-            this.Retrieval_ToolStripMenuItem.Text = "&Compare with drive";
-            this.Retrieval_ToolStripMenuItem.AccessibleDescription = "Compare the sheet with the drive";
+            resources.ApplyResources(this.Retrieval_ToolStripMenuItem, "Retrieval_ToolStripMenuItem");
             this.ToolStripSeparator6.Name = "ToolStripSeparator6";
             //
             // Export_ToolStripMenuItem
             //
             this.Export_ToolStripMenuItem.Name = "Export_ToolStripMenuItem";
-            this.Export_ToolStripMenuItem.Text = "E&xport definitions";
-            this.Export_ToolStripMenuItem.AccessibleDescription = "Export the sheet's function code definitions";
+            resources.ApplyResources(this.Export_ToolStripMenuItem, "Export_ToolStripMenuItem");
             //
             // Exist_ToolStripMenuItem
             //
             this.Exist_ToolStripMenuItem.Name = "Exist_ToolStripMenuItem";
-            this.Exist_ToolStripMenuItem.Text = "E&xisting codes";
-            this.Exist_ToolStripMenuItem.AccessibleDescription = "Read which codes the drive has";
+            resources.ApplyResources(this.Exist_ToolStripMenuItem, "Exist_ToolStripMenuItem");
             //
             // FuncSafe_ToolStripMenuItem
             //
             this.FuncSafe_ToolStripMenuItem.Name = "FuncSafe_ToolStripMenuItem";
-            this.FuncSafe_ToolStripMenuItem.Text = "Functional &safety";
-            this.FuncSafe_ToolStripMenuItem.AccessibleDescription = "Unlock the functional safety codes";
+            resources.ApplyResources(this.FuncSafe_ToolStripMenuItem, "FuncSafe_ToolStripMenuItem");
             //
             // FuncCodeModeChange_ToolStripMenuItem
             //
             this.FuncCodeModeChange_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.VGXMode_ToolStripMenuItem, this.VG5Mode_ToolStripMenuItem });
             this.FuncCodeModeChange_ToolStripMenuItem.Name = "FuncCodeModeChange_ToolStripMenuItem";
-            this.FuncCodeModeChange_ToolStripMenuItem.Text = "Drive &mode";
-            this.FuncCodeModeChange_ToolStripMenuItem.AccessibleDescription = "The drive's operation mode";
+            resources.ApplyResources(this.FuncCodeModeChange_ToolStripMenuItem, "FuncCodeModeChange_ToolStripMenuItem");
             //
             // VGXMode_ToolStripMenuItem
             //
             this.VGXMode_ToolStripMenuItem.Name = "VGXMode_ToolStripMenuItem";
-            this.VGXMode_ToolStripMenuItem.Text = "&VGX mode";
-            this.VGXMode_ToolStripMenuItem.AccessibleDescription = "Set the drive to VGX mode";
+            resources.ApplyResources(this.VGXMode_ToolStripMenuItem, "VGXMode_ToolStripMenuItem");
             //
             // VG5Mode_ToolStripMenuItem
             //
             this.VG5Mode_ToolStripMenuItem.Name = "VG5Mode_ToolStripMenuItem";
-            this.VG5Mode_ToolStripMenuItem.Text = "VG&5 mode";
-            this.VG5Mode_ToolStripMenuItem.AccessibleDescription = "Set the drive to VG5 mode";
+            resources.ApplyResources(this.VG5Mode_ToolStripMenuItem, "VG5Mode_ToolStripMenuItem");
             //
             // View_ToolStripMenuItem
             //
             this.View_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.ToolBar_ToolStripMenuItem, this.StatusBar_ToolStripMenuItem, this.ToolStripSeparator7, this.FuncCodeInfo_ToolStripMenuItem, this.FuncCodeFont_ToolStripMenuItem, this.Menu_ToolStripMenuItem });
             this.View_ToolStripMenuItem.Name = "View_ToolStripMenuItem";
-            this.View_ToolStripMenuItem.Text = "&View";
-            this.View_ToolStripMenuItem.AccessibleDescription = "Show or hide bars and windows";
+            resources.ApplyResources(this.View_ToolStripMenuItem, "View_ToolStripMenuItem");
             //
             // ToolBar_ToolStripMenuItem
             //
             this.ToolBar_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.Main_ToolStripMenuItem });
             this.ToolBar_ToolStripMenuItem.Name = "ToolBar_ToolStripMenuItem";
-            this.ToolBar_ToolStripMenuItem.Text = "&Toolbar";
-            this.ToolBar_ToolStripMenuItem.AccessibleDescription = "The toolbars";
+            resources.ApplyResources(this.ToolBar_ToolStripMenuItem, "ToolBar_ToolStripMenuItem");
             //
             // Main_ToolStripMenuItem
             //
             this.Main_ToolStripMenuItem.Name = "Main_ToolStripMenuItem";
-            this.Main_ToolStripMenuItem.Text = "&Main";
-            this.Main_ToolStripMenuItem.AccessibleDescription = "Show or hide the toolbar";
+            resources.ApplyResources(this.Main_ToolStripMenuItem, "Main_ToolStripMenuItem");
             this.Main_ToolStripMenuItem.CheckOnClick = true;
             this.Main_ToolStripMenuItem.Checked = true;
             //
             // StatusBar_ToolStripMenuItem
             //
             this.StatusBar_ToolStripMenuItem.Name = "StatusBar_ToolStripMenuItem";
-            this.StatusBar_ToolStripMenuItem.Text = "&Status bar";
-            this.StatusBar_ToolStripMenuItem.AccessibleDescription = "Show or hide the status bar";
+            resources.ApplyResources(this.StatusBar_ToolStripMenuItem, "StatusBar_ToolStripMenuItem");
             this.StatusBar_ToolStripMenuItem.CheckOnClick = true;
             this.StatusBar_ToolStripMenuItem.Checked = true;
             this.ToolStripSeparator7.Name = "ToolStripSeparator7";
@@ -431,284 +401,240 @@ namespace VGX_LOADER
             // FuncCodeInfo_ToolStripMenuItem
             //
             this.FuncCodeInfo_ToolStripMenuItem.Name = "FuncCodeInfo_ToolStripMenuItem";
-            this.FuncCodeInfo_ToolStripMenuItem.Text = "Function code &info";
+            resources.ApplyResources(this.FuncCodeInfo_ToolStripMenuItem, "FuncCodeInfo_ToolStripMenuItem");
             this.FuncCodeInfo_ToolStripMenuItem.CheckOnClick = true;
-            this.FuncCodeInfo_ToolStripMenuItem.AccessibleDescription = "Show the information of the selected function code";
             //
             // FuncCodeFont_ToolStripMenuItem
             //
             this.FuncCodeFont_ToolStripMenuItem.Name = "FuncCodeFont_ToolStripMenuItem";
-            this.FuncCodeFont_ToolStripMenuItem.Text = "&Font size...";
-            this.FuncCodeFont_ToolStripMenuItem.AccessibleDescription = "Change the font size of the sheet";
+            resources.ApplyResources(this.FuncCodeFont_ToolStripMenuItem, "FuncCodeFont_ToolStripMenuItem");
             //
             // Menu_ToolStripMenuItem
             //
             this.Menu_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.EasyMenu_ToolStripMenuItem });
             this.Menu_ToolStripMenuItem.Name = "Menu_ToolStripMenuItem";
-            this.Menu_ToolStripMenuItem.Text = "M&enu";
-            this.Menu_ToolStripMenuItem.AccessibleDescription = "Menus";
+            resources.ApplyResources(this.Menu_ToolStripMenuItem, "Menu_ToolStripMenuItem");
             //
             // EasyMenu_ToolStripMenuItem
             //
             this.EasyMenu_ToolStripMenuItem.Name = "EasyMenu_ToolStripMenuItem";
-            this.EasyMenu_ToolStripMenuItem.Text = "&Easy menu";
-            this.EasyMenu_ToolStripMenuItem.AccessibleDescription = "Show the easy menu";
+            resources.ApplyResources(this.EasyMenu_ToolStripMenuItem, "EasyMenu_ToolStripMenuItem");
             //
             // ConnSearch_ToolStripMenuItem
             //
             this.ConnSearch_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.FuncCodeSet_ToolStripMenuItem });
             this.ConnSearch_ToolStripMenuItem.Name = "ConnSearch_ToolStripMenuItem";
-            this.ConnSearch_ToolStripMenuItem.Text = "Function &code";
-            this.ConnSearch_ToolStripMenuItem.AccessibleDescription = "Function code sheets with the drive";
+            resources.ApplyResources(this.ConnSearch_ToolStripMenuItem, "ConnSearch_ToolStripMenuItem");
             //
             // FuncCodeSet_ToolStripMenuItem
             //
             this.FuncCodeSet_ToolStripMenuItem.Name = "FuncCodeSet_ToolStripMenuItem";
-            this.FuncCodeSet_ToolStripMenuItem.Text = "&Set...";
-            this.FuncCodeSet_ToolStripMenuItem.AccessibleDescription = "New sheet, open a file or read the drive";
+            resources.ApplyResources(this.FuncCodeSet_ToolStripMenuItem, "FuncCodeSet_ToolStripMenuItem");
             //
             // Trace_ToolStripMenuItem
             //
             this.Trace_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.RealTime_ToolStripMenuItem, this.Historical_ToolStripMenuItem, this.TraceBack_ToolStripMenuItem, this.ToolStripMenuItem2, this.ToolStripSeparator8, this.DateTime_ToolStripMenuItem });
             this.Trace_ToolStripMenuItem.Name = "Trace_ToolStripMenuItem";
-            this.Trace_ToolStripMenuItem.Text = "&Trace";
-            this.Trace_ToolStripMenuItem.AccessibleDescription = "Traces of the drive's signals";
+            resources.ApplyResources(this.Trace_ToolStripMenuItem, "Trace_ToolStripMenuItem");
             //
             // RealTime_ToolStripMenuItem
             //
             this.RealTime_ToolStripMenuItem.Name = "RealTime_ToolStripMenuItem";
-            this.RealTime_ToolStripMenuItem.Text = "&Real-time trace";
-            this.RealTime_ToolStripMenuItem.AccessibleDescription = "Trace the drive's signals as they change";
+            resources.ApplyResources(this.RealTime_ToolStripMenuItem, "RealTime_ToolStripMenuItem");
             //
             // Historical_ToolStripMenuItem
             //
             this.Historical_ToolStripMenuItem.Name = "Historical_ToolStripMenuItem";
-            this.Historical_ToolStripMenuItem.Text = "&Historical trace";
-            this.Historical_ToolStripMenuItem.AccessibleDescription = "Read the drive's stored history";
+            resources.ApplyResources(this.Historical_ToolStripMenuItem, "Historical_ToolStripMenuItem");
             //
             // TraceBack_ToolStripMenuItem
             //
             this.TraceBack_ToolStripMenuItem.Name = "TraceBack_ToolStripMenuItem";
-            this.TraceBack_ToolStripMenuItem.Text = "Trace &back";
-            this.TraceBack_ToolStripMenuItem.AccessibleDescription = "Read the trace-back banks saved at alarms";
+            resources.ApplyResources(this.TraceBack_ToolStripMenuItem, "TraceBack_ToolStripMenuItem");
             //
             // ToolStripMenuItem2
             //
             this.ToolStripMenuItem2.Name = "ToolStripMenuItem2";
-            this.ToolStripMenuItem2.Text = "Trace back";
-            this.ToolStripMenuItem2.AccessibleDescription = "Read the trace-back banks saved at alarms";
+            resources.ApplyResources(this.ToolStripMenuItem2, "ToolStripMenuItem2");
             this.ToolStripSeparator8.Name = "ToolStripSeparator8";
             //
             // DateTime_ToolStripMenuItem
             //
             this.DateTime_ToolStripMenuItem.Name = "DateTime_ToolStripMenuItem";
-            this.DateTime_ToolStripMenuItem.Text = "&Date and time...";
-            this.DateTime_ToolStripMenuItem.AccessibleDescription = "Read and set the drive's clock";
+            resources.ApplyResources(this.DateTime_ToolStripMenuItem, "DateTime_ToolStripMenuItem");
             //
             // MultiMonitor_ToolStripMenuItem
             //
             this.MultiMonitor_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.DrivingMonitor_ToolStripMenuItem, this.Schedule_ToolStripMenuItem });
             this.MultiMonitor_ToolStripMenuItem.Name = "MultiMonitor_ToolStripMenuItem";
-            this.MultiMonitor_ToolStripMenuItem.Text = "&Monitor";
-            this.MultiMonitor_ToolStripMenuItem.AccessibleDescription = "Monitor the drive";
+            resources.ApplyResources(this.MultiMonitor_ToolStripMenuItem, "MultiMonitor_ToolStripMenuItem");
             //
             // DrivingMonitor_ToolStripMenuItem
             //
             this.DrivingMonitor_ToolStripMenuItem.Name = "DrivingMonitor_ToolStripMenuItem";
-            this.DrivingMonitor_ToolStripMenuItem.Text = "&Drive monitor";
-            this.DrivingMonitor_ToolStripMenuItem.AccessibleDescription = "Show the drive's monitor values";
+            resources.ApplyResources(this.DrivingMonitor_ToolStripMenuItem, "DrivingMonitor_ToolStripMenuItem");
             //
             // Schedule_ToolStripMenuItem
             //
             this.Schedule_ToolStripMenuItem.Name = "Schedule_ToolStripMenuItem";
-            this.Schedule_ToolStripMenuItem.Text = "&Schedule";
-            this.Schedule_ToolStripMenuItem.AccessibleDescription = "Show a schedule";
+            resources.ApplyResources(this.Schedule_ToolStripMenuItem, "Schedule_ToolStripMenuItem");
             //
             // TrialRun_ToolStripMenuItem
             //
             this.TrialRun_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.TrialRun_Drive_ToolStripMenuItem, this.TrialRun_Terminal_ToolStripMenuItem });
             this.TrialRun_ToolStripMenuItem.Name = "TrialRun_ToolStripMenuItem";
-            this.TrialRun_ToolStripMenuItem.Text = "T&rial run";
-            this.TrialRun_ToolStripMenuItem.AccessibleDescription = "Run the drive for a test";
+            resources.ApplyResources(this.TrialRun_ToolStripMenuItem, "TrialRun_ToolStripMenuItem");
             //
             // TrialRun_Drive_ToolStripMenuItem
             //
             this.TrialRun_Drive_ToolStripMenuItem.Name = "TrialRun_Drive_ToolStripMenuItem";
-            this.TrialRun_Drive_ToolStripMenuItem.Text = "&Drive panel";
-            this.TrialRun_Drive_ToolStripMenuItem.AccessibleDescription = "Show or hide the drive panel";
+            resources.ApplyResources(this.TrialRun_Drive_ToolStripMenuItem, "TrialRun_Drive_ToolStripMenuItem");
             //
             // TrialRun_Terminal_ToolStripMenuItem
             //
             this.TrialRun_Terminal_ToolStripMenuItem.Name = "TrialRun_Terminal_ToolStripMenuItem";
-            this.TrialRun_Terminal_ToolStripMenuItem.Text = "&Terminal";
-            this.TrialRun_Terminal_ToolStripMenuItem.AccessibleDescription = "Show or hide the terminal states";
+            resources.ApplyResources(this.TrialRun_Terminal_ToolStripMenuItem, "TrialRun_Terminal_ToolStripMenuItem");
             //
             // CustomizableLogicMenu_ToolStripMenuItem
             //
             this.CustomizableLogicMenu_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.CustomizableLogic_ToolStripMenuItem, this.toolStripSeparator13, this.CustomizableLogic_Tree_ToolStripMenuItem, this.CustomizableLogic_Output_ToolStripMenuItem, this.CustomizableLogic_ToolBox_ToolStripMenuItem });
             this.CustomizableLogicMenu_ToolStripMenuItem.Name = "CustomizableLogicMenu_ToolStripMenuItem";
-            this.CustomizableLogicMenu_ToolStripMenuItem.Text = "C&ustomizable logic";
-            this.CustomizableLogicMenu_ToolStripMenuItem.AccessibleDescription = "The drive's customizable logic";
+            resources.ApplyResources(this.CustomizableLogicMenu_ToolStripMenuItem, "CustomizableLogicMenu_ToolStripMenuItem");
             //
             // CustomizableLogic_ToolStripMenuItem
             //
             this.CustomizableLogic_ToolStripMenuItem.Name = "CustomizableLogic_ToolStripMenuItem";
-            this.CustomizableLogic_ToolStripMenuItem.Text = "&New/Open...";
-            this.CustomizableLogic_ToolStripMenuItem.AccessibleDescription = "Create or open a customizable logic project";
+            resources.ApplyResources(this.CustomizableLogic_ToolStripMenuItem, "CustomizableLogic_ToolStripMenuItem");
             this.toolStripSeparator13.Name = "toolStripSeparator13";
             //
             // CustomizableLogic_Tree_ToolStripMenuItem
             //
             this.CustomizableLogic_Tree_ToolStripMenuItem.Name = "CustomizableLogic_Tree_ToolStripMenuItem";
-            this.CustomizableLogic_Tree_ToolStripMenuItem.Text = "&Project tree";
-            this.CustomizableLogic_Tree_ToolStripMenuItem.AccessibleDescription = "Show or hide the project tree";
+            resources.ApplyResources(this.CustomizableLogic_Tree_ToolStripMenuItem, "CustomizableLogic_Tree_ToolStripMenuItem");
             //
             // CustomizableLogic_Output_ToolStripMenuItem
             //
             this.CustomizableLogic_Output_ToolStripMenuItem.Name = "CustomizableLogic_Output_ToolStripMenuItem";
-            this.CustomizableLogic_Output_ToolStripMenuItem.Text = "&Output window";
-            this.CustomizableLogic_Output_ToolStripMenuItem.AccessibleDescription = "Show or hide the output window";
+            resources.ApplyResources(this.CustomizableLogic_Output_ToolStripMenuItem, "CustomizableLogic_Output_ToolStripMenuItem");
             //
             // CustomizableLogic_ToolBox_ToolStripMenuItem
             //
             this.CustomizableLogic_ToolBox_ToolStripMenuItem.Name = "CustomizableLogic_ToolBox_ToolStripMenuItem";
-            this.CustomizableLogic_ToolBox_ToolStripMenuItem.Text = "&Toolbox";
-            this.CustomizableLogic_ToolBox_ToolStripMenuItem.AccessibleDescription = "Show or hide the toolbox";
+            resources.ApplyResources(this.CustomizableLogic_ToolBox_ToolStripMenuItem, "CustomizableLogic_ToolBox_ToolStripMenuItem");
             //
             // SetUp_ToolStripMenuItem
             //
             this.SetUp_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.CommSet_ToolStripMenuItem, this.MenuConnect_toolStripMenuItem, this.ToolStripSeparator9, this.Language_ToolStripMenuItem, this.RegionSpec_ToolStripMenuItem, this.ToolStripSeparator10, this.Option_ToolStripMenuItem });
             this.SetUp_ToolStripMenuItem.Name = "SetUp_ToolStripMenuItem";
-            this.SetUp_ToolStripMenuItem.Text = "&Settings";
-            this.SetUp_ToolStripMenuItem.AccessibleDescription = "Settings of the program";
+            resources.ApplyResources(this.SetUp_ToolStripMenuItem, "SetUp_ToolStripMenuItem");
             //
             // CommSet_ToolStripMenuItem
             //
             this.CommSet_ToolStripMenuItem.Name = "CommSet_ToolStripMenuItem";
-            this.CommSet_ToolStripMenuItem.Text = "&Communication...";
-            this.CommSet_ToolStripMenuItem.AccessibleDescription = "Communication settings";
+            resources.ApplyResources(this.CommSet_ToolStripMenuItem, "CommSet_ToolStripMenuItem");
             //
             // MenuConnect_toolStripMenuItem
             //
             this.MenuConnect_toolStripMenuItem.Name = "MenuConnect_toolStripMenuItem";
-            this.MenuConnect_toolStripMenuItem.Text = "C&onnection...";
-            this.MenuConnect_toolStripMenuItem.AccessibleDescription = "The stations to connect to";
+            resources.ApplyResources(this.MenuConnect_toolStripMenuItem, "MenuConnect_toolStripMenuItem");
             this.ToolStripSeparator9.Name = "ToolStripSeparator9";
             //
             // Language_ToolStripMenuItem
             //
             this.Language_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.Japanese_ToolStripMenuItem, this.English_ToolStripMenuItem });
             this.Language_ToolStripMenuItem.Name = "Language_ToolStripMenuItem";
-            this.Language_ToolStripMenuItem.Text = "&Language";
-            this.Language_ToolStripMenuItem.AccessibleDescription = "The language of the program";
+            resources.ApplyResources(this.Language_ToolStripMenuItem, "Language_ToolStripMenuItem");
             //
             // Japanese_ToolStripMenuItem
             //
             this.Japanese_ToolStripMenuItem.Name = "Japanese_ToolStripMenuItem";
-            this.Japanese_ToolStripMenuItem.Text = "&Japanese";
-            this.Japanese_ToolStripMenuItem.AccessibleDescription = "Use Japanese from the next start";
+            resources.ApplyResources(this.Japanese_ToolStripMenuItem, "Japanese_ToolStripMenuItem");
             //
             // English_ToolStripMenuItem
             //
             this.English_ToolStripMenuItem.Name = "English_ToolStripMenuItem";
-            this.English_ToolStripMenuItem.Text = "&English";
-            this.English_ToolStripMenuItem.AccessibleDescription = "Use English from the next start";
+            resources.ApplyResources(this.English_ToolStripMenuItem, "English_ToolStripMenuItem");
             //
             // RegionSpec_ToolStripMenuItem
             //
             this.RegionSpec_ToolStripMenuItem.Name = "RegionSpec_ToolStripMenuItem";
-            this.RegionSpec_ToolStripMenuItem.Text = "&Region";
-            this.RegionSpec_ToolStripMenuItem.AccessibleDescription = "The region of the models";
+            resources.ApplyResources(this.RegionSpec_ToolStripMenuItem, "RegionSpec_ToolStripMenuItem");
             this.ToolStripSeparator10.Name = "ToolStripSeparator10";
             //
             // Option_ToolStripMenuItem
             //
             this.Option_ToolStripMenuItem.Name = "Option_ToolStripMenuItem";
-            this.Option_ToolStripMenuItem.Text = "O&ptions";
-            this.Option_ToolStripMenuItem.AccessibleDescription = "Options";
+            resources.ApplyResources(this.Option_ToolStripMenuItem, "Option_ToolStripMenuItem");
             //
             // Window_ToolStripMenuItem
             //
             this.Window_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.NewWindowToolStripMenuItem, this.ToolStripSeparator11, this.CasCadeToolStripMenuItem, this.TileHorizontal_ToolStripMenuItem, this.TileVertical_ToolStripMenuItem, this.ArrangeIcons_ToolStripMenuItem });
             this.Window_ToolStripMenuItem.Name = "Window_ToolStripMenuItem";
-            this.Window_ToolStripMenuItem.Text = "&Window";
-            this.Window_ToolStripMenuItem.AccessibleDescription = "Arrange the windows";
+            resources.ApplyResources(this.Window_ToolStripMenuItem, "Window_ToolStripMenuItem");
             //
             // NewWindowToolStripMenuItem
             //
             this.NewWindowToolStripMenuItem.Name = "NewWindowToolStripMenuItem";
-            this.NewWindowToolStripMenuItem.Text = "&New window";
-            this.NewWindowToolStripMenuItem.AccessibleDescription = "Open another window of the sheet";
+            resources.ApplyResources(this.NewWindowToolStripMenuItem, "NewWindowToolStripMenuItem");
             this.ToolStripSeparator11.Name = "ToolStripSeparator11";
             //
             // CasCadeToolStripMenuItem
             //
             this.CasCadeToolStripMenuItem.Name = "CasCadeToolStripMenuItem";
-            this.CasCadeToolStripMenuItem.Text = "&Cascade";
-            this.CasCadeToolStripMenuItem.AccessibleDescription = "Cascade the windows";
+            resources.ApplyResources(this.CasCadeToolStripMenuItem, "CasCadeToolStripMenuItem");
             //
             // TileHorizontal_ToolStripMenuItem
             //
             this.TileHorizontal_ToolStripMenuItem.Name = "TileHorizontal_ToolStripMenuItem";
-            this.TileHorizontal_ToolStripMenuItem.Text = "Tile &horizontally";
-            this.TileHorizontal_ToolStripMenuItem.AccessibleDescription = "Tile the windows side by side";
+            resources.ApplyResources(this.TileHorizontal_ToolStripMenuItem, "TileHorizontal_ToolStripMenuItem");
             //
             // TileVertical_ToolStripMenuItem
             //
             this.TileVertical_ToolStripMenuItem.Name = "TileVertical_ToolStripMenuItem";
-            this.TileVertical_ToolStripMenuItem.Text = "Tile &vertically";
-            this.TileVertical_ToolStripMenuItem.AccessibleDescription = "Tile the windows one above another";
+            resources.ApplyResources(this.TileVertical_ToolStripMenuItem, "TileVertical_ToolStripMenuItem");
             //
             // ArrangeIcons_ToolStripMenuItem
             //
             this.ArrangeIcons_ToolStripMenuItem.Name = "ArrangeIcons_ToolStripMenuItem";
-            this.ArrangeIcons_ToolStripMenuItem.Text = "&Arrange icons";
-            this.ArrangeIcons_ToolStripMenuItem.AccessibleDescription = "Arrange the icons of minimized windows";
+            resources.ApplyResources(this.ArrangeIcons_ToolStripMenuItem, "ArrangeIcons_ToolStripMenuItem");
             //
             // Help_ToolStripMenuItem
             //
             this.Help_ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.Search_ToolStripMenuItem, this.lastErrorToolStripMenuItem, this.ToolStripSeparator12, this.About_ToolStripMenuItem });
             this.Help_ToolStripMenuItem.Name = "Help_ToolStripMenuItem";
-            this.Help_ToolStripMenuItem.Text = "&Help";
-            this.Help_ToolStripMenuItem.AccessibleDescription = "Help";
+            resources.ApplyResources(this.Help_ToolStripMenuItem, "Help_ToolStripMenuItem");
             //
             // Search_ToolStripMenuItem
             //
             this.Search_ToolStripMenuItem.Name = "Search_ToolStripMenuItem";
-            this.Search_ToolStripMenuItem.Text = "&Search";
-            this.Search_ToolStripMenuItem.AccessibleDescription = "Search";
+            resources.ApplyResources(this.Search_ToolStripMenuItem, "Search_ToolStripMenuItem");
             //
             // lastErrorToolStripMenuItem
             //
             this.lastErrorToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.communicationToolStripMenuItem, this.functionCodeImportToolStripMenuItem, this.fileInfomationToolStripMenuItem });
             this.lastErrorToolStripMenuItem.Name = "lastErrorToolStripMenuItem";
-            this.lastErrorToolStripMenuItem.Text = "&Last error";
-            this.lastErrorToolStripMenuItem.AccessibleDescription = "Save the last error lists to CSV files";
+            resources.ApplyResources(this.lastErrorToolStripMenuItem, "lastErrorToolStripMenuItem");
             //
             // communicationToolStripMenuItem
             //
             this.communicationToolStripMenuItem.Name = "communicationToolStripMenuItem";
-            this.communicationToolStripMenuItem.Text = "&Communication errors...";
-            this.communicationToolStripMenuItem.AccessibleDescription = "Save the communication errors to a CSV file";
+            resources.ApplyResources(this.communicationToolStripMenuItem, "communicationToolStripMenuItem");
             //
             // functionCodeImportToolStripMenuItem
             //
             this.functionCodeImportToolStripMenuItem.Name = "functionCodeImportToolStripMenuItem";
-            this.functionCodeImportToolStripMenuItem.Text = "&Import errors...";
-            this.functionCodeImportToolStripMenuItem.AccessibleDescription = "Save the import errors to a CSV file";
+            resources.ApplyResources(this.functionCodeImportToolStripMenuItem, "functionCodeImportToolStripMenuItem");
             //
             // fileInfomationToolStripMenuItem
             //
             this.fileInfomationToolStripMenuItem.Name = "fileInfomationToolStripMenuItem";
-            this.fileInfomationToolStripMenuItem.Text = "&File information errors...";
-            this.fileInfomationToolStripMenuItem.AccessibleDescription = "Save the file information errors to a CSV file";
+            resources.ApplyResources(this.fileInfomationToolStripMenuItem, "fileInfomationToolStripMenuItem");
             this.ToolStripSeparator12.Name = "ToolStripSeparator12";
             //
             // About_ToolStripMenuItem
             //
             this.About_ToolStripMenuItem.Name = "About_ToolStripMenuItem";
-            this.About_ToolStripMenuItem.Text = "&About...";
-            this.About_ToolStripMenuItem.AccessibleDescription = "Version information";
+            resources.ApplyResources(this.About_ToolStripMenuItem, "About_ToolStripMenuItem");
             //
             // toolbarImageList
             //
@@ -728,27 +654,21 @@ namespace VGX_LOADER
             this.New_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.New_ToolStripButton.ImageIndex = 0;
             this.New_ToolStripButton.Name = "New_ToolStripButton";
-            this.New_ToolStripButton.Text = "New";
-            this.New_ToolStripButton.ToolTipText = "New";
-            this.New_ToolStripButton.AccessibleDescription = "New";
+            resources.ApplyResources(this.New_ToolStripButton, "New_ToolStripButton");
             //
             // Open_ToolStripButton
             //
             this.Open_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Open_ToolStripButton.ImageIndex = 1;
             this.Open_ToolStripButton.Name = "Open_ToolStripButton";
-            this.Open_ToolStripButton.Text = "Open";
-            this.Open_ToolStripButton.ToolTipText = "Open";
-            this.Open_ToolStripButton.AccessibleDescription = "Open";
+            resources.ApplyResources(this.Open_ToolStripButton, "Open_ToolStripButton");
             //
             // Save_ToolStripButton
             //
             this.Save_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Save_ToolStripButton.ImageIndex = 2;
             this.Save_ToolStripButton.Name = "Save_ToolStripButton";
-            this.Save_ToolStripButton.Text = "Save";
-            this.Save_ToolStripButton.ToolTipText = "Save";
-            this.Save_ToolStripButton.AccessibleDescription = "Save";
+            resources.ApplyResources(this.Save_ToolStripButton, "Save_ToolStripButton");
             this.ToolStripSeparator4.Name = "ToolStripSeparator4";
             //
             // Print_ToolStripButton
@@ -756,45 +676,35 @@ namespace VGX_LOADER
             this.Print_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Print_ToolStripButton.ImageIndex = 3;
             this.Print_ToolStripButton.Name = "Print_ToolStripButton";
-            this.Print_ToolStripButton.Text = "Print";
-            this.Print_ToolStripButton.ToolTipText = "Print";
-            this.Print_ToolStripButton.AccessibleDescription = "Print";
+            resources.ApplyResources(this.Print_ToolStripButton, "Print_ToolStripButton");
             //
             // PrintPreview_ToolStripButton
             //
             this.PrintPreview_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.PrintPreview_ToolStripButton.ImageIndex = 4;
             this.PrintPreview_ToolStripButton.Name = "PrintPreview_ToolStripButton";
-            this.PrintPreview_ToolStripButton.Text = "Print preview";
-            this.PrintPreview_ToolStripButton.ToolTipText = "Print preview";
-            this.PrintPreview_ToolStripButton.AccessibleDescription = "Print preview";
+            resources.ApplyResources(this.PrintPreview_ToolStripButton, "PrintPreview_ToolStripButton");
             //
             // Cutout_ToolStripButton
             //
             this.Cutout_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Cutout_ToolStripButton.ImageIndex = 5;
             this.Cutout_ToolStripButton.Name = "Cutout_ToolStripButton";
-            this.Cutout_ToolStripButton.Text = "Cut";
-            this.Cutout_ToolStripButton.ToolTipText = "Cut";
-            this.Cutout_ToolStripButton.AccessibleDescription = "Cut";
+            resources.ApplyResources(this.Cutout_ToolStripButton, "Cutout_ToolStripButton");
             //
             // Copy_ToolStripButton
             //
             this.Copy_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Copy_ToolStripButton.ImageIndex = 6;
             this.Copy_ToolStripButton.Name = "Copy_ToolStripButton";
-            this.Copy_ToolStripButton.Text = "Copy";
-            this.Copy_ToolStripButton.ToolTipText = "Copy";
-            this.Copy_ToolStripButton.AccessibleDescription = "Copy";
+            resources.ApplyResources(this.Copy_ToolStripButton, "Copy_ToolStripButton");
             //
             // Putting_ToolStripButton
             //
             this.Putting_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Putting_ToolStripButton.ImageIndex = 7;
             this.Putting_ToolStripButton.Name = "Putting_ToolStripButton";
-            this.Putting_ToolStripButton.Text = "Paste";
-            this.Putting_ToolStripButton.ToolTipText = "Paste";
-            this.Putting_ToolStripButton.AccessibleDescription = "Paste";
+            resources.ApplyResources(this.Putting_ToolStripButton, "Putting_ToolStripButton");
             this.toolStripSeparator15.Name = "toolStripSeparator15";
             //
             // FuncCode_ToolStripButton
@@ -802,18 +712,14 @@ namespace VGX_LOADER
             this.FuncCode_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.FuncCode_ToolStripButton.ImageIndex = 8;
             this.FuncCode_ToolStripButton.Name = "FuncCode_ToolStripButton";
-            this.FuncCode_ToolStripButton.Text = "Function code sheet";
-            this.FuncCode_ToolStripButton.ToolTipText = "Function code sheet";
-            this.FuncCode_ToolStripButton.AccessibleDescription = "Function code sheet";
+            resources.ApplyResources(this.FuncCode_ToolStripButton, "FuncCode_ToolStripButton");
             //
             // FuncCodeInfo_ToolStripButton
             //
             this.FuncCodeInfo_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.FuncCodeInfo_ToolStripButton.ImageIndex = 9;
             this.FuncCodeInfo_ToolStripButton.Name = "FuncCodeInfo_ToolStripButton";
-            this.FuncCodeInfo_ToolStripButton.Text = "Function code info";
-            this.FuncCodeInfo_ToolStripButton.ToolTipText = "Function code info";
-            this.FuncCodeInfo_ToolStripButton.AccessibleDescription = "Function code info";
+            resources.ApplyResources(this.FuncCodeInfo_ToolStripButton, "FuncCodeInfo_ToolStripButton");
             this.FuncCodeInfo_ToolStripButton.CheckOnClick = true;
             //
             // FuncCodeRetrieval_ToolStripButton
@@ -821,72 +727,56 @@ namespace VGX_LOADER
             this.FuncCodeRetrieval_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.FuncCodeRetrieval_ToolStripButton.ImageIndex = 10;
             this.FuncCodeRetrieval_ToolStripButton.Name = "FuncCodeRetrieval_ToolStripButton";
-            this.FuncCodeRetrieval_ToolStripButton.Text = "Compare with drive";
-            this.FuncCodeRetrieval_ToolStripButton.ToolTipText = "Compare with drive";
-            this.FuncCodeRetrieval_ToolStripButton.AccessibleDescription = "Compare with drive";
+            resources.ApplyResources(this.FuncCodeRetrieval_ToolStripButton, "FuncCodeRetrieval_ToolStripButton");
             //
             // RealTime_ToolStripButton
             //
             this.RealTime_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.RealTime_ToolStripButton.ImageIndex = 11;
             this.RealTime_ToolStripButton.Name = "RealTime_ToolStripButton";
-            this.RealTime_ToolStripButton.Text = "Real-time trace";
-            this.RealTime_ToolStripButton.ToolTipText = "Real-time trace";
-            this.RealTime_ToolStripButton.AccessibleDescription = "Real-time trace";
+            resources.ApplyResources(this.RealTime_ToolStripButton, "RealTime_ToolStripButton");
             //
             // Historical_ToolStripButton
             //
             this.Historical_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Historical_ToolStripButton.ImageIndex = 12;
             this.Historical_ToolStripButton.Name = "Historical_ToolStripButton";
-            this.Historical_ToolStripButton.Text = "Historical trace";
-            this.Historical_ToolStripButton.ToolTipText = "Historical trace";
-            this.Historical_ToolStripButton.AccessibleDescription = "Historical trace";
+            resources.ApplyResources(this.Historical_ToolStripButton, "Historical_ToolStripButton");
             //
             // TraceBack_ToolStripButton
             //
             this.TraceBack_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.TraceBack_ToolStripButton.ImageIndex = 13;
             this.TraceBack_ToolStripButton.Name = "TraceBack_ToolStripButton";
-            this.TraceBack_ToolStripButton.Text = "Trace back";
-            this.TraceBack_ToolStripButton.ToolTipText = "Trace back";
-            this.TraceBack_ToolStripButton.AccessibleDescription = "Trace back";
+            resources.ApplyResources(this.TraceBack_ToolStripButton, "TraceBack_ToolStripButton");
             //
             // MultiMonitor_ToolStripButton
             //
             this.MultiMonitor_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.MultiMonitor_ToolStripButton.ImageIndex = 14;
             this.MultiMonitor_ToolStripButton.Name = "MultiMonitor_ToolStripButton";
-            this.MultiMonitor_ToolStripButton.Text = "Monitor";
-            this.MultiMonitor_ToolStripButton.ToolTipText = "Monitor";
-            this.MultiMonitor_ToolStripButton.AccessibleDescription = "Monitor";
+            resources.ApplyResources(this.MultiMonitor_ToolStripButton, "MultiMonitor_ToolStripButton");
             //
             // OprMonitor_ToolStripButton
             //
             this.OprMonitor_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.OprMonitor_ToolStripButton.ImageIndex = 15;
             this.OprMonitor_ToolStripButton.Name = "OprMonitor_ToolStripButton";
-            this.OprMonitor_ToolStripButton.Text = "Drive monitor";
-            this.OprMonitor_ToolStripButton.ToolTipText = "Drive monitor";
-            this.OprMonitor_ToolStripButton.AccessibleDescription = "Drive monitor";
+            resources.ApplyResources(this.OprMonitor_ToolStripButton, "OprMonitor_ToolStripButton");
             //
             // TestOpr_ToolStripButton
             //
             this.TestOpr_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.TestOpr_ToolStripButton.ImageIndex = 16;
             this.TestOpr_ToolStripButton.Name = "TestOpr_ToolStripButton";
-            this.TestOpr_ToolStripButton.Text = "Trial run";
-            this.TestOpr_ToolStripButton.ToolTipText = "Trial run";
-            this.TestOpr_ToolStripButton.AccessibleDescription = "Trial run";
+            resources.ApplyResources(this.TestOpr_ToolStripButton, "TestOpr_ToolStripButton");
             //
             // Schedule_ToolStripButton
             //
             this.Schedule_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Schedule_ToolStripButton.ImageIndex = 17;
             this.Schedule_ToolStripButton.Name = "Schedule_ToolStripButton";
-            this.Schedule_ToolStripButton.Text = "Schedule";
-            this.Schedule_ToolStripButton.ToolTipText = "Schedule";
-            this.Schedule_ToolStripButton.AccessibleDescription = "Schedule";
+            resources.ApplyResources(this.Schedule_ToolStripButton, "Schedule_ToolStripButton");
             this.toolStripSeparator16.Name = "toolStripSeparator16";
             //
             // ComSet_ToolStripButton
@@ -894,27 +784,21 @@ namespace VGX_LOADER
             this.ComSet_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.ComSet_ToolStripButton.ImageIndex = 18;
             this.ComSet_ToolStripButton.Name = "ComSet_ToolStripButton";
-            this.ComSet_ToolStripButton.Text = "Communication settings";
-            this.ComSet_ToolStripButton.ToolTipText = "Communication settings";
-            this.ComSet_ToolStripButton.AccessibleDescription = "Communication settings";
+            resources.ApplyResources(this.ComSet_ToolStripButton, "ComSet_ToolStripButton");
             //
             // ConnectSet_ToolStripButton
             //
             this.ConnectSet_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.ConnectSet_ToolStripButton.ImageIndex = 19;
             this.ConnectSet_ToolStripButton.Name = "ConnectSet_ToolStripButton";
-            this.ConnectSet_ToolStripButton.Text = "Connection settings";
-            this.ConnectSet_ToolStripButton.ToolTipText = "Connection settings";
-            this.ConnectSet_ToolStripButton.AccessibleDescription = "Connection settings";
+            resources.ApplyResources(this.ConnectSet_ToolStripButton, "ConnectSet_ToolStripButton");
             //
             // ConnectedCheck_ToolStripButton
             //
             this.ConnectedCheck_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.ConnectedCheck_ToolStripButton.ImageIndex = 20;
             this.ConnectedCheck_ToolStripButton.Name = "ConnectedCheck_ToolStripButton";
-            this.ConnectedCheck_ToolStripButton.Text = "Connection check";
-            this.ConnectedCheck_ToolStripButton.ToolTipText = "Connection check";
-            this.ConnectedCheck_ToolStripButton.AccessibleDescription = "Connection check";
+            resources.ApplyResources(this.ConnectedCheck_ToolStripButton, "ConnectedCheck_ToolStripButton");
             this.ConnectedCheck_ToolStripButton.CheckOnClick = true;
             //
             // ConnectedRetrieval_ToolStripButton
@@ -922,18 +806,14 @@ namespace VGX_LOADER
             this.ConnectedRetrieval_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.ConnectedRetrieval_ToolStripButton.ImageIndex = 21;
             this.ConnectedRetrieval_ToolStripButton.Name = "ConnectedRetrieval_ToolStripButton";
-            this.ConnectedRetrieval_ToolStripButton.Text = "Search connections";
-            this.ConnectedRetrieval_ToolStripButton.ToolTipText = "Search connections";
-            this.ConnectedRetrieval_ToolStripButton.AccessibleDescription = "Search connections";
+            resources.ApplyResources(this.ConnectedRetrieval_ToolStripButton, "ConnectedRetrieval_ToolStripButton");
             //
             // Option_ToolStripButton
             //
             this.Option_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Option_ToolStripButton.ImageIndex = 22;
             this.Option_ToolStripButton.Name = "Option_ToolStripButton";
-            this.Option_ToolStripButton.Text = "Options";
-            this.Option_ToolStripButton.ToolTipText = "Options";
-            this.Option_ToolStripButton.AccessibleDescription = "Options";
+            resources.ApplyResources(this.Option_ToolStripButton, "Option_ToolStripButton");
             this.toolStripSeparator17.Name = "toolStripSeparator17";
             //
             // EasyMenu_ToolStripButton
@@ -941,27 +821,21 @@ namespace VGX_LOADER
             this.EasyMenu_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.EasyMenu_ToolStripButton.ImageIndex = 23;
             this.EasyMenu_ToolStripButton.Name = "EasyMenu_ToolStripButton";
-            this.EasyMenu_ToolStripButton.Text = "Easy menu";
-            this.EasyMenu_ToolStripButton.ToolTipText = "Easy menu";
-            this.EasyMenu_ToolStripButton.AccessibleDescription = "Easy menu";
+            resources.ApplyResources(this.EasyMenu_ToolStripButton, "EasyMenu_ToolStripButton");
             //
             // Version_ToolStripButton
             //
             this.Version_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Version_ToolStripButton.ImageIndex = 24;
             this.Version_ToolStripButton.Name = "Version_ToolStripButton";
-            this.Version_ToolStripButton.Text = "Version information";
-            this.Version_ToolStripButton.ToolTipText = "Version information";
-            this.Version_ToolStripButton.AccessibleDescription = "Version information";
+            resources.ApplyResources(this.Version_ToolStripButton, "Version_ToolStripButton");
             //
             // Exit_ToolStripButton
             //
             this.Exit_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.Exit_ToolStripButton.ImageIndex = 25;
             this.Exit_ToolStripButton.Name = "Exit_ToolStripButton";
-            this.Exit_ToolStripButton.Text = "Exit";
-            this.Exit_ToolStripButton.ToolTipText = "Exit";
-            this.Exit_ToolStripButton.AccessibleDescription = "Exit";
+            resources.ApplyResources(this.Exit_ToolStripButton, "Exit_ToolStripButton");
             this.toolStripSeparator18.Name = "toolStripSeparator18";
             //
             // CustomizableLogic_ToolStripButton
@@ -969,126 +843,98 @@ namespace VGX_LOADER
             this.CustomizableLogic_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_ToolStripButton.ImageIndex = 26;
             this.CustomizableLogic_ToolStripButton.Name = "CustomizableLogic_ToolStripButton";
-            this.CustomizableLogic_ToolStripButton.Text = "Customizable logic";
-            this.CustomizableLogic_ToolStripButton.ToolTipText = "Customizable logic";
-            this.CustomizableLogic_ToolStripButton.AccessibleDescription = "Customizable logic";
+            resources.ApplyResources(this.CustomizableLogic_ToolStripButton, "CustomizableLogic_ToolStripButton");
             //
             // CustomizableLogic_ToolBox_ToolStripButton
             //
             this.CustomizableLogic_ToolBox_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_ToolBox_ToolStripButton.ImageIndex = 27;
             this.CustomizableLogic_ToolBox_ToolStripButton.Name = "CustomizableLogic_ToolBox_ToolStripButton";
-            this.CustomizableLogic_ToolBox_ToolStripButton.Text = "Toolbox";
-            this.CustomizableLogic_ToolBox_ToolStripButton.ToolTipText = "Toolbox";
-            this.CustomizableLogic_ToolBox_ToolStripButton.AccessibleDescription = "Toolbox";
+            resources.ApplyResources(this.CustomizableLogic_ToolBox_ToolStripButton, "CustomizableLogic_ToolBox_ToolStripButton");
             //
             // CustomizableLogic_Tree_ToolStripButton
             //
             this.CustomizableLogic_Tree_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_Tree_ToolStripButton.ImageIndex = 28;
             this.CustomizableLogic_Tree_ToolStripButton.Name = "CustomizableLogic_Tree_ToolStripButton";
-            this.CustomizableLogic_Tree_ToolStripButton.Text = "Project tree";
-            this.CustomizableLogic_Tree_ToolStripButton.ToolTipText = "Project tree";
-            this.CustomizableLogic_Tree_ToolStripButton.AccessibleDescription = "Project tree";
+            resources.ApplyResources(this.CustomizableLogic_Tree_ToolStripButton, "CustomizableLogic_Tree_ToolStripButton");
             //
             // CustomizableLogic_Output_ToolStripButton
             //
             this.CustomizableLogic_Output_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_Output_ToolStripButton.ImageIndex = 29;
             this.CustomizableLogic_Output_ToolStripButton.Name = "CustomizableLogic_Output_ToolStripButton";
-            this.CustomizableLogic_Output_ToolStripButton.Text = "Output window";
-            this.CustomizableLogic_Output_ToolStripButton.ToolTipText = "Output window";
-            this.CustomizableLogic_Output_ToolStripButton.AccessibleDescription = "Output window";
+            resources.ApplyResources(this.CustomizableLogic_Output_ToolStripButton, "CustomizableLogic_Output_ToolStripButton");
             //
             // CustomizableLogic_FunctionCode_ToolStripButton
             //
             this.CustomizableLogic_FunctionCode_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_FunctionCode_ToolStripButton.ImageIndex = 30;
             this.CustomizableLogic_FunctionCode_ToolStripButton.Name = "CustomizableLogic_FunctionCode_ToolStripButton";
-            this.CustomizableLogic_FunctionCode_ToolStripButton.Text = "Assign function codes";
-            this.CustomizableLogic_FunctionCode_ToolStripButton.ToolTipText = "Assign function codes";
-            this.CustomizableLogic_FunctionCode_ToolStripButton.AccessibleDescription = "Assign function codes";
+            resources.ApplyResources(this.CustomizableLogic_FunctionCode_ToolStripButton, "CustomizableLogic_FunctionCode_ToolStripButton");
             //
             // CustomizableLogic_StepNo_ToolStripButton
             //
             this.CustomizableLogic_StepNo_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_StepNo_ToolStripButton.ImageIndex = 31;
             this.CustomizableLogic_StepNo_ToolStripButton.Name = "CustomizableLogic_StepNo_ToolStripButton";
-            this.CustomizableLogic_StepNo_ToolStripButton.Text = "Assign step numbers";
-            this.CustomizableLogic_StepNo_ToolStripButton.ToolTipText = "Assign step numbers";
-            this.CustomizableLogic_StepNo_ToolStripButton.AccessibleDescription = "Assign step numbers";
+            resources.ApplyResources(this.CustomizableLogic_StepNo_ToolStripButton, "CustomizableLogic_StepNo_ToolStripButton");
             //
             // CustomizableLogic_Compare_ToolStripButton
             //
             this.CustomizableLogic_Compare_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_Compare_ToolStripButton.ImageIndex = 32;
             this.CustomizableLogic_Compare_ToolStripButton.Name = "CustomizableLogic_Compare_ToolStripButton";
-            this.CustomizableLogic_Compare_ToolStripButton.Text = "Compare";
-            this.CustomizableLogic_Compare_ToolStripButton.ToolTipText = "Compare";
-            this.CustomizableLogic_Compare_ToolStripButton.AccessibleDescription = "Compare";
+            resources.ApplyResources(this.CustomizableLogic_Compare_ToolStripButton, "CustomizableLogic_Compare_ToolStripButton");
             //
             // CustomizableLogic_CompareToInverter_ToolStripButton
             //
             this.CustomizableLogic_CompareToInverter_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_CompareToInverter_ToolStripButton.ImageIndex = 33;
             this.CustomizableLogic_CompareToInverter_ToolStripButton.Name = "CustomizableLogic_CompareToInverter_ToolStripButton";
-            this.CustomizableLogic_CompareToInverter_ToolStripButton.Text = "Compare with drive";
-            this.CustomizableLogic_CompareToInverter_ToolStripButton.ToolTipText = "Compare with drive";
-            this.CustomizableLogic_CompareToInverter_ToolStripButton.AccessibleDescription = "Compare with drive";
+            resources.ApplyResources(this.CustomizableLogic_CompareToInverter_ToolStripButton, "CustomizableLogic_CompareToInverter_ToolStripButton");
             //
             // CustomizableLogic_CompareToFile_ToolStripButton
             //
             this.CustomizableLogic_CompareToFile_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_CompareToFile_ToolStripButton.ImageIndex = 34;
             this.CustomizableLogic_CompareToFile_ToolStripButton.Name = "CustomizableLogic_CompareToFile_ToolStripButton";
-            this.CustomizableLogic_CompareToFile_ToolStripButton.Text = "Compare with file";
-            this.CustomizableLogic_CompareToFile_ToolStripButton.ToolTipText = "Compare with file";
-            this.CustomizableLogic_CompareToFile_ToolStripButton.AccessibleDescription = "Compare with file";
+            resources.ApplyResources(this.CustomizableLogic_CompareToFile_ToolStripButton, "CustomizableLogic_CompareToFile_ToolStripButton");
             //
             // CustomizableLogic_WriteToInverter_ToolStripButton
             //
             this.CustomizableLogic_WriteToInverter_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_WriteToInverter_ToolStripButton.ImageIndex = 35;
             this.CustomizableLogic_WriteToInverter_ToolStripButton.Name = "CustomizableLogic_WriteToInverter_ToolStripButton";
-            this.CustomizableLogic_WriteToInverter_ToolStripButton.Text = "Write the logic to the drive";
-            this.CustomizableLogic_WriteToInverter_ToolStripButton.ToolTipText = "Write the logic to the drive";
-            this.CustomizableLogic_WriteToInverter_ToolStripButton.AccessibleDescription = "Write the logic to the drive";
+            resources.ApplyResources(this.CustomizableLogic_WriteToInverter_ToolStripButton, "CustomizableLogic_WriteToInverter_ToolStripButton");
             //
             // CustomizableLogic_Monitor_ToolStripButton
             //
             this.CustomizableLogic_Monitor_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_Monitor_ToolStripButton.ImageIndex = 36;
             this.CustomizableLogic_Monitor_ToolStripButton.Name = "CustomizableLogic_Monitor_ToolStripButton";
-            this.CustomizableLogic_Monitor_ToolStripButton.Text = "Monitor";
-            this.CustomizableLogic_Monitor_ToolStripButton.ToolTipText = "Monitor";
-            this.CustomizableLogic_Monitor_ToolStripButton.AccessibleDescription = "Monitor";
+            resources.ApplyResources(this.CustomizableLogic_Monitor_ToolStripButton, "CustomizableLogic_Monitor_ToolStripButton");
             //
             // CustomizableLogic_U00StartStop_ToolStripButton
             //
             this.CustomizableLogic_U00StartStop_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_U00StartStop_ToolStripButton.ImageIndex = 37;
             this.CustomizableLogic_U00StartStop_ToolStripButton.Name = "CustomizableLogic_U00StartStop_ToolStripButton";
-            this.CustomizableLogic_U00StartStop_ToolStripButton.Text = "U00 start/stop";
-            this.CustomizableLogic_U00StartStop_ToolStripButton.ToolTipText = "U00 start/stop";
-            this.CustomizableLogic_U00StartStop_ToolStripButton.AccessibleDescription = "U00 start/stop";
+            resources.ApplyResources(this.CustomizableLogic_U00StartStop_ToolStripButton, "CustomizableLogic_U00StartStop_ToolStripButton");
             //
             // CustomizableLogic_OnlineOperation_ToolStripButton
             //
             this.CustomizableLogic_OnlineOperation_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_OnlineOperation_ToolStripButton.ImageIndex = 38;
             this.CustomizableLogic_OnlineOperation_ToolStripButton.Name = "CustomizableLogic_OnlineOperation_ToolStripButton";
-            this.CustomizableLogic_OnlineOperation_ToolStripButton.Text = "Online operation";
-            this.CustomizableLogic_OnlineOperation_ToolStripButton.ToolTipText = "Online operation";
-            this.CustomizableLogic_OnlineOperation_ToolStripButton.AccessibleDescription = "Online operation";
+            resources.ApplyResources(this.CustomizableLogic_OnlineOperation_ToolStripButton, "CustomizableLogic_OnlineOperation_ToolStripButton");
             //
             // CustomizableLogic_TraceMonitor_ToolStripButton
             //
             this.CustomizableLogic_TraceMonitor_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_TraceMonitor_ToolStripButton.ImageIndex = 39;
             this.CustomizableLogic_TraceMonitor_ToolStripButton.Name = "CustomizableLogic_TraceMonitor_ToolStripButton";
-            this.CustomizableLogic_TraceMonitor_ToolStripButton.Text = "Save the monitor values";
-            this.CustomizableLogic_TraceMonitor_ToolStripButton.ToolTipText = "Save the monitor values";
-            this.CustomizableLogic_TraceMonitor_ToolStripButton.AccessibleDescription = "Save the monitor values";
+            resources.ApplyResources(this.CustomizableLogic_TraceMonitor_ToolStripButton, "CustomizableLogic_TraceMonitor_ToolStripButton");
             this.toolStripSeparator19.Name = "toolStripSeparator19";
             //
             // CustomizableLogic_Search_ToolStripButton
@@ -1096,18 +942,14 @@ namespace VGX_LOADER
             this.CustomizableLogic_Search_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_Search_ToolStripButton.ImageIndex = 40;
             this.CustomizableLogic_Search_ToolStripButton.Name = "CustomizableLogic_Search_ToolStripButton";
-            this.CustomizableLogic_Search_ToolStripButton.Text = "Search";
-            this.CustomizableLogic_Search_ToolStripButton.ToolTipText = "Search";
-            this.CustomizableLogic_Search_ToolStripButton.AccessibleDescription = "Search";
+            resources.ApplyResources(this.CustomizableLogic_Search_ToolStripButton, "CustomizableLogic_Search_ToolStripButton");
             //
             // CustomizableLogic_UserFunction_ToolStripButton
             //
             this.CustomizableLogic_UserFunction_ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.CustomizableLogic_UserFunction_ToolStripButton.ImageIndex = 41;
             this.CustomizableLogic_UserFunction_ToolStripButton.Name = "CustomizableLogic_UserFunction_ToolStripButton";
-            this.CustomizableLogic_UserFunction_ToolStripButton.Text = "User functions";
-            this.CustomizableLogic_UserFunction_ToolStripButton.ToolTipText = "User functions";
-            this.CustomizableLogic_UserFunction_ToolStripButton.AccessibleDescription = "User functions";
+            resources.ApplyResources(this.CustomizableLogic_UserFunction_ToolStripButton, "CustomizableLogic_UserFunction_ToolStripButton");
             //
             // statusStrip
             //
@@ -1189,7 +1031,7 @@ namespace VGX_LOADER
             this.MainMenuStrip = this.menuStrip;
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-            this.Text = "PriraLio";
+            resources.ApplyResources(this, "$this");
             //
             // events
             //

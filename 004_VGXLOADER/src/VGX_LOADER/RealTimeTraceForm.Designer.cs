@@ -25,6 +25,7 @@ namespace VGX_LOADER
 
         private void InitializeComponent()
         {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RealTimeTraceForm));
             this.components = new System.ComponentModel.Container();
             this.panel_Top = new Panel();
             this.button_Start_Stop = new Button();
@@ -51,13 +52,13 @@ namespace VGX_LOADER
             this.panel_Top.Height = 34;
             this.panel_Top.Controls.AddRange(new Control[] { this.button_Start_Stop, this.button_Settings, this.button_Read, this.comboBox_Bank, this.label_Status });
             this.button_Start_Stop.Name = "button_Start_Stop";
-            this.button_Start_Stop.Text = "Start";
+            resources.ApplyResources(this.button_Start_Stop, "button_Start_Stop");
             this.button_Start_Stop.SetBounds(6, 5, 80, 24);
             this.button_Settings.Name = "button_Settings";
-            this.button_Settings.Text = "Settings...";
+            resources.ApplyResources(this.button_Settings, "button_Settings");
             this.button_Settings.SetBounds(92, 5, 90, 24);
             this.button_Read.Name = "button_Read";
-            this.button_Read.Text = "Read";
+            resources.ApplyResources(this.button_Read, "button_Read");
             this.button_Read.SetBounds(188, 5, 80, 24);
             this.comboBox_Bank.Name = "comboBox_Bank";
             this.comboBox_Bank.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -84,22 +85,22 @@ namespace VGX_LOADER
             this.tabControl_Setting.Name = "tabControl_Setting";
             this.tabControl_Setting.TabPages.AddRange(new TabPage[] { this.tabPage_Monitor, this.tabPage_Comment });
             this.tabControl_Setting.SelectedIndexChanged += new System.EventHandler(this.tabControl_Setting_SelectedIndexChanged);
-            this.tabPage_Monitor.Text = "Monitor";
+            resources.ApplyResources(this.tabPage_Monitor, "tabPage_Monitor");
             this.tabPage_Monitor.Controls.Add(this.listView_Monitor);
             this.tabPage_Monitor.Controls.Add(this.label_Cursor);
-            this.tabPage_Comment.Text = "Comment";
+            resources.ApplyResources(this.tabPage_Comment, "tabPage_Comment");
             this.tabPage_Comment.Controls.Add(this.richTextBox_fileinfo);
             this.label_Cursor.Dock = DockStyle.Top;
             this.label_Cursor.Height = 20;
-            this.label_Cursor.Text = "Cursor: -";
+            resources.ApplyResources(this.label_Cursor, "label_Cursor");
             this.listView_Monitor.Dock = DockStyle.Fill;
             this.listView_Monitor.Name = "listView_Monitor";
             this.listView_Monitor.View = View.Details;
             this.listView_Monitor.FullRowSelect = true;
-            this.listView_Monitor.Columns.Add("Channel", 110);
-            this.listView_Monitor.Columns.Add("Cursor", 60);
-            this.listView_Monitor.Columns.Add("Latest", 60);
-            this.listView_Monitor.Columns.Add("Unit", 40);
+            this.listView_Monitor.Columns.Add(resources.GetString("listView_Monitor.ColumnChannel"), 110);
+            this.listView_Monitor.Columns.Add(resources.GetString("listView_Monitor.ColumnCursor"), 60);
+            this.listView_Monitor.Columns.Add(resources.GetString("listView_Monitor.ColumnLatest"), 60);
+            this.listView_Monitor.Columns.Add(resources.GetString("listView_Monitor.ColumnUnit"), 40);
             this.richTextBox_fileinfo.Dock = DockStyle.Fill;
             this.richTextBox_fileinfo.Name = "richTextBox_fileinfo";
             this.richTextBox_fileinfo.Validating += new System.ComponentModel.CancelEventHandler(this.richTextComment_Validating);
