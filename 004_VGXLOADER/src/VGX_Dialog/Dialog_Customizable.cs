@@ -13,11 +13,11 @@ namespace VGX_Dialog
 
         public Dialog_Customizable()
         {
-            checkBox_CustomizableLogic.Text = "Customizable logic only";
+            checkBox_CustomizableLogic.Text = VGX_LOADER.Properties.Resources.Str_CustomizableOnly;
             checkBox_CustomizableLogic.Location = new Point(12, 15);
             checkBox_CustomizableLogic.AutoSize = true;
             Controls.Add(checkBox_CustomizableLogic);
-            Common.MakeDialog(this, "New function code sheet", new Size(262, 88));
+            Common.MakeDialog(this, VGX_LOADER.Properties.Resources.Str_Customizable_Title, new Size(262, 88));
             Common.AddOkCancel(this);
         }
 

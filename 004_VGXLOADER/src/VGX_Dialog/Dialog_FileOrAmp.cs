@@ -32,11 +32,11 @@ namespace VGX_Dialog
         {
             Owner = owner;
             TargetBox.Enabled = !usbRtuTP;
-            checkBox_CustomizableLogic.Text = "Customizable logic only";
+            checkBox_CustomizableLogic.Text = VGX_LOADER.Properties.Resources.Str_CustomizableOnly;
             checkBox_CustomizableLogic.Location = new Point(12, 45);
             checkBox_CustomizableLogic.AutoSize = true;
             Controls.Add(checkBox_CustomizableLogic);
-            AddChoiceButtons(new[] { "Initial data", "Open file", mode == AmpOrTouch.Touch ? "Read touch panel" : "Read drive" }, 78, 108, state => buttonState = state);
+            AddChoiceButtons(new[] { VGX_LOADER.Properties.Resources.Str_Init_Title, VGX_LOADER.Properties.Resources.Str_FileOrAmp_OpenFile, mode == AmpOrTouch.Touch ? VGX_LOADER.Properties.Resources.Str_FileOrAmp_ReadTouchPanel : VGX_LOADER.Properties.Resources.Str_FileOrAmp_ReadDrive }, 78, 108, state => buttonState = state);
         }
 
         public int ButtonState

@@ -34,11 +34,11 @@ namespace VGX_Dialog
 
         public Dialog_Initialization()
         {
-            string[] names = { "Model", "Region", "Voltage", "Capacity", "Define file" };
+            string[] names = { VGX_LOADER.Properties.Resources.Str_Init_Model, VGX_LOADER.Properties.Resources.Str_Init_Region, VGX_LOADER.Properties.Resources.Str_Init_Voltage, VGX_LOADER.Properties.Resources.Str_Init_Capacity, VGX_LOADER.Properties.Resources.Str_Init_DefineFile };
             Control[] boxes = { comboBox_InvType, comboBox_Region, comboBox_Voltage, comboBox_Capacity, textBox_FilePath };
             label_Message.Location = new Point(12, 10);
             label_Message.Size = new Size(356, 30);
-            label_Message.Text = "Choose the drive the new sheet is for.";
+            label_Message.Text = VGX_LOADER.Properties.Resources.Str_Init_Message;
             Controls.Add(label_Message);
             for (int i = 0; i < names.Length; i++)
             {
@@ -52,13 +52,13 @@ namespace VGX_Dialog
                 Controls.Add(boxes[i]);
             }
             textBox_FilePath.ReadOnly = true;
-            Button button_Select = new Button { Text = "Select...", Location = new Point(286, 164), Size = new Size(82, 23) };
+            Button button_Select = new Button { Text = VGX_LOADER.Properties.Resources.Str_Init_Select, Location = new Point(286, 164), Size = new Size(82, 23) };
             button_Select.Click += button_Select_Click;
-            label_ReadDate.Text = "Date: " + DateTime.Now.ToShortDateString();
+            label_ReadDate.Text = string.Format(VGX_LOADER.Properties.Resources.Str_Init_Date, DateTime.Now.ToShortDateString());
             label_ReadDate.Location = new Point(12, 200);
             label_ReadDate.AutoSize = true;
             Controls.AddRange(new Control[] { button_Select, label_ReadDate });
-            Common.MakeDialog(this, "Initial data", new Size(380, 266));
+            Common.MakeDialog(this, VGX_LOADER.Properties.Resources.Str_Init_Title, new Size(380, 266));
             Common.AddOkCancel(this);
 
             comboBox_InvType.SelectedIndexChanged += comboBox_InvType_SelectedIndexChanged;
@@ -86,7 +86,7 @@ namespace VGX_Dialog
         {
             if (customizable)
             {
-                Text = "Initial data (customizable logic)";
+                Text = VGX_LOADER.Properties.Resources.Str_Init_TitleLogic;
             }
             for (int i = 0; i < comboBox_InvType.Items.Count; i++)
             {

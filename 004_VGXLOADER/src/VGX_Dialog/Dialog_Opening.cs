@@ -21,11 +21,11 @@ namespace VGX_Dialog
         private Dialog_Opening()
         {
             Label label_Title = new Label();
-            label_Title.Text = Application.ProductName + Environment.NewLine + "Version " + Application.ProductVersion;
+            label_Title.Text = Application.ProductName + Environment.NewLine + string.Format(VGX_LOADER.Properties.Resources.Str_VersionFormat, Application.ProductVersion);
             label_Title.TextAlign = ContentAlignment.MiddleCenter;
             label_Title.Font = new Font(Font.FontFamily, 12F, FontStyle.Bold);
             label_Title.Dock = DockStyle.Fill;
-            button_Close.Text = "OK";
+            button_Close.Text = VGX_LOADER.Properties.Resources.Str_OK;
             button_Close.Enabled = false;
             button_Close.Dock = DockStyle.Bottom;
             button_Close.Click += (sender, e) => Close();

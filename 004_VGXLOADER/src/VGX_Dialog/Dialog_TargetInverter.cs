@@ -14,7 +14,7 @@ namespace VGX_Dialog
 
         public Dialog_TargetInverter()
         {
-            Label label_Target = new Label { Text = "Target drive", Location = new Point(12, 15), AutoSize = true };
+            Label label_Target = new Label { Text = VGX_LOADER.Properties.Resources.Str_TargetInverter_Label, Location = new Point(12, 15), AutoSize = true };
             comboBox_INV_Target.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBox_INV_Target.Location = new Point(110, 12);
             comboBox_INV_Target.Size = new Size(150, 21);
@@ -23,7 +23,7 @@ namespace VGX_Dialog
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
-            Text = "Function code";
+            Text = VGX_LOADER.Properties.Resources.Str_TargetInverter_Title;
         }
 
         protected ComboBox TargetBox

@@ -14,7 +14,7 @@ namespace VGX_Dialog
         public Dialog_VersionHelp()
         {
             Button button_OK = new Button();
-            button_OK.Text = "OK";
+            button_OK.Text = VGX_LOADER.Properties.Resources.Str_OK;
             button_OK.DialogResult = DialogResult.OK;
             button_OK.Dock = DockStyle.Bottom;
             label_Message.Dock = DockStyle.Fill;
@@ -22,7 +22,7 @@ namespace VGX_Dialog
             ListBox listBox_Addin = new ListBox { Name = "listBox_Addin", Dock = DockStyle.Bottom, Height = 70 };
             foreach (VGX_LOADER.Class.ModelsInfo addin in VGX_LOADER.Class.MODELS_Data.GetList())
             {
-                listBox_Addin.Items.Add("Add-in " + System.IO.Path.GetFileName(addin.Path) + ": " + addin.State);
+                listBox_Addin.Items.Add(string.Format(VGX_LOADER.Properties.Resources.Str_AddinState, System.IO.Path.GetFileName(addin.Path), addin.State));
             }
             Controls.Add(label_Message);
             Controls.Add(listBox_Addin);

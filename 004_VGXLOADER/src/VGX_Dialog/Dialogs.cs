@@ -38,7 +38,7 @@ namespace VGX_Dialog
             this.ampNo = ampNo;
             Owner = parent;
             Controls.Add(label_Message);
-            Common.MakeDialog(this, "Destination", new Size(360, 118));
+            Common.MakeDialog(this, VGX_LOADER.Properties.Resources.Str_Destination_Title, new Size(360, 118));
             Common.AddOkCancel(this);
         }
 
@@ -58,7 +58,7 @@ namespace VGX_Dialog
             {
                 return false;
             }
-            label_Message.Text = string.Format("The drive's destination (H101 = {0}) is not the region of the program ({1}, code {2}). Go on?", destination, region.RegionName, region.RegionCode);
+            label_Message.Text = string.Format(VGX_LOADER.Properties.Resources.Str_Destination_Message, destination, region.RegionName, region.RegionCode);
             return true;
         }
     }
@@ -90,17 +90,17 @@ namespace VGX_Dialog
         {
             API.Loader_Com_StateReady();
             station = CommLine.CurrentStation;
-            Button button_Read = new Button { Text = "Read", Location = new Point(12, 100), Size = new Size(90, 26) };
+            Button button_Read = new Button { Text = VGX_LOADER.Properties.Resources.Str_DateTime_Read, Location = new Point(12, 100), Size = new Size(90, 26) };
             Button button_PC = new Button { Name = "button_OK", Text = "Set PC time", Location = new Point(108, 100), Size = new Size(90, 26) };
-            Button button_Chosen = new Button { Text = "Set this time", Location = new Point(204, 100), Size = new Size(90, 26) };
-            Button button_Close = new Button { Text = "Close", Location = new Point(300, 100), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Button button_Chosen = new Button { Text = VGX_LOADER.Properties.Resources.Str_DateTime_SetChosen, Location = new Point(204, 100), Size = new Size(90, 26) };
+            Button button_Close = new Button { Text = VGX_LOADER.Properties.Resources.Str_Close, Location = new Point(300, 100), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
             button_Read.Click += (sender, e) => ReadClock();
             button_PC.Click += (sender, e) => WriteClock(DateTime.Now);
             button_Chosen.Click += (sender, e) => WriteClock(dateTimePicker_Time.Value);
             timer_Clock.Tick += (sender, e) => ShowClocks();
             Controls.AddRange(new Control[] { label_Drive, label_PC, dateTimePicker_Time, button_Read, button_PC, button_Chosen, button_Close });
             CancelButton = button_Close;
-            Common.MakeDialog(this, "Date and time of the drive", new Size(392, 138));
+            Common.MakeDialog(this, VGX_LOADER.Properties.Resources.Str_DateTime_Title, new Size(392, 138));
             StartPosition = FormStartPosition.CenterParent;
             dateTimePicker_Time.Value = DateTime.Now;
             ReadClock();
@@ -127,8 +127,8 @@ namespace VGX_Dialog
 
         private void ShowClocks()
         {
-            label_Drive.Text = answered ? string.Format("Drive (station {0}): {1:yyyy/MM/dd HH:mm:ss}", station, DateTime.Now + offset) : string.Format("Drive (station {0}): does not answer", station);
-            label_PC.Text = string.Format("PC: {0:yyyy/MM/dd HH:mm:ss}", DateTime.Now);
+            label_Drive.Text = answered ? string.Format(VGX_LOADER.Properties.Resources.Str_DateTime_Drive, station, DateTime.Now + offset) : string.Format(VGX_LOADER.Properties.Resources.Str_DateTime_NoAnswer, station);
+            label_PC.Text = string.Format(VGX_LOADER.Properties.Resources.Str_DateTime_PC, DateTime.Now);
         }
     }
 }

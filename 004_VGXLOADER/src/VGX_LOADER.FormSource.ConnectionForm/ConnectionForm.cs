@@ -32,10 +32,10 @@ namespace VGX_LOADER.FormSource.ConnectionForm
         public ConnectionForm(bool isTPConnect, bool isBlankTopFormOnly)
         {
             this.isTPConnect = isTPConnect;
-            dataGridView_Connection.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "No.", ReadOnly = true, Width = 50 });
-            dataGridView_Connection.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Station", Width = 80 });
-            dataGridView_Connection.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Connect", Width = 70 });
-            dataGridView_Connection.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "State", ReadOnly = true, Width = 150 });
+            dataGridView_Connection.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = Resources.Str_Connection_No, ReadOnly = true, Width = 50 });
+            dataGridView_Connection.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = Resources.Str_Connection_Station, Width = 80 });
+            dataGridView_Connection.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = Resources.Str_Connection_Connect, Width = 70 });
+            dataGridView_Connection.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = Resources.Str_Connection_State, ReadOnly = true, Width = 150 });
             dataGridView_Connection.AllowUserToAddRows = false;
             dataGridView_Connection.RowHeadersVisible = false;
             dataGridView_Connection.Location = new Point(12, 12);
@@ -43,18 +43,18 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             dataGridView_Connection.ReadOnly = !isBlankTopFormOnly;
             dataGridView_Connection.CellValueChanged += dataGridView_Connection_CellValueChanged;
             dataGridView_Connection.CurrentCellDirtyStateChanged += (sender, e) => dataGridView_Connection.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            Button button_Add = new Button { Text = "Add", Location = new Point(12, 280), Size = new Size(70, 26), Enabled = isBlankTopFormOnly };
-            Button button_Delete = new Button { Text = "Delete", Location = new Point(88, 280), Size = new Size(70, 26), Enabled = isBlankTopFormOnly };
-            Button button_Search = new Button { Text = "Search", Location = new Point(164, 280), Size = new Size(70, 26) };
-            Button button_OK = new Button { Text = "OK", Location = new Point(216, 318), Size = new Size(80, 26), Enabled = isBlankTopFormOnly };
-            Button button_Cancel = new Button { Text = "Cancel", Location = new Point(302, 318), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Button button_Add = new Button { Text = Resources.Str_Connection_Add, Location = new Point(12, 280), Size = new Size(70, 26), Enabled = isBlankTopFormOnly };
+            Button button_Delete = new Button { Text = Resources.Str_Connection_Delete, Location = new Point(88, 280), Size = new Size(70, 26), Enabled = isBlankTopFormOnly };
+            Button button_Search = new Button { Text = Resources.Str_Connection_Search, Location = new Point(164, 280), Size = new Size(70, 26) };
+            Button button_OK = new Button { Text = Resources.Str_OK, Location = new Point(216, 318), Size = new Size(80, 26), Enabled = isBlankTopFormOnly };
+            Button button_Cancel = new Button { Text = Resources.Str_Cancel, Location = new Point(302, 318), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
             button_Add.Click += (sender, e) => AddRow("", false, "");
             button_Delete.Click += button_Delete_Click;
             button_Search.Click += button_Search_Click;
             button_OK.Click += button_OK_Click;
             Controls.AddRange(new Control[] { dataGridView_Connection, button_Add, button_Delete, button_Search, button_OK, button_Cancel });
             CancelButton = button_Cancel;
-            Common.MakeDialog(this, "Connection settings", new Size(394, 356));
+            Common.MakeDialog(this, Resources.Str_Connection_Title, new Size(394, 356));
 
             foreach (ConnectViewDataLine line in new ConnectionApi().getData().dataLines)
             {

@@ -20,14 +20,14 @@ namespace VGX_LOADER.FormSource.DriveMonitor
 
         public DriveMonitorForm()
         {
-            listView_Monitor.Columns.Add("Code", 60);
-            listView_Monitor.Columns.Add("Name", 150);
-            listView_Monitor.Columns.Add("Value", 80);
-            listView_Monitor.Columns.Add("Unit", 50);
+            listView_Monitor.Columns.Add(VGX_LOADER.Properties.Resources.Str_Monitor_Code, 60);
+            listView_Monitor.Columns.Add(VGX_LOADER.Properties.Resources.Str_Monitor_Name, 150);
+            listView_Monitor.Columns.Add(VGX_LOADER.Properties.Resources.Str_Monitor_Value, 80);
+            listView_Monitor.Columns.Add(VGX_LOADER.Properties.Resources.Str_Monitor_Unit, 50);
             Controls.Add(listView_Monitor);
             Controls.Add(label_State);
             ClientSize = new Size(360, 240);
-            Text = "Drive monitor";
+            Text = VGX_LOADER.Properties.Resources.Str_EasyMenu_DriveMonitor;
             timer_Update.Tick += (sender, e) => UpdateValues();
             FormClosed += (sender, e) => timer_Update.Dispose();
             UpdateValues();
@@ -39,7 +39,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
         /// </summary>
         public static string RunState(ushort status)
         {
-            return (status & 0x0002) != 0 ? "Running REV" : (status & 0x0001) != 0 ? "Running FWD" : "Stopped";
+            return (status & 0x0002) != 0 ? VGX_LOADER.Properties.Resources.Str_Monitor_RunningREV : (status & 0x0001) != 0 ? VGX_LOADER.Properties.Resources.Str_Monitor_RunningFWD : VGX_LOADER.Properties.Resources.Str_Trace_Stopped;
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
             ushort alarm;
             if (CommLine.Identify(now, out model, out generation) != CommLine.Result.Ok || CommLine.ReadCode(now, "M14", out status) != CommLine.Result.Ok || CommLine.ReadCode(now, "M16", out alarm) != CommLine.Result.Ok)
             {
-                label_State.Text = "Station " + now + ": " + Properties.Resources.Str_StatusOffline;
+                label_State.Text = string.Format(VGX_LOADER.Properties.Resources.Str_StationState, now, Properties.Resources.Str_StatusOffline);
                 foreach (ListViewItem item in listView_Monitor.Items)
                 {
                     item.SubItems[2].Text = "-";
@@ -87,7 +87,7 @@ namespace VGX_LOADER.FormSource.DriveMonitor
                 ushort raw;
                 listView_Monitor.Items[i].SubItems[2].Text = CommLine.ReadCode(now, signals[i].Code, out raw) == CommLine.Result.Ok ? signals[i].ToValue(raw).ToString("F" + signals[i].Decimals) : "-";
             }
-            label_State.Text = "Station " + now + ": " + RunState(status) + (IsAlarm(status) ? ", alarm " + alarm : "");
+            label_State.Text = string.Format(VGX_LOADER.Properties.Resources.Str_StationState, now, RunState(status)) + (IsAlarm(status) ? string.Format(VGX_LOADER.Properties.Resources.Str_Monitor_Alarm, alarm) : "");
         }
     }
 }

@@ -23,14 +23,14 @@ namespace VGX_LOADER.FormSource.MainForm.Dialog
             {
                 models.Add(added = new ModelsInfo { Path = addinPath, State = AddINState.None });
             }
-            listView_Addin.Columns.Add("Add-in", 360);
-            listView_Addin.Columns.Add("State", 80);
+            listView_Addin.Columns.Add(VGX_LOADER.Properties.Resources.Str_Addin_Column, 360);
+            listView_Addin.Columns.Add(VGX_LOADER.Properties.Resources.Str_Connection_State, 80);
             foreach (ModelsInfo model in models)
             {
-                listView_Addin.Items.Add(new ListViewItem(new[] { model.Path, model.State == AddINState.IsError ? "error" : model.State == AddINState.Enable ? "enabled" : "" }) { Checked = model == added || model.State == AddINState.Enable });
+                listView_Addin.Items.Add(new ListViewItem(new[] { model.Path, model.State == AddINState.IsError ? VGX_LOADER.Properties.Resources.Str_Addin_Error : model.State == AddINState.Enable ? VGX_LOADER.Properties.Resources.Str_Addin_Enabled : "" }) { Checked = model == added || model.State == AddINState.Enable });
             }
-            Controls.AddRange(new Control[] { listView_Addin, new Label { Text = "Checked add-ins are installed at the next start.", Location = new Point(12, 188), AutoSize = true } });
-            Common.MakeDialog(this, "Add-ins", new Size(484, 220));
+            Controls.AddRange(new Control[] { listView_Addin, new Label { Text = VGX_LOADER.Properties.Resources.Str_Addin_Note, Location = new Point(12, 188), AutoSize = true } });
+            Common.MakeDialog(this, VGX_LOADER.Properties.Resources.Str_Addin_Title, new Size(484, 220));
             Common.AddOkCancel(this);
             StartPosition = FormStartPosition.CenterParent;
             FormClosing += (sender, e) =>

@@ -17,9 +17,9 @@ namespace VGX_LOADER.FormSource.RealTimeTrace.Dialog
             public int index_ZeroStart { get; set; }
         }
 
-        private readonly RadioButton radioButton_Online = new RadioButton { Text = "Online: the connected drive", Location = new Point(12, 12), AutoSize = true };
+        private readonly RadioButton radioButton_Online = new RadioButton { Text = VGX_LOADER.Properties.Resources.Str_TraceTarget_Online, Location = new Point(12, 12), AutoSize = true };
 
-        private readonly RadioButton radioButton_Offline = new RadioButton { Text = "Offline: choose a model", Location = new Point(12, 70), AutoSize = true };
+        private readonly RadioButton radioButton_Offline = new RadioButton { Text = VGX_LOADER.Properties.Resources.Str_TraceTarget_Offline, Location = new Point(12, 70), AutoSize = true };
 
         private readonly ComboBox comboBox_Drive = new ComboBox { Location = new Point(30, 38), Width = 260, DropDownStyle = ComboBoxStyle.DropDownList };
 
@@ -101,7 +101,7 @@ namespace VGX_LOADER.FormSource.RealTimeTrace.Dialog
             {
                 comboBox_Model.SelectedIndex = Math.Min(Math.Max(index, 0), comboBox_Model.Items.Count - 1);
             }
-            Label label = new Label { Text = "Model:", Location = new Point(12, 10), AutoSize = true };
+            Label label = new Label { Text = VGX_LOADER.Properties.Resources.Str_TraceTarget_Model, Location = new Point(12, 10), AutoSize = true };
             Controls.AddRange(new Control[] { label, comboBox_Model });
             Common.MakeDialog(this, RealTimeTraceForm.GetTraceCaption(mode), new Size(244, 104));
             Common.AddOkCancel(this);

@@ -26,7 +26,7 @@ namespace VGX_LOADER.FormSource.TrialRunForm
             button_STOP.Click += (sender, e) => Run(0);
             timer_Monitor.Tick += (sender, e) => ShowDrive();
             VisibleChanged += (sender, e) => timer_Monitor.Enabled = Visible;
-            Controls.AddRange(new Control[] { new Label { Text = "Frequency (Hz)", Location = new Point(10, 14), AutoSize = true }, numericUpDown_Frequency, button_FWD, button_REV, button_STOP, label_Output, label_State });
+            Controls.AddRange(new Control[] { new Label { Text = VGX_LOADER.Properties.Resources.Str_TrialRun_Frequency, Location = new Point(10, 14), AutoSize = true }, numericUpDown_Frequency, button_FWD, button_REV, button_STOP, label_Output, label_State });
             Size = new Size(220, 130);
         }
 
@@ -72,12 +72,12 @@ namespace VGX_LOADER.FormSource.TrialRunForm
             int station = Station;
             if (CommLine.ReadCode(station, "M09", out frequency) != CommLine.Result.Ok || CommLine.ReadCode(station, "M14", out status) != CommLine.Result.Ok)
             {
-                label_Output.Text = "Station " + station + ": " + Properties.Resources.Str_StatusOffline;
+                label_Output.Text = string.Format(VGX_LOADER.Properties.Resources.Str_StationState, station, Properties.Resources.Str_StatusOffline);
                 label_State.Text = "";
                 return;
             }
-            label_Output.Text = string.Format("Output frequency: {0:0.00} Hz", frequency / 100.0);
-            label_State.Text = DriveMonitorForm.IsAlarm(status) ? "Alarm" : DriveMonitorForm.RunState(status);
+            label_Output.Text = string.Format(VGX_LOADER.Properties.Resources.Str_TrialRun_Output, frequency / 100.0);
+            label_State.Text = DriveMonitorForm.IsAlarm(status) ? VGX_LOADER.Properties.Resources.Str_TrialRun_Alarm : DriveMonitorForm.RunState(status);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace VGX_LOADER.FormSource.TrialRunForm
         /// </summary>
         public bool StopDriveAfterAsking()
         {
-            if (MessageBox.Show("The drive is running from the drive panel. Stop it?", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
+            if (MessageBox.Show(VGX_LOADER.Properties.Resources.Str_TrialRun_StopPanelRun, Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
             {
                 return false;
             }
@@ -100,21 +100,21 @@ namespace VGX_LOADER.FormSource.TrialRunForm
     public class TrialRunTerminalControl : UserControl
     {
         private static readonly string[] Inputs = { "FWD", "REV" };
-        private static readonly string[] Outputs = { "Y1 (running)", "Y2 (frequency arrival)", "30ABC (alarm)" };
+        private static readonly string[] Outputs = { VGX_LOADER.Properties.Resources.Str_TrialRun_Y1, VGX_LOADER.Properties.Resources.Str_TrialRun_Y2, VGX_LOADER.Properties.Resources.Str_TrialRun_30ABC };
         private readonly ListView listView_Terminals = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
         private readonly Timer timer_Monitor = new Timer { Interval = 500 };
 
         public TrialRunTerminalControl()
         {
-            listView_Terminals.Columns.Add("Terminal", 150);
-            listView_Terminals.Columns.Add("State", 60);
+            listView_Terminals.Columns.Add(VGX_LOADER.Properties.Resources.Str_TrialRun_Terminal, 150);
+            listView_Terminals.Columns.Add(VGX_LOADER.Properties.Resources.Str_Connection_State, 60);
             foreach (string terminal in Inputs)
             {
-                listView_Terminals.Items.Add(new ListViewItem(new[] { "In " + terminal, "" }));
+                listView_Terminals.Items.Add(new ListViewItem(new[] { string.Format(VGX_LOADER.Properties.Resources.Str_TrialRun_In, terminal), "" }));
             }
             foreach (string terminal in Outputs)
             {
-                listView_Terminals.Items.Add(new ListViewItem(new[] { "Out " + terminal, "" }));
+                listView_Terminals.Items.Add(new ListViewItem(new[] { string.Format(VGX_LOADER.Properties.Resources.Str_TrialRun_Out, terminal), "" }));
             }
             timer_Monitor.Tick += (sender, e) => ShowTerminals();
             VisibleChanged += (sender, e) => timer_Monitor.Enabled = Visible;

@@ -540,6 +540,586 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("WarnMsg_NoTraceBackBank", Culture); }
         }
 
+        internal static string Str_OK
+        {
+            get { return ResourceManager.GetString("Str_OK", Culture); }
+        }
+
+        internal static string Str_Cancel
+        {
+            get { return ResourceManager.GetString("Str_Cancel", Culture); }
+        }
+
+        internal static string Str_Connection_No
+        {
+            get { return ResourceManager.GetString("Str_Connection_No", Culture); }
+        }
+
+        internal static string Str_Connection_Station
+        {
+            get { return ResourceManager.GetString("Str_Connection_Station", Culture); }
+        }
+
+        internal static string Str_Connection_Connect
+        {
+            get { return ResourceManager.GetString("Str_Connection_Connect", Culture); }
+        }
+
+        internal static string Str_Connection_State
+        {
+            get { return ResourceManager.GetString("Str_Connection_State", Culture); }
+        }
+
+        internal static string Str_Connection_Add
+        {
+            get { return ResourceManager.GetString("Str_Connection_Add", Culture); }
+        }
+
+        internal static string Str_Connection_Delete
+        {
+            get { return ResourceManager.GetString("Str_Connection_Delete", Culture); }
+        }
+
+        internal static string Str_Connection_Search
+        {
+            get { return ResourceManager.GetString("Str_Connection_Search", Culture); }
+        }
+
+        internal static string Str_Connection_Title
+        {
+            get { return ResourceManager.GetString("Str_Connection_Title", Culture); }
+        }
+
+        internal static string Str_EasyMenu_Title
+        {
+            get { return ResourceManager.GetString("Str_EasyMenu_Title", Culture); }
+        }
+
+        internal static string Str_EasyMenu_FuncCode
+        {
+            get { return ResourceManager.GetString("Str_EasyMenu_FuncCode", Culture); }
+        }
+
+        internal static string Str_EasyMenu_RealTimeTrace
+        {
+            get { return ResourceManager.GetString("Str_EasyMenu_RealTimeTrace", Culture); }
+        }
+
+        internal static string Str_EasyMenu_DriveMonitor
+        {
+            get { return ResourceManager.GetString("Str_EasyMenu_DriveMonitor", Culture); }
+        }
+
+        internal static string Str_EasyMenu_TrialRun
+        {
+            get { return ResourceManager.GetString("Str_EasyMenu_TrialRun", Culture); }
+        }
+
+        internal static string Str_EasyMenu_CustomizableLogic
+        {
+            get { return ResourceManager.GetString("Str_EasyMenu_CustomizableLogic", Culture); }
+        }
+
+        internal static string Str_EasyMenu_Communication
+        {
+            get { return ResourceManager.GetString("Str_EasyMenu_Communication", Culture); }
+        }
+
+        internal static string Str_Schedule_Title
+        {
+            get { return ResourceManager.GetString("Str_Schedule_Title", Culture); }
+        }
+
+        internal static string Str_Schedule_FileTitle
+        {
+            get { return ResourceManager.GetString("Str_Schedule_FileTitle", Culture); }
+        }
+
+        internal static string Str_VersionFormat
+        {
+            get { return ResourceManager.GetString("Str_VersionFormat", Culture); }
+        }
+
+        internal static string Str_AddinState
+        {
+            get { return ResourceManager.GetString("Str_AddinState", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Title
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Title", Culture); }
+        }
+
+        internal static string Str_TraceSettings_AnalogChannel
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_AnalogChannel", Culture); }
+        }
+
+        internal static string Str_TraceSettings_DigitalChannel
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_DigitalChannel", Culture); }
+        }
+
+        internal static string Str_TraceSettings_AnalogGroup
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_AnalogGroup", Culture); }
+        }
+
+        internal static string Str_TraceSettings_DigitalGroup
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_DigitalGroup", Culture); }
+        }
+
+        internal static string Str_TraceSettings_TraceGroup
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_TraceGroup", Culture); }
+        }
+
+        internal static string Str_TraceSettings_None
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_None", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Rising
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Rising", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Falling
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Falling", Culture); }
+        }
+
+        internal static string Str_TraceSettings_On
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_On", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Off
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Off", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Sampling
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Sampling", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Buffer
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Buffer", Culture); }
+        }
+
+        internal static string Str_TraceSettings_PreTrigger
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_PreTrigger", Culture); }
+        }
+
+        internal static string Str_TraceSettings_AnalogTrigger
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_AnalogTrigger", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Edge
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Edge", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Level
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Level", Culture); }
+        }
+
+        internal static string Str_TraceSettings_DigitalTrigger
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_DigitalTrigger", Culture); }
+        }
+
+        internal static string Str_TraceSettings_Apply
+        {
+            get { return ResourceManager.GetString("Str_TraceSettings_Apply", Culture); }
+        }
+
+        internal static string Str_StationState
+        {
+            get { return ResourceManager.GetString("Str_StationState", Culture); }
+        }
+
+        internal static string Str_TrialRun_Frequency
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_Frequency", Culture); }
+        }
+
+        internal static string Str_TrialRun_Output
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_Output", Culture); }
+        }
+
+        internal static string Str_TrialRun_Alarm
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_Alarm", Culture); }
+        }
+
+        internal static string Str_TrialRun_StopPanelRun
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_StopPanelRun", Culture); }
+        }
+
+        internal static string Str_TrialRun_Y1
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_Y1", Culture); }
+        }
+
+        internal static string Str_TrialRun_Y2
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_Y2", Culture); }
+        }
+
+        internal static string Str_TrialRun_30ABC
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_30ABC", Culture); }
+        }
+
+        internal static string Str_TrialRun_Terminal
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_Terminal", Culture); }
+        }
+
+        internal static string Str_TrialRun_In
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_In", Culture); }
+        }
+
+        internal static string Str_TrialRun_Out
+        {
+            get { return ResourceManager.GetString("Str_TrialRun_Out", Culture); }
+        }
+
+        internal static string Str_Destination_Title
+        {
+            get { return ResourceManager.GetString("Str_Destination_Title", Culture); }
+        }
+
+        internal static string Str_Destination_Message
+        {
+            get { return ResourceManager.GetString("Str_Destination_Message", Culture); }
+        }
+
+        internal static string Str_DateTime_Read
+        {
+            get { return ResourceManager.GetString("Str_DateTime_Read", Culture); }
+        }
+
+        internal static string Str_DateTime_SetChosen
+        {
+            get { return ResourceManager.GetString("Str_DateTime_SetChosen", Culture); }
+        }
+
+        internal static string Str_Close
+        {
+            get { return ResourceManager.GetString("Str_Close", Culture); }
+        }
+
+        internal static string Str_DateTime_Title
+        {
+            get { return ResourceManager.GetString("Str_DateTime_Title", Culture); }
+        }
+
+        internal static string Str_DateTime_Drive
+        {
+            get { return ResourceManager.GetString("Str_DateTime_Drive", Culture); }
+        }
+
+        internal static string Str_DateTime_NoAnswer
+        {
+            get { return ResourceManager.GetString("Str_DateTime_NoAnswer", Culture); }
+        }
+
+        internal static string Str_DateTime_PC
+        {
+            get { return ResourceManager.GetString("Str_DateTime_PC", Culture); }
+        }
+
+        internal static string Str_Trace_Stop
+        {
+            get { return ResourceManager.GetString("Str_Trace_Stop", Culture); }
+        }
+
+        internal static string Str_Trace_Tracing
+        {
+            get { return ResourceManager.GetString("Str_Trace_Tracing", Culture); }
+        }
+
+        internal static string Str_Trace_Waiting
+        {
+            get { return ResourceManager.GetString("Str_Trace_Waiting", Culture); }
+        }
+
+        internal static string Str_Trace_Start
+        {
+            get { return ResourceManager.GetString("Str_Trace_Start", Culture); }
+        }
+
+        internal static string Str_Trace_BufferFull
+        {
+            get { return ResourceManager.GetString("Str_Trace_BufferFull", Culture); }
+        }
+
+        internal static string Str_Trace_NoAnswer
+        {
+            get { return ResourceManager.GetString("Str_Trace_NoAnswer", Culture); }
+        }
+
+        internal static string Str_Trace_Stopped
+        {
+            get { return ResourceManager.GetString("Str_Trace_Stopped", Culture); }
+        }
+
+        internal static string Str_Trace_Bank
+        {
+            get { return ResourceManager.GetString("Str_Trace_Bank", Culture); }
+        }
+
+        internal static string Str_Trace_Cursor
+        {
+            get { return ResourceManager.GetString("Str_Trace_Cursor", Culture); }
+        }
+
+        internal static string Str_Trace_NoCursor
+        {
+            get { return ResourceManager.GetString("Str_Trace_NoCursor", Culture); }
+        }
+
+        internal static string Str_Trace_SamplesRead
+        {
+            get { return ResourceManager.GetString("Str_Trace_SamplesRead", Culture); }
+        }
+
+        internal static string Str_Trace_Banks
+        {
+            get { return ResourceManager.GetString("Str_Trace_Banks", Culture); }
+        }
+
+        internal static string Str_Trace_PrintModel
+        {
+            get { return ResourceManager.GetString("Str_Trace_PrintModel", Culture); }
+        }
+
+        internal static string Str_Trace_PrintTime
+        {
+            get { return ResourceManager.GetString("Str_Trace_PrintTime", Culture); }
+        }
+
+        internal static string Str_Trace_PrintFile
+        {
+            get { return ResourceManager.GetString("Str_Trace_PrintFile", Culture); }
+        }
+
+        internal static string Str_Trace_PrintTimeAxis
+        {
+            get { return ResourceManager.GetString("Str_Trace_PrintTimeAxis", Culture); }
+        }
+
+        internal static string Str_Trace_PrintSampling
+        {
+            get { return ResourceManager.GetString("Str_Trace_PrintSampling", Culture); }
+        }
+
+        internal static string Str_Trace_PrintTrigger
+        {
+            get { return ResourceManager.GetString("Str_Trace_PrintTrigger", Culture); }
+        }
+
+        internal static string Str_Trace_PrintFilter
+        {
+            get { return ResourceManager.GetString("Str_Trace_PrintFilter", Culture); }
+        }
+
+        internal static string Str_Communication_ConnectType
+        {
+            get { return ResourceManager.GetString("Str_Communication_ConnectType", Culture); }
+        }
+
+        internal static string Str_Communication_USBTarget
+        {
+            get { return ResourceManager.GetString("Str_Communication_USBTarget", Culture); }
+        }
+
+        internal static string Str_Communication_Interval
+        {
+            get { return ResourceManager.GetString("Str_Communication_Interval", Culture); }
+        }
+
+        internal static string Str_Communication_TouchPanel
+        {
+            get { return ResourceManager.GetString("Str_Communication_TouchPanel", Culture); }
+        }
+
+        internal static string Str_Communication_ConnectCheck
+        {
+            get { return ResourceManager.GetString("Str_Communication_ConnectCheck", Culture); }
+        }
+
+        internal static string Str_Init_Model
+        {
+            get { return ResourceManager.GetString("Str_Init_Model", Culture); }
+        }
+
+        internal static string Str_Init_Region
+        {
+            get { return ResourceManager.GetString("Str_Init_Region", Culture); }
+        }
+
+        internal static string Str_Init_Voltage
+        {
+            get { return ResourceManager.GetString("Str_Init_Voltage", Culture); }
+        }
+
+        internal static string Str_Init_Capacity
+        {
+            get { return ResourceManager.GetString("Str_Init_Capacity", Culture); }
+        }
+
+        internal static string Str_Init_DefineFile
+        {
+            get { return ResourceManager.GetString("Str_Init_DefineFile", Culture); }
+        }
+
+        internal static string Str_Init_Message
+        {
+            get { return ResourceManager.GetString("Str_Init_Message", Culture); }
+        }
+
+        internal static string Str_Init_Select
+        {
+            get { return ResourceManager.GetString("Str_Init_Select", Culture); }
+        }
+
+        internal static string Str_Init_Title
+        {
+            get { return ResourceManager.GetString("Str_Init_Title", Culture); }
+        }
+
+        internal static string Str_Init_TitleLogic
+        {
+            get { return ResourceManager.GetString("Str_Init_TitleLogic", Culture); }
+        }
+
+        internal static string Str_Init_Date
+        {
+            get { return ResourceManager.GetString("Str_Init_Date", Culture); }
+        }
+
+        internal static string Str_TraceTarget_Online
+        {
+            get { return ResourceManager.GetString("Str_TraceTarget_Online", Culture); }
+        }
+
+        internal static string Str_TraceTarget_Offline
+        {
+            get { return ResourceManager.GetString("Str_TraceTarget_Offline", Culture); }
+        }
+
+        internal static string Str_TraceTarget_Model
+        {
+            get { return ResourceManager.GetString("Str_TraceTarget_Model", Culture); }
+        }
+
+        internal static string Str_Monitor_Code
+        {
+            get { return ResourceManager.GetString("Str_Monitor_Code", Culture); }
+        }
+
+        internal static string Str_Monitor_Name
+        {
+            get { return ResourceManager.GetString("Str_Monitor_Name", Culture); }
+        }
+
+        internal static string Str_Monitor_Value
+        {
+            get { return ResourceManager.GetString("Str_Monitor_Value", Culture); }
+        }
+
+        internal static string Str_Monitor_Unit
+        {
+            get { return ResourceManager.GetString("Str_Monitor_Unit", Culture); }
+        }
+
+        internal static string Str_Monitor_RunningREV
+        {
+            get { return ResourceManager.GetString("Str_Monitor_RunningREV", Culture); }
+        }
+
+        internal static string Str_Monitor_RunningFWD
+        {
+            get { return ResourceManager.GetString("Str_Monitor_RunningFWD", Culture); }
+        }
+
+        internal static string Str_Monitor_Alarm
+        {
+            get { return ResourceManager.GetString("Str_Monitor_Alarm", Culture); }
+        }
+
+        internal static string Str_TargetInverter_Label
+        {
+            get { return ResourceManager.GetString("Str_TargetInverter_Label", Culture); }
+        }
+
+        internal static string Str_TargetInverter_Title
+        {
+            get { return ResourceManager.GetString("Str_TargetInverter_Title", Culture); }
+        }
+
+        internal static string Str_Addin_Column
+        {
+            get { return ResourceManager.GetString("Str_Addin_Column", Culture); }
+        }
+
+        internal static string Str_Addin_Error
+        {
+            get { return ResourceManager.GetString("Str_Addin_Error", Culture); }
+        }
+
+        internal static string Str_Addin_Enabled
+        {
+            get { return ResourceManager.GetString("Str_Addin_Enabled", Culture); }
+        }
+
+        internal static string Str_Addin_Note
+        {
+            get { return ResourceManager.GetString("Str_Addin_Note", Culture); }
+        }
+
+        internal static string Str_Addin_Title
+        {
+            get { return ResourceManager.GetString("Str_Addin_Title", Culture); }
+        }
+
+        internal static string Str_CustomizableOnly
+        {
+            get { return ResourceManager.GetString("Str_CustomizableOnly", Culture); }
+        }
+
+        internal static string Str_FileOrAmp_OpenFile
+        {
+            get { return ResourceManager.GetString("Str_FileOrAmp_OpenFile", Culture); }
+        }
+
+        internal static string Str_FileOrAmp_ReadTouchPanel
+        {
+            get { return ResourceManager.GetString("Str_FileOrAmp_ReadTouchPanel", Culture); }
+        }
+
+        internal static string Str_FileOrAmp_ReadDrive
+        {
+            get { return ResourceManager.GetString("Str_FileOrAmp_ReadDrive", Culture); }
+        }
+
+        internal static string Str_Customizable_Title
+        {
+            get { return ResourceManager.GetString("Str_Customizable_Title", Culture); }
+        }
+
         internal static Bitmap Toolbar
         {
             get { return (Bitmap)ResourceManager.GetObject("Toolbar", Culture); }

@@ -20,9 +20,9 @@ namespace VGX_LOADER
 
         public CommunicationForm(bool isBlankTopFormOnly)
         {
-            Label label_ConnectType = new Label { Text = "Connection type", Location = new Point(12, 15), AutoSize = true };
-            Label label_USBTarget = new Label { Text = "USB target", Location = new Point(12, 45), AutoSize = true };
-            Label label_Interval = new Label { Text = "Check interval (ms)", Location = new Point(12, 135), AutoSize = true };
+            Label label_ConnectType = new Label { Text = VGX_LOADER.Properties.Resources.Str_Communication_ConnectType, Location = new Point(12, 15), AutoSize = true };
+            Label label_USBTarget = new Label { Text = VGX_LOADER.Properties.Resources.Str_Communication_USBTarget, Location = new Point(12, 45), AutoSize = true };
+            Label label_Interval = new Label { Text = VGX_LOADER.Properties.Resources.Str_Communication_Interval, Location = new Point(12, 135), AutoSize = true };
             comboBox_ConnectType.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBox_ConnectType.Items.AddRange(new object[] { "RS-485", "USB" });
             comboBox_ConnectType.Location = new Point(150, 12);
@@ -32,10 +32,10 @@ namespace VGX_LOADER
             comboBox_USBTarget.Items.AddRange(new object[] { "Drive", "Keypad", "Touch panel", "RTU keypad", "RTU touch panel" });
             comboBox_USBTarget.Location = new Point(150, 42);
             comboBox_USBTarget.Size = new Size(180, 21);
-            checkBox_TouchPanel.Text = "Use a touch panel";
+            checkBox_TouchPanel.Text = VGX_LOADER.Properties.Resources.Str_Communication_TouchPanel;
             checkBox_TouchPanel.Location = new Point(12, 72);
             checkBox_TouchPanel.AutoSize = true;
-            checkBox_ConnectCheck.Text = "Check the connection";
+            checkBox_ConnectCheck.Text = VGX_LOADER.Properties.Resources.Str_Communication_ConnectCheck;
             checkBox_ConnectCheck.Location = new Point(12, 102);
             checkBox_ConnectCheck.AutoSize = true;
             numericUpDown_Interval.Minimum = 100;
@@ -44,7 +44,7 @@ namespace VGX_LOADER
             numericUpDown_Interval.Location = new Point(150, 132);
             numericUpDown_Interval.Size = new Size(100, 21);
             Controls.AddRange(new Control[] { label_ConnectType, comboBox_ConnectType, label_USBTarget, comboBox_USBTarget, checkBox_TouchPanel, checkBox_ConnectCheck, label_Interval, numericUpDown_Interval });
-            Common.MakeDialog(this, "Communication settings", new Size(342, 210));
+            Common.MakeDialog(this, VGX_LOADER.Properties.Resources.Str_EasyMenu_Communication, new Size(342, 210));
             Common.AddOkCancel(this).Click += button_OK_Click;
 
             comboBox_ConnectType.Enabled = isBlankTopFormOnly;

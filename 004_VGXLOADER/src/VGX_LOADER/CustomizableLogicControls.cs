@@ -37,14 +37,14 @@ namespace VGX_LOADER
         {
             tree.BeginUpdate();
             tree.Nodes.Clear();
-            TreeNode root = tree.Nodes.Add(project.Text + (IsProjectLocked ? " (locked)" : ""));
+            TreeNode root = tree.Nodes.Add(project.Text + (IsProjectLocked ? CustomizableLogicResources.Str_Locked : ""));
             if (project.InverterInfo != null && project.InverterInfo.Kisyu != null)
             {
                 root.Text += "  " + project.InverterInfo.Kisyu.GetDisplayKisyuName() + " " + project.InverterInfo.FuncCodeSetVersion;
             }
-            TreeNode inputs = root.Nodes.Add("Inputs");
-            TreeNode steps = root.Nodes.Add("Steps");
-            TreeNode outputs = root.Nodes.Add("Outputs");
+            TreeNode inputs = root.Nodes.Add(CustomizableLogicResources.Str_TreeInputs);
+            TreeNode steps = root.Nodes.Add(CustomizableLogicResources.Str_TreeSteps);
+            TreeNode outputs = root.Nodes.Add(CustomizableLogicResources.Str_TreeOutputs);
             foreach (CustomizableLogicSymbol symbol in project.Symbols)
             {
                 CustomizableLogicInOutControl inout = symbol as CustomizableLogicInOutControl;
@@ -108,8 +108,8 @@ namespace VGX_LOADER
             BackColor = Color.White;
             Width = 130;
             ContextMenuStrip = new ContextMenuStrip();
-            ContextMenuStrip.Items.Add("Properties...", null, (sender, e) => ShowProperties());
-            ContextMenuStrip.Items.Add("Delete", null, (sender, e) => Project.DeleteSymbol(this));
+            ContextMenuStrip.Items.Add(CustomizableLogicResources.Str_Properties, null, (sender, e) => ShowProperties());
+            ContextMenuStrip.Items.Add(CustomizableLogicResources.Str_Delete, null, (sender, e) => Project.DeleteSymbol(this));
         }
 
         public CustomizableLogicForm Project { get; private set; }
@@ -465,10 +465,10 @@ namespace VGX_LOADER
         private void AddParameterRow(Form dialog, int row, bool used, bool canBeCode, double value, string code, List<Func<string>> errors, List<Action> apply, Action<double, string> set)
         {
             int y = 15 + row * 45;
-            dialog.Controls.Add(new Label { Text = "Parameter " + (row + 1), Location = new Point(10, y + 3), AutoSize = true });
+            dialog.Controls.Add(new Label { Text = string.Format(CustomizableLogicResources.Str_Parameter, row + 1), Location = new Point(10, y + 3), AutoSize = true });
             TextBox text = new TextBox { Text = value.ToString(CultureInfo.InvariantCulture), Location = new Point(100, y), Width = 80, Enabled = used, Name = "textBox_Parameter" + (row + 1) };
             ComboBox codes = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(200, y), Width = 140, Enabled = used && canBeCode };
-            codes.Items.Add("(value)");
+            codes.Items.Add(CustomizableLogicResources.Str_Value);
             codes.Items.AddRange(Project.KisyuIni.UserFunctionSetting.Codes.ToArray());
             codes.SelectedIndex = Math.Max(0, codes.Items.IndexOf(code));
             codes.SelectedIndexChanged += (sender, e) => text.Enabled = used && codes.SelectedIndex == 0;
@@ -484,7 +484,7 @@ namespace VGX_LOADER
             {
                 double number;
                 bool ok = codes.SelectedIndex > 0 || (double.TryParse(text.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) && number >= min && number <= max);
-                return ok ? null : string.Format("Parameter {0} must be a number from {1} to {2}.", row + 1, min, max);
+                return ok ? null : string.Format(CustomizableLogicResources.Msg_ParameterRange, row + 1, min, max);
             });
             apply.Add(() => set(codes.SelectedIndex > 0 ? 0 : double.Parse(text.Text, CultureInfo.InvariantCulture), codes.SelectedIndex > 0 ? (string)codes.SelectedItem : ""));
         }
@@ -634,16 +634,16 @@ namespace VGX_LOADER
             Size = new Size(330, 100);
             CustomizableLogicKisyuIni ini = symbol.KisyuIni;
             bool output = symbol.SymbolDetailType == CustomizableLogicInOutControl.SymbolDetailTypes.Out;
-            Controls.Add(new Label { Text = output ? "Terminal" : "Signal", Location = new Point(5, 13), AutoSize = true });
-            Controls.Add(new Label { Text = "Description", Location = new Point(5, 73), AutoSize = true });
+            Controls.Add(new Label { Text = output ? CustomizableLogicResources.Str_Terminal : CustomizableLogicResources.Str_Signal, Location = new Point(5, 13), AutoSize = true });
+            Controls.Add(new Label { Text = CustomizableLogicResources.Str_Description, Location = new Point(5, 73), AutoSize = true });
             Controls.AddRange(new Control[] { comboBox_Signal, textBox_Name });
             if (output)
             {
-                Controls.Add(new Label { Text = "Logic output", Location = new Point(5, 43), AutoSize = true });
+                Controls.Add(new Label { Text = CustomizableLogicResources.Str_LogicOutput, Location = new Point(5, 43), AutoSize = true });
                 Controls.Add(numericUpDown_Output);
                 numericUpDown_Output.Maximum = Math.Max(1, ini.OutputCodes.Count);
                 numericUpDown_Output.Value = Math.Min(numericUpDown_Output.Maximum, Math.Max(1, symbol.OutputSelection));
-                comboBox_Signal.Items.Add("(none)");
+                comboBox_Signal.Items.Add(CustomizableLogicResources.Str_None);
                 comboBox_Signal.Items.AddRange(ini.DigitalList.Concat(ini.AnalogList).Select(entry => (object)entry.Key).ToArray());
                 comboBox_Signal.SelectedIndex = symbol.DigitalOutIndex >= 0 ? symbol.DigitalOutIndex + 1 : symbol.AnalogOutIndex >= 0 ? ini.DigitalList.Count + symbol.AnalogOutIndex + 1 : 0;
             }
@@ -722,7 +722,7 @@ namespace VGX_LOADER
         }
 
         private CustomizableLogicInputPropertyDialog(CustomizableLogicInOutPropertyControl page)
-            : base(page, "Input signal")
+            : base(page, CustomizableLogicResources.Str_InputSignal)
         {
             inoutPropertyControl = page;
         }
@@ -738,7 +738,7 @@ namespace VGX_LOADER
         }
 
         private CustomizableLogicOutputPropertyDialog(CustomizableLogicInOutPropertyControl page)
-            : base(page, "Logic output")
+            : base(page, CustomizableLogicResources.Str_LogicOutput)
         {
             inoutPropertyControl = page;
         }

@@ -521,7 +521,7 @@ namespace VGX_LOADER
 
         private static string Target(bool fromTP)
         {
-            return fromTP ? "touch panel" : "drive";
+            return fromTP ? CustomizableLogicResources.Str_TouchPanel : CustomizableLogicResources.Str_Drive;
         }
 
         /// <summary>
@@ -535,12 +535,12 @@ namespace VGX_LOADER
                 CommLine.Result result = CommLine.ReadCode(kyoku, code.Code, out raw);
                 if (result != CommLine.Result.Ok)
                 {
-                    logger.WriteLog(string.Format("Reading {0} from the {1} (ID {2}) failed: {3}.", code.Code, Target(fromTP), kyoku, result));
+                    logger.WriteLog(string.Format(CustomizableLogicResources.Log_ReadUserFailed, code.Code, Target(fromTP), kyoku, result));
                     return false;
                 }
                 code.Value = ToText(NativeMethods.RawToValue(code.DataFormat, raw), code.DataFormat);
             }
-            logger.WriteLog(string.Format("Read {0} user function codes from the {1} (ID {2}).", Count, Target(fromTP), kyoku));
+            logger.WriteLog(string.Format(CustomizableLogicResources.Log_ReadUser, Count, Target(fromTP), kyoku));
             return true;
         }
 
@@ -553,11 +553,11 @@ namespace VGX_LOADER
             {
                 LogicVersionHValue = high.ToString();
                 LogicVersionLValue = low.ToString();
-                logger.WriteLog(string.Format("Logic version of the {0} (ID {1}): {2}.{3}", Target(fromTP), kyoku, high, low));
+                logger.WriteLog(string.Format(CustomizableLogicResources.Log_LogicVersion, Target(fromTP), kyoku, high, low));
             }
             else
             {
-                logger.WriteLog(string.Format("Reading the logic version from the {0} (ID {1}) failed.", Target(fromTP), kyoku));
+                logger.WriteLog(string.Format(CustomizableLogicResources.Log_LogicVersionFailed, Target(fromTP), kyoku));
             }
         }
 
@@ -580,12 +580,12 @@ namespace VGX_LOADER
                 CommLine.Result result = CommLine.WriteCode(kyoku, code.Code, ToRaw(value, code.DataFormat));
                 if (result != CommLine.Result.Ok)
                 {
-                    logger.WriteLog(string.Format("Writing {0} to the drive (ID {1}) failed: {2}.", code.Code, kyoku, result));
+                    logger.WriteLog(string.Format(CustomizableLogicResources.Log_WriteFailed, code.Code, kyoku, result));
                     return false;
                 }
             }
             ResetModify();
-            logger.WriteLog(string.Format("Wrote {0} user function codes to the drive (ID {1}).", Count, kyoku));
+            logger.WriteLog(string.Format(CustomizableLogicResources.Log_WroteUser, Count, kyoku));
             return true;
         }
     }

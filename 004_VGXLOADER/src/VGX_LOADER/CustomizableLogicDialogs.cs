@@ -67,13 +67,13 @@ namespace VGX_LOADER
         public CustomizableLogicSearchDialog(CustomizableLogicForm frmProject)
             : base(frmProject)
         {
-            Text = "Search";
+            Text = CustomizableLogicResources.Str_Search;
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             ClientSize = new Size(400, 75);
             ShowInTaskbar = false;
-            comboBox_Mode.Items.AddRange(new object[] { "Step number", "Name", "Function code" });
+            comboBox_Mode.Items.AddRange(new object[] { CustomizableLogicResources.Str_SearchStepNo, CustomizableLogicResources.Str_SearchName, CustomizableLogicResources.Str_SearchFuncCode });
             comboBox_Mode.SelectedIndex = 0;
-            Button find = new Button { Text = "Find next", Location = new Point(310, 8) };
+            Button find = new Button { Text = CustomizableLogicResources.Str_FindNext, Location = new Point(310, 8) };
             find.Click += (sender, e) => Find();
             Controls.AddRange(new Control[] { comboBox_Mode, textBox_Text, find, label_Result });
             AcceptButton = find;
@@ -82,7 +82,7 @@ namespace VGX_LOADER
         private void Find()
         {
             CustomizableLogicSymbol found = m_frmProject.FindSymbol((Modes)comboBox_Mode.SelectedIndex, textBox_Text.Text);
-            label_Result.Text = found != null ? "Found: " + found.Caption : "Not found.";
+            label_Result.Text = found != null ? string.Format(CustomizableLogicResources.Str_Found, found.Caption) : CustomizableLogicResources.Str_NotFound;
         }
 
         public static CustomizableLogicSearchDialog ShowOrActive(CustomizableLogicForm frmProject)
@@ -116,7 +116,7 @@ namespace VGX_LOADER
 
         public CustomizableLogicStartStopDialog(short kyoku)
         {
-            Common.MakeDialog(this, "Customizable logic start/stop (U00)", new Size(360, 110));
+            Common.MakeDialog(this, CustomizableLogicResources.Str_StartStopTitle, new Size(360, 110));
             StartPosition = FormStartPosition.CenterParent;
             foreach (FormSource.ConnectionForm.ConnectViewDataLine line in API.ConnectTable.dataLines.Where(line => line.bCheck))
             {
@@ -128,12 +128,12 @@ namespace VGX_LOADER
                 comboBox_Kyoku.SelectedIndex = 0;
             }
             comboBox_Kyoku.SelectedIndexChanged += (sender, e) => ShowState();
-            Button start = new Button { Text = "Start", Location = new Point(96, 72), Size = new Size(80, 26) };
-            Button stop = new Button { Text = "Stop", Location = new Point(182, 72), Size = new Size(80, 26) };
-            Button cancel = new Button { Text = "Cancel", Location = new Point(268, 72), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Button start = new Button { Text = CustomizableLogicResources.Str_Start, Location = new Point(96, 72), Size = new Size(80, 26) };
+            Button stop = new Button { Text = CustomizableLogicResources.Str_Stop, Location = new Point(182, 72), Size = new Size(80, 26) };
+            Button cancel = new Button { Text = VGX_LOADER.Properties.Resources.Str_Cancel, Location = new Point(268, 72), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
             start.Click += (sender, e) => SetRun(1);
             stop.Click += (sender, e) => SetRun(0);
-            Controls.AddRange(new Control[] { new Label { Text = "ID", Location = new Point(10, 13), AutoSize = true }, comboBox_Kyoku, label_State, start, stop, cancel });
+            Controls.AddRange(new Control[] { new Label { Text = CustomizableLogicResources.Str_ID, Location = new Point(10, 13), AutoSize = true }, comboBox_Kyoku, label_State, start, stop, cancel });
             CancelButton = cancel;
             ShowState();
         }
@@ -147,8 +147,8 @@ namespace VGX_LOADER
         {
             ushort run;
             label_State.Text = CommLine.ReadCode(GetSelectedKyoku(), RUN_CODE, out run) == CommLine.Result.Ok
-                ? (run != 0 ? "The logic runs." : "The logic is stopped.")
-                : "The drive does not answer.";
+                ? (run != 0 ? CustomizableLogicResources.Str_LogicRuns : CustomizableLogicResources.Str_LogicStopped)
+                : CustomizableLogicResources.Str_DriveNoAnswer;
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace VGX_LOADER
                 DialogResult = DialogResult.OK;
                 return;
             }
-            Common.dispError(string.Format("The drive (ID {0}) did not take the start/stop.", GetSelectedKyoku()));
+            Common.dispError(string.Format(CustomizableLogicResources.Msg_StartStopFailed, GetSelectedKyoku()));
             ShowState();
         }
     }
@@ -177,21 +177,21 @@ namespace VGX_LOADER
             ReadFile
         }
 
-        private readonly RadioButton radioButton_New = new RadioButton { Text = "Create a new project", Location = new Point(10, 10), AutoSize = true, Checked = true };
+        private readonly RadioButton radioButton_New = new RadioButton { Text = CustomizableLogicResources.Str_CreateNew, Location = new Point(10, 10), AutoSize = true, Checked = true };
 
-        private readonly RadioButton radioButton_File = new RadioButton { Text = "Read a file", Location = new Point(10, 38), AutoSize = true };
+        private readonly RadioButton radioButton_File = new RadioButton { Text = CustomizableLogicResources.Str_ReadFile, Location = new Point(10, 38), AutoSize = true };
 
         private readonly TextBox textBox_File = new TextBox { Location = new Point(30, 62), Width = 260 };
 
         public CustomizableLogicStartupDialog()
         {
-            Common.MakeDialog(this, "Customizable logic", new Size(380, 130));
+            Common.MakeDialog(this, CustomizableLogicResources.Str_LogicTitle, new Size(380, 130));
             Common.AddOkCancel(this);
             StartPosition = FormStartPosition.CenterParent;
-            Button browse = new Button { Text = "Browse...", Location = new Point(295, 60) };
+            Button browse = new Button { Text = CustomizableLogicResources.Str_Browse, Location = new Point(295, 60) };
             browse.Click += (sender, e) =>
             {
-                using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Customizable logic (*.cml;*.cmx)|*.cml;*.cmx" })
+                using (OpenFileDialog dialog = new OpenFileDialog { Filter = CustomizableLogicResources.Str_LogicFilter })
                 {
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
@@ -240,10 +240,10 @@ namespace VGX_LOADER
 
         public CustomizableLogicInverterSelectDialog()
         {
-            Common.MakeDialog(this, "Model of the project", new Size(330, 210));
+            Common.MakeDialog(this, CustomizableLogicResources.Str_ModelTitle, new Size(330, 210));
             Common.AddOkCancel(this);
             StartPosition = FormStartPosition.CenterParent;
-            string[] labels = { "Model", "Region", "Voltage", "Capacity", "Function code set" };
+            string[] labels = { CustomizableLogicResources.Str_Model, CustomizableLogicResources.Str_Region, CustomizableLogicResources.Str_Voltage, CustomizableLogicResources.Str_Capacity, CustomizableLogicResources.Str_FuncCodeSet };
             ComboBox[] boxes = { comboBox_Model, comboBox_Region, comboBox_Voltage, comboBox_Capacity, comboBox_Version };
             for (int i = 0; i < boxes.Length; i++)
             {

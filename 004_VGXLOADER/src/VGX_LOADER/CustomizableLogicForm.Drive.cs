@@ -105,7 +105,7 @@ namespace VGX_LOADER
                 CommLine.Result result = CommLine.WriteCode(station, code.Key, code.Value);
                 if (result != CommLine.Result.Ok)
                 {
-                    WriteLog(string.Format("Writing {0} to the drive (ID {1}) failed: {2}.", code.Key, station, result == CommLine.Result.TimeOut ? "no answer" : "refused"));
+                    WriteLog(string.Format(CustomizableLogicResources.Log_WriteFailed, code.Key, station, result == CommLine.Result.TimeOut ? CustomizableLogicResources.Log_NoAnswer : CustomizableLogicResources.Log_Refused));
                     return false;
                 }
             }
@@ -124,7 +124,7 @@ namespace VGX_LOADER
                 return;
             }
             short station = TargetStation;
-            if (Common.dispInfoOKCancel(string.Format("Write the logic to the drive (ID {0})?", station)) != DialogResult.OK)
+            if (Common.dispInfoOKCancel(string.Format(CustomizableLogicResources.Msg_WriteLogicConfirm, station)) != DialogResult.OK)
             {
                 return;
             }
@@ -143,12 +143,12 @@ namespace VGX_LOADER
             }
             if (!written)
             {
-                Common.dispError(string.Format("The logic could not be written to the drive (ID {0}).", station));
+                Common.dispError(string.Format(CustomizableLogicResources.Msg_WriteLogicFailed, station));
                 return;
             }
             logicVersionLow++;
             modified = true;
-            WriteLog(string.Format("Wrote the logic ({0} codes, version {1}.{2}) to the drive (ID {3}).", codes.Count, logicVersionHigh, logicVersionLow, station));
+            WriteLog(string.Format(CustomizableLogicResources.Log_WroteLogic, codes.Count, logicVersionHigh, logicVersionLow, station));
             CustomizableLogicUserFunctionDialog userFunction = CustomizableLogicUserFunctionDialog.FindOpenForm(this);
             if (userFunction != null)
             {
@@ -157,7 +157,7 @@ namespace VGX_LOADER
             }
             else
             {
-                Common.dispInfoOK(string.Format("The logic was written to the drive (ID {0}).", station));
+                Common.dispInfoOK(string.Format(CustomizableLogicResources.Msg_WroteLogic, station));
             }
         }
 
@@ -181,14 +181,14 @@ namespace VGX_LOADER
                     CommLine.Result result = CommLine.ReadCode(station, code.Key, out raw);
                     if (result != CommLine.Result.Ok)
                     {
-                        WriteLog(string.Format("Reading {0} from the drive (ID {1}) failed.", code.Key, station));
-                        Common.dispError(string.Format("The logic could not be read from the drive (ID {0}).", station));
+                        WriteLog(string.Format(CustomizableLogicResources.Log_ReadFailed, code.Key, station));
+                        Common.dispError(string.Format(CustomizableLogicResources.Msg_ReadLogicFailed, station));
                         return;
                     }
                     if (raw != code.Value)
                     {
                         differing.Add(code.Key);
-                        WriteLog(string.Format("{0}: project {1}, drive {2}", code.Key, code.Value, raw));
+                        WriteLog(string.Format(CustomizableLogicResources.Log_CompareDiffer, code.Key, code.Value, raw));
                     }
                 }
             }
@@ -202,8 +202,8 @@ namespace VGX_LOADER
             }
             RefreshSheet();
             string message = differing.Count == 0
-                ? string.Format("The logic matches the drive (ID {0}).", station)
-                : string.Format("{0} codes differ from the drive (ID {1}); their symbols are marked red.", differing.Count, station);
+                ? string.Format(CustomizableLogicResources.Msg_CompareMatch, station)
+                : string.Format(CustomizableLogicResources.Msg_CompareDiffer, differing.Count, station);
             WriteLog(message);
             Common.dispInfoOK(message);
         }
@@ -219,7 +219,7 @@ namespace VGX_LOADER
                 timer_Monitor.Stop();
                 onlineOperation = false;
                 Symbols.ForEach(symbol => symbol.MonitorValue = null);
-                WriteLog("Monitor stopped.");
+                WriteLog(CustomizableLogicResources.Log_MonitorStopped);
                 RefreshSheet();
                 return;
             }
@@ -228,7 +228,7 @@ namespace VGX_LOADER
                 return;
             }
             monitorRecords.Clear();
-            WriteLog(string.Format("Monitoring the drive (ID {0}).", TargetStation));
+            WriteLog(string.Format(CustomizableLogicResources.Log_Monitoring, TargetStation));
             ReadMonitorValues();
             timer_Monitor.Start();
             RaiseUIMaskChange();
@@ -294,7 +294,7 @@ namespace VGX_LOADER
                 return;
             }
             onlineOperation = !onlineOperation;
-            WriteLog(onlineOperation ? "Online operation: a changed parameter is written to the drive at once." : "Online operation ended.");
+            WriteLog(onlineOperation ? CustomizableLogicResources.Log_OnlineOn : CustomizableLogicResources.Log_OnlineOff);
             RaiseUIMaskChange();
         }
 
@@ -309,7 +309,7 @@ namespace VGX_LOADER
             short station = TargetStation;
             if (WriteCodes(station, list.Select(code => new KeyValuePair<string, ushort>(code.Code, code.Value))))
             {
-                WriteLog(string.Format("Wrote step {0} to the drive (ID {1}).", block.StepNo, station));
+                WriteLog(string.Format(CustomizableLogicResources.Log_WroteStep, block.StepNo, station));
             }
         }
 
@@ -329,7 +329,7 @@ namespace VGX_LOADER
                     List<string> lines = new List<string> { "Time," + string.Join(",", Symbols.Select(symbol => symbol.Caption.Replace(",", " "))) };
                     lines.AddRange(monitorRecords.Select(row => string.Join(",", row)));
                     File.WriteAllLines(dialog.FileName, lines, Common.GetCsvFileEncoding());
-                    WriteLog("Saved the monitored values to " + dialog.FileName + ".");
+                    WriteLog(string.Format(CustomizableLogicResources.Log_SavedMonitor, dialog.FileName));
                 }
                 catch (Exception)
                 {

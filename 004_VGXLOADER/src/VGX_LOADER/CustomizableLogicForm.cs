@@ -64,7 +64,7 @@ namespace VGX_LOADER
         public CustomizableLogicForm(bool bNew, CustomizableLogicInverterInfo inverterInfo)
         {
             mdiFormNo = formCount++;
-            Text = "Logic" + (mdiFormNo + 1);
+            Text = string.Format(CustomizableLogicResources.Str_LogicWindow, mdiFormNo + 1);
             Size = new Size(900, 620);
             KeyPreview = true;
             treeView = new CustomizableLogicTreeView { Dock = DockStyle.Fill };
@@ -330,7 +330,7 @@ namespace VGX_LOADER
             {
                 return true;
             }
-            switch (Common.dispInfoYesNoCancel(string.Format("{0} was changed. Save it?", Text)))
+            switch (Common.dispInfoYesNoCancel(string.Format(CustomizableLogicResources.Msg_SaveChanged, Text)))
             {
                 case DialogResult.Yes:
                     return Save(false);
@@ -404,7 +404,7 @@ namespace VGX_LOADER
             if (type == CustomizableLogicConnectInfo.Types.Out)
             {
                 pendingSource = symbol;
-                WriteLog(string.Format("Click an input pin to join the output of {0}.", symbol.Caption));
+                WriteLog(string.Format(CustomizableLogicResources.Log_ClickInputPin, symbol.Caption));
                 panel_Sheet.Invalidate();
             }
             else if (pendingSource != null && pendingSource != symbol)
@@ -415,7 +415,7 @@ namespace VGX_LOADER
             else if (symbol.GetSource(index) != null)
             {
                 Joins.RemoveAll(join => join.Target == symbol && join.InputIndex == index);
-                WriteLog(string.Format("Removed the join to input {0} of {1}.", index + 1, symbol.Caption));
+                WriteLog(string.Format(CustomizableLogicResources.Log_RemovedJoin, index + 1, symbol.Caption));
                 SymbolChanged(symbol, true);
             }
         }
@@ -549,7 +549,7 @@ namespace VGX_LOADER
             CustomizableLogicSymbol open = Symbols.FirstOrDefault(symbol => Enumerable.Range(0, symbol.InputCount).Any(i => symbol.GetSource(i) == null));
             if (open != null)
             {
-                return Refuse(string.Format("The steps were not numbered: an input of {0} is not joined.", open.Caption), open);
+                return Refuse(string.Format(CustomizableLogicResources.Msg_InputNotJoined, open.Caption), open);
             }
             List<CustomizableLogicLogicControl> order = new List<CustomizableLogicLogicControl>();
             List<CustomizableLogicLogicControl> remaining = Blocks;
@@ -563,7 +563,7 @@ namespace VGX_LOADER
             int count = order.Count + order.Sum(block => (block.Parameter1IsFunCode ? 1 : 0) + (block.Parameter2IsFunCode ? 1 : 0));
             if (count > KisyuIni.StepCount)
             {
-                return Refuse(string.Format("The steps were not numbered: the logic needs {0} steps and the drive holds {1}.", count, KisyuIni.StepCount), null);
+                return Refuse(string.Format(CustomizableLogicResources.Msg_TooManySteps, count, KisyuIni.StepCount), null);
             }
             int step = 1;
             foreach (CustomizableLogicLogicControl block in order)
@@ -578,7 +578,7 @@ namespace VGX_LOADER
             stepNoValid = true;
             functionCodes = null;
             modified = true;
-            WriteLog(string.Format("Numbered {0} steps.", step - 1));
+            WriteLog(string.Format(CustomizableLogicResources.Log_Numbered, step - 1));
             RefreshSheet();
             return true;
         }
@@ -598,7 +598,7 @@ namespace VGX_LOADER
         public void AssignFunctionCode()
         {
             functionCodes = CollectFunctionCodes();
-            WriteLog("Function codes: " + string.Join(", ", FunctionCodeValues().Select(code => code.Key + "=" + code.Value)));
+            WriteLog(CustomizableLogicResources.Log_FunctionCodes + string.Join(", ", FunctionCodeValues().Select(code => code.Key + "=" + code.Value)));
             RaiseUIMaskChange();
         }
 
@@ -680,7 +680,7 @@ namespace VGX_LOADER
             string path = filePath;
             if (askPath || path == "")
             {
-                using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Customizable logic (*.cml)|*.cml", FileName = Text + ".cml" })
+                using (SaveFileDialog dialog = new SaveFileDialog { Filter = CustomizableLogicResources.Str_LogicSaveFilter, FileName = Text + ".cml" })
                 {
                     if (Directory.Exists(LoaderDoc.CstmLogicSetting.Default.LogicFolder))
                     {
@@ -755,7 +755,7 @@ namespace VGX_LOADER
             filePath = path;
             modified = false;
             Text = Path.GetFileNameWithoutExtension(path);
-            WriteLog("Saved " + path + ".");
+            WriteLog(string.Format(CustomizableLogicResources.Log_Saved, path));
             treeView.Rebuild(this);
             return true;
         }
@@ -788,7 +788,7 @@ namespace VGX_LOADER
             });
             if (!IsFunctionCodeCollectionReaded)
             {
-                Common.dispWarning(string.Format("The model {0} ({1}) has no customizable logic data.", InverterInfo.Kisyu.GetDisplayKisyuName(), InverterInfo.FuncCodeSetVersion));
+                Common.dispWarning(string.Format(CustomizableLogicResources.Msg_NoLogicData, InverterInfo.Kisyu.GetDisplayKisyuName(), InverterInfo.FuncCodeSetVersion));
                 Common.m_bShowFileOpenErrorMessageS = false;
                 return false;
             }
@@ -839,7 +839,7 @@ namespace VGX_LOADER
             Text = Path.GetFileNameWithoutExtension(path);
             treeView.IsProjectLocked = (File.GetAttributes(path) & FileAttributes.ReadOnly) != 0;
             modified = false;
-            WriteLog("Opened " + path + ".");
+            WriteLog(string.Format(CustomizableLogicResources.Log_Opened, path));
             RefreshSheet();
             return true;
         }
@@ -900,7 +900,7 @@ namespace VGX_LOADER
         /// </summary>
         private List<string[]> SymbolRows()
         {
-            List<string[]> rows = new List<string[]> { new[] { "Step", "Function", "Name", "Input 1", "Input 2", "Parameter 1", "Parameter 2" } };
+            List<string[]> rows = new List<string[]> { new[] { CustomizableLogicResources.Str_ListStep, CustomizableLogicResources.Str_ListFunction, CustomizableLogicResources.Str_SearchName, CustomizableLogicResources.Str_ListInput1, CustomizableLogicResources.Str_ListInput2, CustomizableLogicResources.Str_ListParameter1, CustomizableLogicResources.Str_ListParameter2 } };
             foreach (CustomizableLogicLogicControl block in GetProjectSymbolList<CustomizableLogicLogicControl>(true))
             {
                 Func<int, string> input = i => i < block.InputCount && block.GetSource(i) != null ? block.GetSource(i).Caption : "-";

@@ -285,17 +285,17 @@ namespace VGX_LOADER
         /// </summary>
         public static DialogResult OpenUserFunctionFileDialog(FileDialog dlg)
         {
-            return ShowFileDialog(dlg, "User function files (*.csv)|*.csv|All files (*.*)|*.*");
+            return ShowFileDialog(dlg, CustomizableLogicResources.Str_UserFunctionFilter);
         }
 
         public static DialogResult OpenUserFunctionFile_InOut_Dialog(SaveFileDialog dlg)
         {
-            return ShowFileDialog(dlg, "Input and output lists (*.csv)|*.csv|All files (*.*)|*.*");
+            return ShowFileDialog(dlg, CustomizableLogicResources.Str_InOutFilter);
         }
 
         public static DialogResult OpenUserFunctionFile_Logic_Dialog(SaveFileDialog dlg)
         {
-            return ShowFileDialog(dlg, "Logic lists (*.csv)|*.csv|All files (*.*)|*.*");
+            return ShowFileDialog(dlg, CustomizableLogicResources.Str_LogicListFilter);
         }
     }
 
@@ -306,12 +306,12 @@ namespace VGX_LOADER
     {
         public static void ShowFileReadFailed(string path)
         {
-            Common.dispError("The file could not be read.\r\n" + path);
+            Common.dispError(CustomizableLogicResources.Msg_FileNotRead + Environment.NewLine + path);
         }
 
         public static void ShowFileWriteFailed(string path)
         {
-            Common.dispError("The file could not be written.\r\n" + path);
+            Common.dispError(CustomizableLogicResources.Msg_FileNotWritten + Environment.NewLine + path);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace VGX_LOADER
 
         public CustomizableLogicToolBox()
         {
-            Text = "ToolBox";
+            Text = CustomizableLogicResources.Str_ToolBox;
             listBox_Blocks.Dock = DockStyle.Fill;
             listBox_Blocks.IntegralHeight = false;
             Controls.Add(listBox_Blocks);
@@ -57,8 +57,8 @@ namespace VGX_LOADER
         {
             listBox_Blocks.DisplayMember = "Key";
             listBox_Blocks.Items.Clear();
-            listBox_Blocks.Items.Add(new KeyValuePair<string, object>("Input signal", CustomizableLogicInOutControl.SymbolDetailTypes.In));
-            listBox_Blocks.Items.Add(new KeyValuePair<string, object>("Logic output", CustomizableLogicInOutControl.SymbolDetailTypes.Out));
+            listBox_Blocks.Items.Add(new KeyValuePair<string, object>(CustomizableLogicResources.Str_InputSignal, CustomizableLogicInOutControl.SymbolDetailTypes.In));
+            listBox_Blocks.Items.Add(new KeyValuePair<string, object>(CustomizableLogicResources.Str_LogicOutput, CustomizableLogicInOutControl.SymbolDetailTypes.Out));
             foreach (CustomizableLogicMasterFb fb in CustomizableLogicGlobal.MasterFbList)
             {
                 listBox_Blocks.Items.Add(new KeyValuePair<string, object>(fb.No + " " + fb.Name, fb));
@@ -72,7 +72,7 @@ namespace VGX_LOADER
         {
             project = form;
             listBox_Blocks.Enabled = form != null && !form.IsProjectLocked;
-            Text = form != null ? "ToolBox - " + form.Text : "ToolBox";
+            Text = form != null ? string.Format(CustomizableLogicResources.Str_ToolBoxOf, form.Text) : CustomizableLogicResources.Str_ToolBox;
         }
 
         protected override string GetPersistString()

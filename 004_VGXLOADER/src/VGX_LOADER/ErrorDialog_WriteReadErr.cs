@@ -20,7 +20,7 @@ namespace VGX_LOADER
             grid.Columns.Add("Code", "Code");
             grid.Columns.Add("Name", "Name");
             grid.Columns.Add("Message", "Message");
-            Button button_OK = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Button button_OK = new Button { Text = VGX_LOADER.Properties.Resources.Str_OK, Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
             Controls.Add(grid);
             Controls.Add(button_OK);
             AcceptButton = button_OK;

@@ -16,9 +16,9 @@ namespace VGX_LOADER
     {
         public EasyMenuForm()
         {
-            Text = "Easy menu";
+            Text = VGX_LOADER.Properties.Resources.Str_EasyMenu_Title;
             ClientSize = new Size(236, 300);
-            AddButton("button_FuncCode", "Function code sheet", main =>
+            AddButton("button_FuncCode", VGX_LOADER.Properties.Resources.Str_EasyMenu_FuncCode, main =>
             {
                 if (MainSetting.Default.TouchPanelFlg)
                 {
@@ -29,11 +29,11 @@ namespace VGX_LOADER
                     main.FuncCodeForm_Making_Inv(true);
                 }
             });
-            AddButton("button_RealTimeTrace", "Real-time trace", main => main.RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.RTM));
-            AddButton("button_DriveMonitor", "Drive monitor", main => main.DriveMonitorForm_Making());
-            AddButton("button_TrialRun", "Trial run", main => TrialRunGlobal.switchControlVisible(TrialRunDef.Control.MainControl));
-            AddButton("button_CustomizableLogic", "Customizable logic", main => main.CustomizableLogicForm_Making());
-            AddButton("button_Communication", "Communication settings", main => main.openCommunicationDialog());
+            AddButton("button_RealTimeTrace", VGX_LOADER.Properties.Resources.Str_EasyMenu_RealTimeTrace, main => main.RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.RTM));
+            AddButton("button_DriveMonitor", VGX_LOADER.Properties.Resources.Str_EasyMenu_DriveMonitor, main => main.DriveMonitorForm_Making());
+            AddButton("button_TrialRun", VGX_LOADER.Properties.Resources.Str_EasyMenu_TrialRun, main => TrialRunGlobal.switchControlVisible(TrialRunDef.Control.MainControl));
+            AddButton("button_CustomizableLogic", VGX_LOADER.Properties.Resources.Str_EasyMenu_CustomizableLogic, main => main.CustomizableLogicForm_Making());
+            AddButton("button_Communication", VGX_LOADER.Properties.Resources.Str_EasyMenu_Communication, main => main.openCommunicationDialog());
             CheckBox checkBox_NotAtStart = new CheckBox { Name = "checkBox_NotAtStart", Text = "Do not open at start", Location = new Point(12, 12 + 7 * 34), AutoSize = true, Checked = EasyMenuFormSettings.Default.EasyMenu_Flg };
             checkBox_NotAtStart.CheckedChanged += (sender, e) =>
             {
@@ -70,7 +70,7 @@ namespace VGX_LOADER
             }
             Controls.Add(dataGridView_Schedule);
             ClientSize = new Size(360, 260);
-            Text = "Schedule";
+            Text = VGX_LOADER.Properties.Resources.Str_Schedule_Title;
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace VGX_LOADER
                 }
                 dataGridView_Schedule.Rows.Add(step, time, frequency, row[3].Trim());
             }
-            Text = "Schedule - " + Path.GetFileName(fileName);
+            Text = string.Format(VGX_LOADER.Properties.Resources.Str_Schedule_FileTitle, Path.GetFileName(fileName));
             return true;
         }
     }

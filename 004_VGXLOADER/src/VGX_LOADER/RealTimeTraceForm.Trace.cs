@@ -189,9 +189,9 @@ namespace VGX_LOADER
             TriggerTime = new DateTime();
             tracing = true;
             isDrawView = true;
-            button_Start_Stop.Text = "Stop";
+            button_Start_Stop.Text = VGX_LOADER.Properties.Resources.Str_Trace_Stop;
             button_Settings.Enabled = false;
-            label_Status.Text = recording ? "Tracing..." : "Waiting for the trigger...";
+            label_Status.Text = recording ? VGX_LOADER.Properties.Resources.Str_Trace_Tracing : VGX_LOADER.Properties.Resources.Str_Trace_Waiting;
             initRealTimeTraceGraph();
             timer_Update.Start();
         }
@@ -207,9 +207,9 @@ namespace VGX_LOADER
             timer_Update.Stop();
             TrgAdaptor.EndTraceThread();
             doc.Adaptor.Close();
-            button_Start_Stop.Text = "Start";
+            button_Start_Stop.Text = VGX_LOADER.Properties.Resources.Str_Trace_Start;
             button_Settings.Enabled = true;
-            label_Status.Text = status == Module1.STATUS_FULL ? "Buffer full" : status == Module1.STATUS_COMM_ERROR ? "The drive does not answer" : "Stopped";
+            label_Status.Text = status == Module1.STATUS_FULL ? VGX_LOADER.Properties.Resources.Str_Trace_BufferFull : status == Module1.STATUS_COMM_ERROR ? VGX_LOADER.Properties.Resources.Str_Trace_NoAnswer : VGX_LOADER.Properties.Resources.Str_Trace_Stopped;
             axGrpVGLdr1.Capacity = Math.Max(2, doc.Data.Count);
             if (status == Module1.STATUS_COMM_ERROR)
             {
@@ -242,7 +242,7 @@ namespace VGX_LOADER
             doc.Data.Fetch(doc.Adaptor, count);
             StartTime = doc.Data.StartTime;
             TriggerTime = StartTime;
-            label_Status.Text = string.Format("{0} samples read", doc.Data.Count);
+            label_Status.Text = string.Format(VGX_LOADER.Properties.Resources.Str_Trace_SamplesRead, doc.Data.Count);
             initRealTimeTraceGraph();
             OnUpdateGraphTub();
             OnUpdateMonitorTub();
@@ -270,14 +270,14 @@ namespace VGX_LOADER
                 WrapTraceBackBankReadInfo banks = command.TraceBackBankReadInfo;
                 for (int i = 0; i < banks.MaxItem && banks[i] != 0; i++)
                 {
-                    comboBox_Bank.Items.Add(string.Format("Bank {0}: alarm {1}", i + 1, banks.get_AddInfoData(i)));
+                    comboBox_Bank.Items.Add(string.Format(VGX_LOADER.Properties.Resources.Str_Trace_Bank, i + 1, banks.get_AddInfoData(i)));
                 }
             }
             if (comboBox_Bank.Items.Count > 0)
             {
                 comboBox_Bank.SelectedIndex = 0;
             }
-            label_Status.Text = string.Format("{0} banks", comboBox_Bank.Items.Count);
+            label_Status.Text = string.Format(VGX_LOADER.Properties.Resources.Str_Trace_Banks, comboBox_Bank.Items.Count);
         }
 
         /// <summary>
@@ -364,7 +364,7 @@ namespace VGX_LOADER
                 item.SubItems[1].Text = cursor < 0 ? "" : Sample(channels, row, cursor);
                 item.SubItems[2].Text = count == 0 ? "" : Sample(channels, row, count - 1);
             }
-            label_Cursor.Text = cursor < 0 ? "Cursor: -" : string.Format("Cursor: {0:0.000} s", cursor * doc.Data.SamplingTime / 1000.0);
+            label_Cursor.Text = cursor < 0 ? VGX_LOADER.Properties.Resources.Str_Trace_NoCursor : string.Format(VGX_LOADER.Properties.Resources.Str_Trace_Cursor, cursor * doc.Data.SamplingTime / 1000.0);
         }
 
         private string Sample(WaveChName[] channels, int row, int sample)
@@ -383,7 +383,7 @@ namespace VGX_LOADER
                 item.SubItems[1].Text = "";
                 item.SubItems[2].Text = "";
             }
-            label_Cursor.Text = "Cursor: -";
+            label_Cursor.Text = VGX_LOADER.Properties.Resources.Str_Trace_NoCursor;
         }
 
         /// <summary>
@@ -569,7 +569,7 @@ namespace VGX_LOADER
         private void PrintGraphPage(object sender, PrintPageEventArgs e)
         {
             string[] info = Module1.PrintInfo((short)doc.Data.TraceType);
-            string[] labels = { "Model", "Time", "File", "Time axis", "Sampling", "Trigger", "Filter" };
+            string[] labels = { VGX_LOADER.Properties.Resources.Str_Trace_PrintModel, VGX_LOADER.Properties.Resources.Str_Trace_PrintTime, VGX_LOADER.Properties.Resources.Str_Trace_PrintFile, VGX_LOADER.Properties.Resources.Str_Trace_PrintTimeAxis, VGX_LOADER.Properties.Resources.Str_Trace_PrintSampling, VGX_LOADER.Properties.Resources.Str_Trace_PrintTrigger, VGX_LOADER.Properties.Resources.Str_Trace_PrintFilter };
             using (Font font = new Font(FontFamily.GenericSansSerif, 9F))
             using (Font bold = new Font(FontFamily.GenericSansSerif, 11F, FontStyle.Bold))
             using (Bitmap graph = new Bitmap(Math.Max(1, axGrpVGLdr1.Width), Math.Max(1, axGrpVGLdr1.Height)))

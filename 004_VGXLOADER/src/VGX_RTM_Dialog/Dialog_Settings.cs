@@ -36,8 +36,8 @@ namespace VGX_RTM_Dialog
             this.mode = mode;
             analogSignals = RtmWaveInfo.Signals(currentInv, false);
             digitalSignals = RtmWaveInfo.Signals(currentInv, true);
-            GroupBox analogGroup = new GroupBox { Text = "Analog channels (signal, full scale)", Location = new Point(12, 8), Size = new Size(330, 250) };
-            GroupBox digitalGroup = new GroupBox { Text = "Digital channels", Location = new Point(352, 8), Size = new Size(330, 250) };
+            GroupBox analogGroup = new GroupBox { Text = VGX_LOADER.Properties.Resources.Str_TraceSettings_AnalogGroup, Location = new Point(12, 8), Size = new Size(330, 250) };
+            GroupBox digitalGroup = new GroupBox { Text = VGX_LOADER.Properties.Resources.Str_TraceSettings_DigitalGroup, Location = new Point(352, 8), Size = new Size(330, 250) };
             for (int ch = 0; ch < 8; ch++)
             {
                 analogGroup.Controls.Add(new Label { Text = (ch + 1).ToString(), Location = new Point(8, 24 + ch * 27), AutoSize = true });
@@ -54,13 +54,13 @@ namespace VGX_RTM_Dialog
                 digitalBoxes[ch] = Signals(digitalSignals, settings.astDigitalCh[ch], new Point(30 + ch / 8 * 160, 20 + ch % 8 * 27), 120);
                 digitalGroup.Controls.Add(digitalBoxes[ch]);
             }
-            GroupBox traceGroup = new GroupBox { Text = "Sampling and trigger", Location = new Point(12, 264), Size = new Size(670, 110) };
-            comboBox_TriggerChannel.Items.Add("None");
-            comboBox_TriggerChannel.Items.AddRange(Enumerable.Range(1, 8).Select(ch => (object)("Analog " + ch)).ToArray());
-            comboBox_TriggerType.Items.AddRange(new object[] { "Rising", "Falling" });
-            comboBox_DigitalTriggerChannel.Items.Add("None");
-            comboBox_DigitalTriggerChannel.Items.AddRange(Enumerable.Range(1, 16).Select(ch => (object)("Digital " + ch)).ToArray());
-            comboBox_DigitalTriggerType.Items.AddRange(new object[] { "On", "Off" });
+            GroupBox traceGroup = new GroupBox { Text = VGX_LOADER.Properties.Resources.Str_TraceSettings_TraceGroup, Location = new Point(12, 264), Size = new Size(670, 110) };
+            comboBox_TriggerChannel.Items.Add(VGX_LOADER.Properties.Resources.Str_TraceSettings_None);
+            comboBox_TriggerChannel.Items.AddRange(Enumerable.Range(1, 8).Select(ch => (object)string.Format(VGX_LOADER.Properties.Resources.Str_TraceSettings_AnalogChannel, ch)).ToArray());
+            comboBox_TriggerType.Items.AddRange(new object[] { VGX_LOADER.Properties.Resources.Str_TraceSettings_Rising, VGX_LOADER.Properties.Resources.Str_TraceSettings_Falling });
+            comboBox_DigitalTriggerChannel.Items.Add(VGX_LOADER.Properties.Resources.Str_TraceSettings_None);
+            comboBox_DigitalTriggerChannel.Items.AddRange(Enumerable.Range(1, 16).Select(ch => (object)string.Format(VGX_LOADER.Properties.Resources.Str_TraceSettings_DigitalChannel, ch)).ToArray());
+            comboBox_DigitalTriggerType.Items.AddRange(new object[] { VGX_LOADER.Properties.Resources.Str_TraceSettings_On, VGX_LOADER.Properties.Resources.Str_TraceSettings_Off });
             numericUpDown_Sampling.Value = Math.Max(1, Math.Min(1000, settings.SamplingTime));
             numericUpDown_Buffer.Value = Math.Max(10, Math.Min(10000, settings.BufferSize));
             comboBox_TriggerChannel.SelectedIndex = settings.TriggerType == 0 ? 0 : settings.TriggerChannel + 1;
@@ -69,14 +69,14 @@ namespace VGX_RTM_Dialog
             numericUpDown_PreTrigger.Value = settings.PreTrigger;
             comboBox_DigitalTriggerChannel.SelectedIndex = settings.DigitalTriggerType == 0 ? 0 : settings.DigitalTriggerChannel + 1;
             comboBox_DigitalTriggerType.SelectedIndex = Math.Max(0, settings.DigitalTriggerType - 1);
-            AddRow(traceGroup, 0, "Sampling (ms)", numericUpDown_Sampling, "Buffer (samples)", numericUpDown_Buffer, "Pre-trigger (%)", numericUpDown_PreTrigger);
-            AddRow(traceGroup, 1, "Analog trigger", comboBox_TriggerChannel, "Edge", comboBox_TriggerType, "Level", numericUpDown_TriggerValue);
-            AddRow(traceGroup, 2, "Digital trigger", comboBox_DigitalTriggerChannel, "Edge", comboBox_DigitalTriggerType, null, null);
+            AddRow(traceGroup, 0, VGX_LOADER.Properties.Resources.Str_TraceSettings_Sampling, numericUpDown_Sampling, VGX_LOADER.Properties.Resources.Str_TraceSettings_Buffer, numericUpDown_Buffer, VGX_LOADER.Properties.Resources.Str_TraceSettings_PreTrigger, numericUpDown_PreTrigger);
+            AddRow(traceGroup, 1, VGX_LOADER.Properties.Resources.Str_TraceSettings_AnalogTrigger, comboBox_TriggerChannel, VGX_LOADER.Properties.Resources.Str_TraceSettings_Edge, comboBox_TriggerType, VGX_LOADER.Properties.Resources.Str_TraceSettings_Level, numericUpDown_TriggerValue);
+            AddRow(traceGroup, 2, VGX_LOADER.Properties.Resources.Str_TraceSettings_DigitalTrigger, comboBox_DigitalTriggerChannel, VGX_LOADER.Properties.Resources.Str_TraceSettings_Edge, comboBox_DigitalTriggerType, null, null);
             traceGroup.Enabled = mode == RealTimeTraceForm.TRACE_MODE.RTM;
             Controls.AddRange(new Control[] { analogGroup, digitalGroup, traceGroup });
-            Common.MakeDialog(this, RealTimeTraceForm.GetTraceCaption(mode) + " settings - " + currentInv, new Size(694, 420));
+            Common.MakeDialog(this, string.Format(VGX_LOADER.Properties.Resources.Str_TraceSettings_Title, RealTimeTraceForm.GetTraceCaption(mode), currentInv), new Size(694, 420));
             Button button_OK = Common.AddOkCancel(this);
-            button_OK.Text = "Apply";
+            button_OK.Text = VGX_LOADER.Properties.Resources.Str_TraceSettings_Apply;
             button_OK.DialogResult = DialogResult.Yes;
             StartPosition = FormStartPosition.CenterParent;
             FormClosing += Dialog_Settings_FormClosing;
