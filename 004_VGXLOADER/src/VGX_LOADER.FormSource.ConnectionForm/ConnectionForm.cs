@@ -47,7 +47,7 @@ namespace VGX_LOADER.FormSource.ConnectionForm
             Button button_Delete = new Button { Text = Resources.Str_Connection_Delete, Location = new Point(88, 280), Size = new Size(70, 26), Enabled = isBlankTopFormOnly };
             Button button_Search = new Button { Text = Resources.Str_Connection_Search, Location = new Point(164, 280), Size = new Size(70, 26) };
             Button button_OK = new Button { Text = Resources.Str_OK, Location = new Point(216, 318), Size = new Size(80, 26), Enabled = isBlankTopFormOnly };
-            Button button_Cancel = new Button { Text = Resources.Str_Cancel, Location = new Point(302, 318), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Button button_Cancel = new Button { Text = Resources.Cancel_Text, Location = new Point(302, 318), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
             button_Add.Click += (sender, e) => AddRow("", false, "");
             button_Delete.Click += button_Delete_Click;
             button_Search.Click += button_Search_Click;

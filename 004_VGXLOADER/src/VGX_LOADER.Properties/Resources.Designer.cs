@@ -545,11 +545,6 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("Str_OK", Culture); }
         }
 
-        internal static string Str_Cancel
-        {
-            get { return ResourceManager.GetString("Str_Cancel", Culture); }
-        }
-
         internal static string Str_Connection_No
         {
             get { return ResourceManager.GetString("Str_Connection_No", Culture); }
@@ -598,11 +593,6 @@ namespace VGX_LOADER.Properties
         internal static string Str_EasyMenu_FuncCode
         {
             get { return ResourceManager.GetString("Str_EasyMenu_FuncCode", Culture); }
-        }
-
-        internal static string Str_EasyMenu_RealTimeTrace
-        {
-            get { return ResourceManager.GetString("Str_EasyMenu_RealTimeTrace", Culture); }
         }
 
         internal static string Str_EasyMenu_DriveMonitor
@@ -840,9 +830,9 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("Str_DateTime_PC", Culture); }
         }
 
-        internal static string Str_Trace_Stop
+        internal static string Str_Stop
         {
-            get { return ResourceManager.GetString("Str_Trace_Stop", Culture); }
+            get { return ResourceManager.GetString("Str_Stop", Culture); }
         }
 
         internal static string Str_Trace_Tracing
@@ -855,9 +845,9 @@ namespace VGX_LOADER.Properties
             get { return ResourceManager.GetString("Str_Trace_Waiting", Culture); }
         }
 
-        internal static string Str_Trace_Start
+        internal static string Str_Start
         {
-            get { return ResourceManager.GetString("Str_Trace_Start", Culture); }
+            get { return ResourceManager.GetString("Str_Start", Culture); }
         }
 
         internal static string Str_Trace_BufferFull
@@ -898,11 +888,6 @@ namespace VGX_LOADER.Properties
         internal static string Str_Trace_Banks
         {
             get { return ResourceManager.GetString("Str_Trace_Banks", Culture); }
-        }
-
-        internal static string Str_Trace_PrintModel
-        {
-            get { return ResourceManager.GetString("Str_Trace_PrintModel", Culture); }
         }
 
         internal static string Str_Trace_PrintTime

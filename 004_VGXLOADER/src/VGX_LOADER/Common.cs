@@ -41,7 +41,7 @@ namespace VGX_LOADER
         {
             System.Drawing.Size size = form.ClientSize;
             Button ok = new Button { Name = "button_OK", Text = VGX_LOADER.Properties.Resources.Str_OK, Location = new System.Drawing.Point(size.Width - 178, size.Height - 38), Size = new System.Drawing.Size(80, 26), DialogResult = DialogResult.OK, TabIndex = 100 };
-            Button cancel = new Button { Text = VGX_LOADER.Properties.Resources.Str_Cancel, Location = new System.Drawing.Point(size.Width - 92, size.Height - 38), Size = new System.Drawing.Size(80, 26), DialogResult = DialogResult.Cancel, TabIndex = 101 };
+            Button cancel = new Button { Text = VGX_LOADER.Properties.Resources.Cancel_Text, Location = new System.Drawing.Point(size.Width - 92, size.Height - 38), Size = new System.Drawing.Size(80, 26), DialogResult = DialogResult.Cancel, TabIndex = 101 };
             form.Controls.AddRange(new Control[] { ok, cancel });
             form.AcceptButton = ok;
             form.CancelButton = cancel;

@@ -128,9 +128,9 @@ namespace VGX_LOADER
                 comboBox_Kyoku.SelectedIndex = 0;
             }
             comboBox_Kyoku.SelectedIndexChanged += (sender, e) => ShowState();
-            Button start = new Button { Text = CustomizableLogicResources.Str_Start, Location = new Point(96, 72), Size = new Size(80, 26) };
-            Button stop = new Button { Text = CustomizableLogicResources.Str_Stop, Location = new Point(182, 72), Size = new Size(80, 26) };
-            Button cancel = new Button { Text = VGX_LOADER.Properties.Resources.Str_Cancel, Location = new Point(268, 72), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
+            Button start = new Button { Text = VGX_LOADER.Properties.Resources.Str_Start, Location = new Point(96, 72), Size = new Size(80, 26) };
+            Button stop = new Button { Text = VGX_LOADER.Properties.Resources.Str_Stop, Location = new Point(182, 72), Size = new Size(80, 26) };
+            Button cancel = new Button { Text = VGX_LOADER.Properties.Resources.Cancel_Text, Location = new Point(268, 72), Size = new Size(80, 26), DialogResult = DialogResult.Cancel };
             start.Click += (sender, e) => SetRun(1);
             stop.Click += (sender, e) => SetRun(0);
             Controls.AddRange(new Control[] { new Label { Text = CustomizableLogicResources.Str_ID, Location = new Point(10, 13), AutoSize = true }, comboBox_Kyoku, label_State, start, stop, cancel });
@@ -243,7 +243,7 @@ namespace VGX_LOADER
             Common.MakeDialog(this, CustomizableLogicResources.Str_ModelTitle, new Size(330, 210));
             Common.AddOkCancel(this);
             StartPosition = FormStartPosition.CenterParent;
-            string[] labels = { CustomizableLogicResources.Str_Model, CustomizableLogicResources.Str_Region, CustomizableLogicResources.Str_Voltage, CustomizableLogicResources.Str_Capacity, CustomizableLogicResources.Str_FuncCodeSet };
+            string[] labels = { VGX_LOADER.Properties.Resources.Str_Init_Model, VGX_LOADER.Properties.Resources.Str_Init_Region, VGX_LOADER.Properties.Resources.Str_Init_Voltage, VGX_LOADER.Properties.Resources.Str_Init_Capacity, CustomizableLogicResources.Str_FuncCodeSet };
             ComboBox[] boxes = { comboBox_Model, comboBox_Region, comboBox_Voltage, comboBox_Capacity, comboBox_Version };
             for (int i = 0; i < boxes.Length; i++)
             {

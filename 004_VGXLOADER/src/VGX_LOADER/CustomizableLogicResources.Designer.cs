@@ -345,16 +345,6 @@ namespace VGX_LOADER
             get { return ResourceManager.GetString("Str_StartStopTitle", Culture); }
         }
 
-        internal static string Str_Start
-        {
-            get { return ResourceManager.GetString("Str_Start", Culture); }
-        }
-
-        internal static string Str_Stop
-        {
-            get { return ResourceManager.GetString("Str_Stop", Culture); }
-        }
-
         internal static string Str_ID
         {
             get { return ResourceManager.GetString("Str_ID", Culture); }
@@ -408,26 +398,6 @@ namespace VGX_LOADER
         internal static string Str_ModelTitle
         {
             get { return ResourceManager.GetString("Str_ModelTitle", Culture); }
-        }
-
-        internal static string Str_Model
-        {
-            get { return ResourceManager.GetString("Str_Model", Culture); }
-        }
-
-        internal static string Str_Region
-        {
-            get { return ResourceManager.GetString("Str_Region", Culture); }
-        }
-
-        internal static string Str_Voltage
-        {
-            get { return ResourceManager.GetString("Str_Voltage", Culture); }
-        }
-
-        internal static string Str_Capacity
-        {
-            get { return ResourceManager.GetString("Str_Capacity", Culture); }
         }
 
         internal static string Str_FuncCodeSet

@@ -29,7 +29,7 @@ namespace VGX_LOADER
                     main.FuncCodeForm_Making_Inv(true);
                 }
             });
-            AddButton("button_RealTimeTrace", VGX_LOADER.Properties.Resources.Str_EasyMenu_RealTimeTrace, main => main.RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.RTM));
+            AddButton("button_RealTimeTrace", VGX_LOADER.Properties.Resources.Str_RealTimeTrace, main => main.RealTimeTraceForm_Making("", RealTimeTraceForm.TRACE_MODE.RTM));
             AddButton("button_DriveMonitor", VGX_LOADER.Properties.Resources.Str_EasyMenu_DriveMonitor, main => main.DriveMonitorForm_Making());
             AddButton("button_TrialRun", VGX_LOADER.Properties.Resources.Str_EasyMenu_TrialRun, main => TrialRunGlobal.switchControlVisible(TrialRunDef.Control.MainControl));
             AddButton("button_CustomizableLogic", VGX_LOADER.Properties.Resources.Str_EasyMenu_CustomizableLogic, main => main.CustomizableLogicForm_Making());

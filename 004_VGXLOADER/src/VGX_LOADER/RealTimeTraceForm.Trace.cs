@@ -189,7 +189,7 @@ namespace VGX_LOADER
             TriggerTime = new DateTime();
             tracing = true;
             isDrawView = true;
-            button_Start_Stop.Text = VGX_LOADER.Properties.Resources.Str_Trace_Stop;
+            button_Start_Stop.Text = VGX_LOADER.Properties.Resources.Str_Stop;
             button_Settings.Enabled = false;
             label_Status.Text = recording ? VGX_LOADER.Properties.Resources.Str_Trace_Tracing : VGX_LOADER.Properties.Resources.Str_Trace_Waiting;
             initRealTimeTraceGraph();
@@ -207,7 +207,7 @@ namespace VGX_LOADER
             timer_Update.Stop();
             TrgAdaptor.EndTraceThread();
             doc.Adaptor.Close();
-            button_Start_Stop.Text = VGX_LOADER.Properties.Resources.Str_Trace_Start;
+            button_Start_Stop.Text = VGX_LOADER.Properties.Resources.Str_Start;
             button_Settings.Enabled = true;
             label_Status.Text = status == Module1.STATUS_FULL ? VGX_LOADER.Properties.Resources.Str_Trace_BufferFull : status == Module1.STATUS_COMM_ERROR ? VGX_LOADER.Properties.Resources.Str_Trace_NoAnswer : VGX_LOADER.Properties.Resources.Str_Trace_Stopped;
             axGrpVGLdr1.Capacity = Math.Max(2, doc.Data.Count);
@@ -569,7 +569,7 @@ namespace VGX_LOADER
         private void PrintGraphPage(object sender, PrintPageEventArgs e)
         {
             string[] info = Module1.PrintInfo((short)doc.Data.TraceType);
-            string[] labels = { VGX_LOADER.Properties.Resources.Str_Trace_PrintModel, VGX_LOADER.Properties.Resources.Str_Trace_PrintTime, VGX_LOADER.Properties.Resources.Str_Trace_PrintFile, VGX_LOADER.Properties.Resources.Str_Trace_PrintTimeAxis, VGX_LOADER.Properties.Resources.Str_Trace_PrintSampling, VGX_LOADER.Properties.Resources.Str_Trace_PrintTrigger, VGX_LOADER.Properties.Resources.Str_Trace_PrintFilter };
+            string[] labels = { VGX_LOADER.Properties.Resources.Str_Init_Model, VGX_LOADER.Properties.Resources.Str_Trace_PrintTime, VGX_LOADER.Properties.Resources.Str_Trace_PrintFile, VGX_LOADER.Properties.Resources.Str_Trace_PrintTimeAxis, VGX_LOADER.Properties.Resources.Str_Trace_PrintSampling, VGX_LOADER.Properties.Resources.Str_Trace_PrintTrigger, VGX_LOADER.Properties.Resources.Str_Trace_PrintFilter };
             using (Font font = new Font(FontFamily.GenericSansSerif, 9F))
             using (Font bold = new Font(FontFamily.GenericSansSerif, 11F, FontStyle.Bold))
             using (Bitmap graph = new Bitmap(Math.Max(1, axGrpVGLdr1.Width), Math.Max(1, axGrpVGLdr1.Height)))
