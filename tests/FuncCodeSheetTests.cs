@@ -110,6 +110,9 @@ public class FuncCodeSheetTests
             k221.setValue("0x1F", -1);
             Assert.Equal(31.0, k221.getValue());
             Assert.Throws<Exception>(() => k221.setValue("0x1.5", -1));
+            // Without the head the value is decimal, as setValue takes it.
+            Assert.Equal(0, k221.checkValue("65535"));
+            Assert.Equal(1, k221.checkValue("FFFF"));
 
             WrapFuncCode f07 = Code(form, "F07");
             Assert.Equal(1, f07.checkValue("0x10"));

@@ -64,7 +64,8 @@ public unsafe partial class WrapFuncCode
 			return 0;
 		}
 		double num = 0.0;
-		if (*((byte*)this._data + 143) == 1 || *((byte*)this._data + 138) == 1 || *(ushort*)((byte*)this._data + 141) == 17)
+		// As in setValue, only a value with the 0x head is read as hex.
+		if ((*((byte*)this._data + 143) == 1 || *((byte*)this._data + 138) == 1 || *(ushort*)((byte*)this._data + 141) == 17) && value.Length > 2 && (value.StartsWith("0x") || value.StartsWith("0X")))
 		{
 			string hexText = NativeMethods.removeHexHead(value);
 			int hexValue;
