@@ -579,7 +579,8 @@ public static unsafe class Module1
 	}
 
 	/// <summary>
-	/// The size of the drive's history: HistNumOfMaxData records, STR ms apart.
+	/// The size of the drive's history: HistNumOfMaxData records, STR ms apart, of at most
+	/// HistricalTraceMaxSizePerCh.
 	/// </summary>
 	public static bool GetHistricalSample(stTRACECOMMANDPRM* p)
 	{
@@ -589,6 +590,7 @@ public static unsafe class Module1
 			return false;
 		}
 		*(int*)((byte*)p + 208) = records.Length;
+		*(int*)((byte*)p + 674) = SimulatedInverter.HistoryLength;
 		*(ushort*)((byte*)p + 260) = (ushort)(SimulatedInverter.HistoryPeriod * 1000);
 		return true;
 	}

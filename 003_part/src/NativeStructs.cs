@@ -5,10 +5,10 @@ using System.Runtime.InteropServices;
 //
 // Fields the core adds in unused places of stTRACECOMMANDPRM: +228 the address of the command's
 // trace-back bank read info (stTRACE_BACK_BANK_READ_INFO*, set by WrapTraceCommand), +240 int
-// the sampling period in ms. Channel slot i of the command: 0 to 7 analog, 8 to 23 digital;
-// FuncCodeAddress(i) is the letter of the traced code's group (0: slot unused), FuncCodeNumber(i)
-// its number, FuncCodeBitPosition(i) the bit of a digital channel, CommunicationID(i) the
-// station it is read from.
+// the sampling period in ms, +674 int the drive's history capacity a channel (samples). Channel
+// slot i of the command: 0 to 7 analog, 8 to 23 digital; FuncCodeAddress(i) is the letter of
+// the traced code's group (0: slot unused), FuncCodeNumber(i) its number, FuncCodeBitPosition(i)
+// the bit of a digital channel, CommunicationID(i) the station it is read from.
 //
 // The trace buffer tagTRC_DATA: +0 int samples held, +4 int analog channels, +8 int digital
 // channels, +12 int capacity (samples), +16 int sampling period in ms, +20 int index of the

@@ -160,14 +160,11 @@ public partial class WrapTraceCommand : IDisposable
 		}
 	}
 
-	/// <summary>
-	/// Reads the same offset 204 as HistricalTraceInverterIndex, so both return the same value.
-	/// </summary>
 	public unsafe int HistricalTraceMaxSizePerCh
 	{
 		get
 		{
-			return *(int*)((byte*)data + 204);
+			return *(int*)((byte*)data + 674);
 		}
 	}
 
@@ -435,7 +432,7 @@ public partial class WrapTraceCommand : IDisposable
 	{
 		get
 		{
-			// Sits at 208, between HistricalTraceMaxSizePerCh at 204 and NumberOfAnalog at 212.
+			// Sits at 208, between HistricalTraceInverterIndex at 204 and NumberOfAnalog at 212.
 			return *(int*)((byte*)data + 208);
 		}
 		set
