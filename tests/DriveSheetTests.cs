@@ -146,6 +146,14 @@ public class DriveSheetTests
         {
             Assert.Equal(VGX_FuncCode_Dialog.InfoDialog_Communicating.ATT_EXIT_STATUS.FINISH, Answered(() => normal.StartAutoTuning(1), new List<string>()));
             Assert.Equal(0, DriveValue(1, "P04"));
+
+            // A progress code the drive does not answer ends the tuning with a communication error.
+            string ini = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(ini, "[AutoTuning]\r\nEnable=1\r\nCode=P04\r\nPresentCode=Z99\r\n");
+            typeof(FuncCodeForm).GetField("autoInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(normal, new AutoTuningInfo(ini));
+            Assert.Equal(VGX_FuncCode_Dialog.InfoDialog_Communicating.ATT_EXIT_STATUS.EXP, Answered(() => normal.StartAutoTuning(1), new List<string>()));
+            Assert.Equal(0, DriveValue(1, "P04"));
+            System.IO.File.Delete(ini);
         }
         using (FuncCodeForm tripping = ReadSheet(3, new List<string>(), out result))
         {

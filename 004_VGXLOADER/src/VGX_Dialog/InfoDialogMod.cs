@@ -178,7 +178,10 @@ namespace VGX_Dialog
                     this.Close();
                 }
             }
-            catch { }
+            catch
+            {
+                this.DialogResult = DialogResult.Cancel;
+            }
         }
 
         /// <summary>

@@ -208,10 +208,18 @@ namespace VGX_FuncCode_Dialog
                 // The progress code comes from the PresentData function code, or from "k80" when
                 // that is empty.
                 alarmCode = 0;
-                if (String.IsNullOrEmpty(autoInfo.PresentData.FunctionCode))
-                    alarmCode = PrdAdaptor.ReadFuncCode("k80");
-                else
-                    alarmCode = PrdAdaptor.ReadFuncCode(autoInfo.PresentData.FunctionCode);
+                try
+                {
+                    if (String.IsNullOrEmpty(autoInfo.PresentData.FunctionCode))
+                        alarmCode = PrdAdaptor.ReadFuncCode("k80");
+                    else
+                        alarmCode = PrdAdaptor.ReadFuncCode(autoInfo.PresentData.FunctionCode);
+                }
+                catch
+                {
+                    exitCase = ATT_EXIT_STATUS.EXP;
+                    return false;
+                }
 
                 // 0 means tuning finished, 30 means abnormal end, and any other value is shown as
                 // progress text.

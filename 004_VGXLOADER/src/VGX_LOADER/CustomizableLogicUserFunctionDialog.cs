@@ -1187,9 +1187,11 @@ namespace VGX_LOADER
                         DialogResult ret = dlg.ShowDialog();
                         if (ret == DialogResult.Cancel)
                         {
+                            dlg.Dispose();
                             return;
                         }
                     }
+                    dlg.Dispose();
                     this.ReadFromInverter();
                 }
                 finally
@@ -1219,9 +1221,11 @@ namespace VGX_LOADER
                         DialogResult ret = dlg.ShowDialog();
                         if (ret == DialogResult.Cancel)
                         {
+                            dlg.Dispose();
                             return;
                         }
                     }
+                    dlg.Dispose();
                     // Passing false selects the confirm text for a plain write.
                     this.WriteToInverter(false);
                 }
@@ -1290,13 +1294,13 @@ namespace VGX_LOADER
             if (this.CheckInputValue(dataGridView.Rows[e.RowIndex], InputValueCheckModes.WriteToInverter))
             {
                 // チェックOKの場合はリミット処理した値を設定する
-                dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = setValue; // ここで編集空間列の表示値を強制的に更新する
+                dataGridView.Rows[e.RowIndex].Cells[2].Value = setValue; // ここで編集空間列の表示値を強制的に更新する
             }
             else
             {
                 // 入力エラー時は警告を表示し、元の値に戻す
                 Common.dispWarning(CustomizableLogicResources.UserFunction_WriteToInverter_ValueError);
-                dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = getValue;
+                dataGridView.Rows[e.RowIndex].Cells[2].Value = getValue;
             }
         }
 

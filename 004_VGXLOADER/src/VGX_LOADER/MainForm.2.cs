@@ -431,6 +431,10 @@ namespace VGX_LOADER
             catch
             {
             }
+            if (winTopKey != null)
+            {
+                winTopKey.Close();
+            }
             sMessage += copyright;
             sMessage += " ";
             sMessage += "TALVINIA CORPORATION.";

@@ -56,12 +56,14 @@ namespace VGX_LOADER
 
 			Dialog_Customizable dlgCustomizable = new Dialog_Customizable();
 			dlgCustomizable.StartPosition = FormStartPosition.CenterParent;
-			// Cancelling the customizable dialog leaves dlg undisposed on this path.
 			if (dlgCustomizable.ShowDialog() != DialogResult.OK)
 			{
+				dlgCustomizable.Dispose();
+				dlg.Dispose();
 				return;
 			}
 			bool isCustomizable = dlgCustomizable.CheckBox_CustomizableLogic;
+			dlgCustomizable.Dispose();
 
 			if (!dlg.InitDialog(isCustomizable))	// 初期化が失敗した場合
 			{
@@ -463,23 +465,28 @@ namespace VGX_LOADER
 			// not pile up. If currentConnect is null the label is cleared to an empty string.
 			timerOnline.Stop();
 			string stateText = "";
-			if (currentConnect != null)
+			// The polling thread may change currentConnect at any time, so it is read once.
+			ConnectViewDataLine connect = currentConnect;
+			if (connect != null)
 			{
+				bool processing;
+				lock (this.additionalInfo)
+				{
+					processing = this.additionalInfo.ContainsKey(connect.nID) && this.additionalInfo[connect.nID].isProcessing;
+				}
 				// 接続単位ごとに表示するようにしたら仕様変更になるので、タイマートリガーで動いているスレーブ番号ごとにし
 				// たままにしています
-				if (currentConnect.nState == State.ONLINE &&
-					this.additionalInfo.ContainsKey(currentConnect.nID) &&
-					this.additionalInfo[currentConnect.nID].isProcessing)
+				if (connect.nState == State.ONLINE && processing)
 				{
 					
-					stateText = String.Format(Properties.Resources.Str_StatusHeader, currentConnect.nNo) + Properties.Resources.Str_StatusConnectedAndProcessing;
+					stateText = String.Format(Properties.Resources.Str_StatusHeader, connect.nNo) + Properties.Resources.Str_StatusConnectedAndProcessing;
 				}
 				else
 				{
 					// 接続状態の異常の場合に接続単位ではなくてスレーブ単位にするようにします
 					// そのために、runToolStripStatusLabel で表示していたのを label_OnlineStatus_Text とは別のメソッドで
 					// スレーブ単位の表示可能にしました
-					stateText = String.Format(Properties.Resources.Str_StatusHeader, currentConnect.nNo) + currentConnect.getDispState();
+					stateText = String.Format(Properties.Resources.Str_StatusHeader, connect.nNo) + connect.getDispState();
 				}
 			}
 			label_OnlineStatus.Text = stateText;
@@ -549,13 +556,16 @@ namespace VGX_LOADER
 							{
 								// The dictionary entry is created on the first successful reply
 								// for an ID, so the UI timers treat a missing key as "no data
-								// yet". The dictionary is written here and read from the UI thread
-								// without this lock.
-								if (!this.additionalInfo.ContainsKey(currentConnect.nID))
+								// yet". The dictionary is written here and read from the UI thread,
+								// both under its own lock.
+								lock (this.additionalInfo)
 								{
-									this.additionalInfo.Add(currentConnect.nID, new ConnectionStatus());
-									this.additionalInfo[currentConnect.nID].isAlarm = false;
-									this.additionalInfo[currentConnect.nID].isProcessing = false;
+									if (!this.additionalInfo.ContainsKey(currentConnect.nID))
+									{
+										this.additionalInfo.Add(currentConnect.nID, new ConnectionStatus());
+										this.additionalInfo[currentConnect.nID].isAlarm = false;
+										this.additionalInfo[currentConnect.nID].isProcessing = false;
+									}
 								}
 								if ((val & 0x1) == 0x1)
 								{
@@ -600,16 +610,25 @@ namespace VGX_LOADER
 			// Any text left in the label is cleared first and the method returns. A set alarm is
 			// therefore redrawn only on the next tick, so an alarm label blinks with the timer
 			// period while the alarm lasts.
-			if (label_AlarmStatus.Text != "" || currentConnect == null || !this.additionalInfo.ContainsKey(currentConnect.nID))
+			ConnectViewDataLine connect = currentConnect;
+			ConnectionStatus status = null;
+			if (connect != null)
+			{
+				lock (this.additionalInfo)
+				{
+					this.additionalInfo.TryGetValue(connect.nID, out status);
+				}
+			}
+			if (label_AlarmStatus.Text != "" || status == null)
 			{
 				// 表示が残ってる場合は、消す（非同期での干渉により稀に起こる可能性がある）
 				// 接続チェックができない場合は、下で実行されるので処理を戻しておく
 				label_AlarmStatus.Text = "";
 				return;
 			}
-			if (this.additionalInfo[currentConnect.nID].isAlarm)
+			if (status.isAlarm)
 			{
-				label_AlarmStatus.Text = String.Format(Properties.Resources.Str_StatusAlarmExist, currentConnect.nNo);
+				label_AlarmStatus.Text = String.Format(Properties.Resources.Str_StatusAlarmExist, connect.nNo);
 			}
 		}
 		#endregion

@@ -552,6 +552,7 @@ namespace VGX_LOADER
             catch (Exception)
             {
                 Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_TargetInverterNotFound);
+                FileOpen_Dialog.Dispose();
                 return false;
             }
 
@@ -681,11 +682,15 @@ namespace VGX_LOADER
 							// Cancelling, or leaving the path empty, returns false.
 							if (init_dlg.ShowDialog() != DialogResult.OK)
 							{
+								init_dlg.Dispose();
+								FileOpen_Dialog.Dispose();
 								return false;
 							}
 
 							if (init_dlg.FilePath == "")
 							{
+								init_dlg.Dispose();
+								FileOpen_Dialog.Dispose();
 								return false;
 							}
 
@@ -836,6 +841,7 @@ namespace VGX_LOADER
 							// limits.
 							if (this.CheckReopenFuncform(filePath))
 							{
+								FileOpen_Dialog.Dispose();
 								return true;
 							}
 							
@@ -862,6 +868,7 @@ namespace VGX_LOADER
                                     {
                                         Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_FileOpen);
                                     }
+                                    FileOpen_Dialog.Dispose();
                                     return false;
                                 }
                             }
@@ -878,6 +885,7 @@ namespace VGX_LOADER
                                     {
                                         Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_FileOpen);
                                     }
+                                    FileOpen_Dialog.Dispose();
                                     return false;
                                 }
                             }
@@ -895,8 +903,10 @@ namespace VGX_LOADER
                                     {
                                         Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_FileOpen);
                                     }
+                                    FileOpen_Dialog.Dispose();
                                     return false;
                                 }
+                                FileOpen_Dialog.Dispose();
                                 return true;
                             }
                             else if (file_ext == ".FNB")//39形式
@@ -908,8 +918,10 @@ namespace VGX_LOADER
                                     {
                                         Common.dispWarning(VGX_LOADER.Properties.Resources.WarnMsg_FileOpen);
                                     }
+                                    FileOpen_Dialog.Dispose();
                                     return false;
                                 }
+                                FileOpen_Dialog.Dispose();
                                 return true;
 
                             }

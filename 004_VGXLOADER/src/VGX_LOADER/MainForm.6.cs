@@ -57,6 +57,7 @@ namespace VGX_LOADER
                 catch
                 {
                     Common.dispWarning(Resources.WarnMsg_FileNotFound);
+                    typeDialog.Dispose();
                     return false;
                 }
 
@@ -177,7 +178,7 @@ namespace VGX_LOADER
                             string pathTmp = "";
                             string[] pathMirror =
                                 openFileDialog1.FileName.ToString().Split('\\');
-                            for (i = 0; i < pathMirror.Length - 2; i++)
+                            for (i = 0; i < pathMirror.Length - 1; i++)
                             {
                                 pathTmp = pathTmp + pathMirror[i] + "\\";
                             }
@@ -280,6 +281,7 @@ namespace VGX_LOADER
                                 tpForm.Dispose();
                                 break;
                             default:
+                                tpForm.Dispose();
                                 break;
                         }
 
@@ -378,6 +380,10 @@ namespace VGX_LOADER
             {
                 Common.dispWarning(Resources.WarnMsg_TargetInverterNotFound);
                 return false;
+            }
+            finally
+            {
+                myDlg.Dispose();
             }
             // Only one trace form is reused. A trace form in the other mode blocks opening, and a
             // matching one is activated and then loaded with the file below.
@@ -661,6 +667,10 @@ namespace VGX_LOADER
                 Common.dispWarning(Resources.WarnMsg_TargetInverterNotFound);
                 return false;
             }
+            finally
+            {
+                typeDialog.Dispose();
+            }
 
             string[] pathComponents;
             string fileNameStr = filePath;
@@ -914,9 +924,11 @@ namespace VGX_LOADER
         /// </summary>
         public bool ScheduleForm_IsCorrect(string fileName)
         {
-            ScheduleForm schedule = new ScheduleForm();
-            // 渡されたファイルの中身をチェックして、追加できるかを返す
-            return schedule.readCSV(fileName); 
+            using (ScheduleForm schedule = new ScheduleForm())
+            {
+                // 渡されたファイルの中身をチェックして、追加できるかを返す
+                return schedule.readCSV(fileName);
+            }
         }
         
         //!@fn public bool ScheduleForm_Making(string fileName)

@@ -561,9 +561,10 @@ namespace VGX_LOADER
 
             DataFile.ToFile(temp_name);
 
+            FuncCodeForm frm = null;
             try
             {
-                FuncCodeForm frm
+                frm
                     = new FuncCodeForm();
                 if (MakeNewFuncForm(frm, info) != 0)
                 {
@@ -674,12 +675,14 @@ namespace VGX_LOADER
             }
             catch (OutOfMemoryException)
             {
+                frm?.Dispose();
                 return -1;
             }
             catch
             {
                 // Any failure while building or filling the form is reported only as -1; no
                 // message is shown here.
+                frm?.Dispose();
                 return -1;
             }
             finally
@@ -843,9 +846,10 @@ namespace VGX_LOADER
 
             DataFile.ToFile(temp_name);
 
+            FuncCodeForm frm = null;
             try
             {
-                FuncCodeForm frm
+                frm
                     = new FuncCodeForm();
                 if (MakeNewFuncForm(frm, info) != 0)
                 {
@@ -865,10 +869,12 @@ namespace VGX_LOADER
             }
             catch (OutOfMemoryException)
             {
+                frm?.Dispose();
                 return -1;
             }
             catch
             {
+                frm?.Dispose();
                 return -1;
             }
             finally

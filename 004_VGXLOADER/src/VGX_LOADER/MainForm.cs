@@ -385,7 +385,7 @@ namespace VGX_LOADER
                     // Only an ERRDLG_CSV_ERROR result shows a warning; any other result ends
                     // silently.
                     if( activeFuncForm.SaveCommErrListToCsv() == FuncCodeForm.ERRDLG_CSV_RESULT.ERRDLG_CSV_ERROR )
-                        Common.dispWarning(Resources.InfoMsg_ExportCommError);
+                        Common.dispWarning(Resources.WarnMsg_FailureExport);
 
                     return;
                 }

@@ -76,6 +76,7 @@ namespace VGX_LOADER
                 // even though the window size has not changed.
                 axGrpVGLdr1_Resize(this, null);
             }
+            fm.Dispose();
         }
 
 
@@ -487,9 +488,11 @@ namespace VGX_LOADER
 
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                 {
+                    dialog.Dispose();
                     return false;
                 }
             }
+            dialog.Dispose();
 
             return true;
         }
