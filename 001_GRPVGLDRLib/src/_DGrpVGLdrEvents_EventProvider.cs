@@ -13,29 +13,13 @@ namespace GRPVGLDRLib
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmpConnectionPoint = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // Interface ID of the event interface whose connection point is requested.
-            System.Guid tmpIID = new System.Guid(new byte[] {
-            0xb4,
-            0x6a,
-            0xbe,
-            0xef,
-            0x3,
-            0xde,
-            0xc9,
-            0x4e,
-            0x88,
-            0x8e,
-            0xcd,
-            0x0,
-            0xd5,
-            0xc5,
-            0x44,
-            0x33});
+            System.Guid eventsIid = typeof(_DGrpVGLdrEvents).GUID;
             // If the container does not support this interface, FindConnectionPoint throws and no
             // connection is stored.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmpConnectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsIid, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             // A fresh list on each Init, because removing the last handler sets the list to null.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
@@ -46,8 +30,7 @@ namespace GRPVGLDRLib
         /// </summary>
         public void add_DblClick(_DGrpVGLdrEvents_DblClickEventHandler handler)
         {
-            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper;
-            int tmp;
+            _DGrpVGLdrEvents_SinkHelper sinkHelper;
             // Every add_ and remove_ method locks the same object because they all share the
             // connection point and the sink list.
             lock (this)
@@ -56,14 +39,12 @@ namespace GRPVGLDRLib
                 {
                     Init();
                 }
-                tmpSinkHelper = new _DGrpVGLdrEvents_SinkHelper();
-                tmp = 0;
+                sinkHelper = new _DGrpVGLdrEvents_SinkHelper();
                 // The cookie returned here is the only key Unadvise accepts for this sink, so it
                 // is kept on the sink.
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                tmpSinkHelper.m_dwCookie = tmp;
-                tmpSinkHelper.m_DblClickDelegate = handler;
-                m_aEventSinkHelpers.Add(tmpSinkHelper);
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                sinkHelper.m_DblClickDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -79,26 +60,26 @@ namespace GRPVGLDRLib
                 {
                     // Count before removal; the loop breaks right after a removal, so the stale
                     // bound and index are never used again.
-                    int tmp = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers.Count;
                     int i = 0;
-                    if (0 < tmp)
+                    if (0 < count)
                     {
                         do
                         {
-                            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                            _DGrpVGLdrEvents_SinkHelper sinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
                             // Sinks made for other events have no DblClick delegate and are
                             // skipped.
-                            if ((tmpSinkHelper.m_DblClickDelegate != null))
+                            if (sinkHelper.m_DblClickDelegate != null)
                             {
-                                if ((tmpSinkHelper.m_DblClickDelegate.Equals(handler) == true))
+                                if (sinkHelper.m_DblClickDelegate.Equals(handler))
                                 {
                                     // The sink leaves the list before Unadvise, so if Unadvise
                                     // throws, the sink is still dropped from the list.
                                     m_aEventSinkHelpers.RemoveAt(i);
-                                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                     // The list held other sinks, so the connection stays open for
                                     // them.
-                                    if ((tmp > 1) == true)
+                                    if (count > 1)
                                     {
                                         break;
                                     }
@@ -114,7 +95,7 @@ namespace GRPVGLDRLib
                             }
                             i = i + 1;
                         }
-                        while ((i < tmp));
+                        while (i < count);
                     }
                 }
             }
@@ -125,20 +106,17 @@ namespace GRPVGLDRLib
         /// </summary>
         public void add_MouseDown(_DGrpVGLdrEvents_MouseDownEventHandler handler)
         {
-            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper;
-            int tmp;
+            _DGrpVGLdrEvents_SinkHelper sinkHelper;
             lock (this)
             {
                 if (m_ConnectionPoint == null)
                 {
                     Init();
                 }
-                tmpSinkHelper = new _DGrpVGLdrEvents_SinkHelper();
-                tmp = 0;
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                tmpSinkHelper.m_dwCookie = tmp;
-                tmpSinkHelper.m_MouseDownDelegate = handler;
-                m_aEventSinkHelpers.Add(tmpSinkHelper);
+                sinkHelper = new _DGrpVGLdrEvents_SinkHelper();
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                sinkHelper.m_MouseDownDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -151,20 +129,20 @@ namespace GRPVGLDRLib
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int tmp = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers.Count;
                     int i = 0;
-                    if (0 < tmp)
+                    if (0 < count)
                     {
                         do
                         {
-                            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
-                            if ((tmpSinkHelper.m_MouseDownDelegate != null))
+                            _DGrpVGLdrEvents_SinkHelper sinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (sinkHelper.m_MouseDownDelegate != null)
                             {
-                                if ((tmpSinkHelper.m_MouseDownDelegate.Equals(handler) == true))
+                                if (sinkHelper.m_MouseDownDelegate.Equals(handler))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(i);
-                                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                    if ((tmp > 1) == true)
+                                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                    if (count > 1)
                                     {
                                         break;
                                     }
@@ -176,7 +154,7 @@ namespace GRPVGLDRLib
                             }
                             i = i + 1;
                         }
-                        while ((i < tmp));
+                        while (i < count);
                     }
                 }
             }
@@ -187,20 +165,17 @@ namespace GRPVGLDRLib
         /// </summary>
         public void add_MouseUp(_DGrpVGLdrEvents_MouseUpEventHandler handler)
         {
-            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper;
-            int tmp;
+            _DGrpVGLdrEvents_SinkHelper sinkHelper;
             lock (this)
             {
                 if (m_ConnectionPoint == null)
                 {
                     Init();
                 }
-                tmpSinkHelper = new _DGrpVGLdrEvents_SinkHelper();
-                tmp = 0;
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                tmpSinkHelper.m_dwCookie = tmp;
-                tmpSinkHelper.m_MouseUpDelegate = handler;
-                m_aEventSinkHelpers.Add(tmpSinkHelper);
+                sinkHelper = new _DGrpVGLdrEvents_SinkHelper();
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                sinkHelper.m_MouseUpDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -213,20 +188,20 @@ namespace GRPVGLDRLib
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int tmp = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers.Count;
                     int i = 0;
-                    if (0 < tmp)
+                    if (0 < count)
                     {
                         do
                         {
-                            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
-                            if ((tmpSinkHelper.m_MouseUpDelegate != null))
+                            _DGrpVGLdrEvents_SinkHelper sinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (sinkHelper.m_MouseUpDelegate != null)
                             {
-                                if ((tmpSinkHelper.m_MouseUpDelegate.Equals(handler) == true))
+                                if (sinkHelper.m_MouseUpDelegate.Equals(handler))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(i);
-                                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                    if ((tmp > 1) == true)
+                                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                    if (count > 1)
                                     {
                                         break;
                                     }
@@ -238,7 +213,7 @@ namespace GRPVGLDRLib
                             }
                             i = i + 1;
                         }
-                        while ((i < tmp));
+                        while (i < count);
                     }
                 }
             }
@@ -249,20 +224,17 @@ namespace GRPVGLDRLib
         /// </summary>
         public void add_MouseMove(_DGrpVGLdrEvents_MouseMoveEventHandler handler)
         {
-            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper;
-            int tmp;
+            _DGrpVGLdrEvents_SinkHelper sinkHelper;
             lock (this)
             {
                 if (m_ConnectionPoint == null)
                 {
                     Init();
                 }
-                tmpSinkHelper = new _DGrpVGLdrEvents_SinkHelper();
-                tmp = 0;
-                m_ConnectionPoint.Advise(tmpSinkHelper, out tmp);
-                tmpSinkHelper.m_dwCookie = tmp;
-                tmpSinkHelper.m_MouseMoveDelegate = handler;
-                m_aEventSinkHelpers.Add(tmpSinkHelper);
+                sinkHelper = new _DGrpVGLdrEvents_SinkHelper();
+                m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                sinkHelper.m_MouseMoveDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
         }
 
@@ -275,20 +247,20 @@ namespace GRPVGLDRLib
             {
                 if (m_aEventSinkHelpers != null)
                 {
-                    int tmp = m_aEventSinkHelpers.Count;
+                    int count = m_aEventSinkHelpers.Count;
                     int i = 0;
-                    if (0 < tmp)
+                    if (0 < count)
                     {
                         do
                         {
-                            _DGrpVGLdrEvents_SinkHelper tmpSinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
-                            if ((tmpSinkHelper.m_MouseMoveDelegate != null))
+                            _DGrpVGLdrEvents_SinkHelper sinkHelper = ((_DGrpVGLdrEvents_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (sinkHelper.m_MouseMoveDelegate != null)
                             {
-                                if ((tmpSinkHelper.m_MouseMoveDelegate.Equals(handler) == true))
+                                if (sinkHelper.m_MouseMoveDelegate.Equals(handler))
                                 {
                                     m_aEventSinkHelpers.RemoveAt(i);
-                                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
-                                    if ((tmp > 1) == true)
+                                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                    if (count > 1)
                                     {
                                         break;
                                     }
@@ -300,7 +272,7 @@ namespace GRPVGLDRLib
                             }
                             i = i + 1;
                         }
-                        while ((i < tmp));
+                        while (i < count);
                     }
                 }
             }
@@ -310,9 +282,9 @@ namespace GRPVGLDRLib
         /// Only casts and stores the container; no connection point is requested until the first
         /// handler is added.
         /// </summary>
-        public _DGrpVGLdrEvents_EventProvider(object connectionPointContainer_S)
+        public _DGrpVGLdrEvents_EventProvider(object connectionPointContainer)
         {
-            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer_S));
+            m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(connectionPointContainer));
         }
 
         public void Dispose()
