@@ -19,9 +19,9 @@ using System.Text;
 /// </summary>
 public static unsafe partial class NativeMethods
 {
-	private const int RECORD_SIZE = 10429;
+	internal const int RECORD_SIZE = 10429;
 	private const int RECORD_COUNT = 5000;
-	private const int RECORDS = 104297202;
+	internal const int RECORDS = 104297202;
 	private const int NAME_EN = 229;
 	private const int NAME_JA = 357;
 	private const int NAME_SIZE = 128;

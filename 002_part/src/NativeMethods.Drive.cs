@@ -41,11 +41,11 @@ public static unsafe partial class NativeMethods
 	/// </summary>
 	private const double ND_CURRENT_RATIO = 1.25;
 
-	private const int TARGET_NO_EXIST = 7194;
-	private const int ORIGIN_NO_EXIST = 52152198;
-	private const int COMM_ALL = 2763;
-	private const int COMM_END = 2767;
-	private const double CANCEL_VALUE = 32767.0;
+	internal const int TARGET_NO_EXIST = 7194;
+	internal const int ORIGIN_NO_EXIST = 52152198;
+	internal const int COMM_ALL = 2763;
+	internal const int COMM_END = 2767;
+	internal const double CANCEL_VALUE = 32767.0;
 
 	private static byte* Record(SPrdPara_Data* data, int index)
 	{
@@ -334,11 +334,11 @@ public static unsafe partial class NativeMethods
 		return result;
 	}
 
-	private const int COPY_MODE = 684;
-	private const int COPY_AREA_NUM = 7013;
-	private const int COPY_INDEX = 7147;
-	private const int COPY_KISYU = 7148;
-	private const int COPY_SLOTS_MAX = 3;
+	internal const int COPY_MODE = 684;
+	internal const int COPY_AREA_NUM = 7013;
+	internal const int COPY_INDEX = 7147;
+	internal const int COPY_KISYU = 7148;
+	internal const int COPY_SLOTS_MAX = 3;
 
 	/// <summary>
 	/// Writing mode of writeFuncCodesToInverter: into the keypad's chosen copy slot.

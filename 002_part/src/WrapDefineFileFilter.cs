@@ -66,15 +66,13 @@ public unsafe class WrapDefineFileFilter : IDisposable
 
     private void FreeNative()
     {
-        CDefineFileFilter* ptr;
         // Both Dispose branches end here, and nulling the pointer makes repeated calls harmless.
-        CDefineFileFilter* ptr2 = this.m_pInstance;
-        if (ptr2 != null)
+        CDefineFileFilter* ptr = this.m_pInstance;
+        if (ptr != null)
         {
-            ptr = ptr2;
             // Destructor first, then delete, matching how the native object was constructed.
             NativeMethods.DestructDefineFileFilter(ptr);
-            NativeMethods.delete((void*)ptr, 12u);
+            NativeMethods.delete(ptr, 12u);
             this.m_pInstance = null;
         }
     }

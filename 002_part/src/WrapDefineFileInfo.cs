@@ -73,17 +73,15 @@ public unsafe class WrapDefineFileInfo : IDisposable
 
     private void FreeNative()
     {
-        CDefineFileInfo* ptr;
         // Nulling m_pInstance after the delete makes a second call a no-op, so Dispose and the
         // finalizer can both run without a double free.
-        CDefineFileInfo* ptr2 = this.m_pInstance;
-        if (ptr2 != null)
+        CDefineFileInfo* ptr = this.m_pInstance;
+        if (ptr != null)
         {
-            ptr = ptr2;
             // The native destructor runs before the raw delete; swapping the order would free
             // memory that the destructor still reads.
             NativeMethods.DestructDefineFileInfo(ptr);
-            NativeMethods.delete((void*)ptr, 12u);
+            NativeMethods.delete(ptr, 12u);
             this.m_pInstance = null;
         }
     }

@@ -22,7 +22,7 @@ public unsafe partial class WrapElapsedTime
         CElapsedTime* ptr = this.m_pInstance;
         if (ptr != null)
         {
-            NativeMethods.delete((void*)ptr, (uint)sizeof(CElapsedTime));
+            NativeMethods.delete(ptr, (uint)sizeof(CElapsedTime));
             this.m_pInstance = null;
         }
     }

@@ -21,28 +21,28 @@ public unsafe partial class WrapFuncCode
 		// stored as the sentinel 32767.
 		if (this.isCancelOff(value) || this.isCancel999(value) || this.isCancelInfinit(value) || this.isCancelTEST(value) || this.isCancelAuto(value) || this.isCancelInherit(value) || this.isCancelCont(value) || this.isCancelOnOff(value))
 		{
-			this.setValue(32767.0, nInitState);
+			this.setValue(NativeMethods.CANCEL_VALUE, nInitState);
 			return;
 		}
 		// Hex parsing applies only when the hex flag or the byte at 138 is 1, or the data format
 		// is 17.
 		if (*((byte*)this._data + 143) == 1 || *((byte*)this._data + 138) == 1 || *(ushort*)((byte*)this._data + 141) == 17)
 		{
-			string text = "";
+			string head = "";
 			// Strings of two characters or fewer never take the hex path.
 			if (value.Length > 2)
 			{
-				text = value.Substring(0, 2);
+				head = value.Substring(0, 2);
 			}
-			if (text == "0x" || text == "0X")
+			if (head == "0x" || head == "0X")
 			{
-				string text2 = NativeMethods.removeHexHead(value);
-				if (text2.IndexOf(".") >= 0)
+				string hexText = NativeMethods.removeHexHead(value);
+				if (hexText.IndexOf(".") >= 0)
 				{
 					// The message rejects hex input that contains a decimal point.
 					throw new Exception("小数点付き16進数は使用できません。");
 				}
-				this.setValue((double)int.Parse(text2, NumberStyles.HexNumber), nInitState);
+				this.setValue(int.Parse(hexText, NumberStyles.HexNumber), nInitState);
 				return;
 			}
 		}
@@ -63,7 +63,7 @@ public unsafe partial class WrapFuncCode
 		{
 			return 0;
 		}
-		double num = 0.0;
+		double number = 0.0;
 		// As in setValue, only a value with the 0x head is read as hex.
 		if ((*((byte*)this._data + 143) == 1 || *((byte*)this._data + 138) == 1 || *(ushort*)((byte*)this._data + 141) == 17) && value.Length > 2 && (value.StartsWith("0x") || value.StartsWith("0X")))
 		{
@@ -73,20 +73,20 @@ public unsafe partial class WrapFuncCode
 			{
 				return 1;
 			}
-			num = hexValue;
+			number = hexValue;
 		}
-		else if (!double.TryParse(value, NumberStyles.Any, null, out num))
+		else if (!double.TryParse(value, NumberStyles.Any, null, out number))
 		{
 			return 1;
 		}
-		byte b = *((byte*)this._data + 5314);
+		byte cancelCode = *((byte*)this._data + 5314);
 		// Cancel codes 2, 3 and 5 accept any number that parses, with no range check.
-		if (b == 2 || b == 3 || b == 5)
+		if (cancelCode == 2 || cancelCode == 3 || cancelCode == 5)
 		{
 			return 0;
 		}
 		// The range is inclusive: minimum at 208, maximum at 200.
-		if (*(double*)((byte*)this._data + 208) <= num && num <= *(double*)((byte*)this._data + 200))
+		if (*(double*)((byte*)this._data + 208) <= number && number <= *(double*)((byte*)this._data + 200))
 		{
 			return 0;
 		}
@@ -96,18 +96,15 @@ public unsafe partial class WrapFuncCode
 	[return: MarshalAs(UnmanagedType.U1)]
 	private bool isCancelOff(string value)
 	{
-		bool result;
 		if (value == "OFF")
 		{
-			byte b = *((byte*)this._data + 5314);
-			if (b == 4 || b == 5 || b == 11 || b == 12 || b == 13)
+			byte cancelCode = *((byte*)this._data + 5314);
+			if (cancelCode == 4 || cancelCode == 5 || cancelCode == 11 || cancelCode == 12 || cancelCode == 13)
 			{
-				result = true;
-				return result;
+				return true;
 			}
 		}
-		result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -125,18 +122,15 @@ public unsafe partial class WrapFuncCode
 	[return: MarshalAs(UnmanagedType.U1)]
 	private bool isCancelAuto(string value)
 	{
-		bool result;
 		if (value == "Auto")
 		{
-			byte b = *((byte*)this._data + 5314);
-			if (b == 10 || b == 16)
+			byte cancelCode = *((byte*)this._data + 5314);
+			if (cancelCode == 10 || cancelCode == 16)
 			{
-				result = true;
-				return result;
+				return true;
 			}
 		}
-		result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -160,18 +154,15 @@ public unsafe partial class WrapFuncCode
 	[return: MarshalAs(UnmanagedType.U1)]
 	private bool isCancel999(string value)
 	{
-		bool result;
 		if (value == "999")
 		{
-			byte b = *((byte*)this._data + 5314);
-			if (b == 1 || b == 3)
+			byte cancelCode = *((byte*)this._data + 5314);
+			if (cancelCode == 1 || cancelCode == 3)
 			{
-				result = true;
-				return result;
+				return true;
 			}
 		}
-		result = false;
-		return result;
+		return false;
 	}
 
 	public int getChangeFlg()
@@ -258,17 +249,17 @@ public unsafe partial class WrapFuncCode
 
 	public byte getDispFlg()
 	{
-		return (byte)(*(sbyte*)((byte*)this._data + 224));
+		return *((byte*)this._data + 224);
 	}
 
 	public byte getNoChangableWhileDrivingFlg()
 	{
-		return (byte)(*(sbyte*)((byte*)this._data + 226));
+		return *((byte*)this._data + 226);
 	}
 
 	public byte getReadOnlyFlg()
 	{
-		return (byte)(*(sbyte*)((byte*)this._data + 227));
+		return *((byte*)this._data + 227);
 	}
 
 	public double getValue()
@@ -303,7 +294,7 @@ public unsafe partial class WrapFuncCode
 
 	public byte getPrintFlg()
 	{
-		return (byte)(*(sbyte*)((byte*)this._data + 5313));
+		return *((byte*)this._data + 5313);
 	}
 
 	public byte getCancelBitArray()
@@ -423,7 +414,7 @@ public unsafe partial class WrapFuncCode
 
 	public void setPrintFlg(byte flg)
 	{
-		*(sbyte*)((byte*)this._data + 5313) = (sbyte)flg;
+		*((byte*)this._data + 5313) = flg;
 	}
 
 	public void setUserDefineBitArray(byte userDefine)
@@ -451,12 +442,11 @@ public unsafe partial class WrapFuncCode
 	{
 		bool result = false;
 		WrapFuncCodeCollection parent = this._parent;
-		WrapFuncCodeCollection wrapFuncCodeCollection = parent;
 		if (parent != null)
 		{
 			// The parent's model code at 650 and the code string at offset 8 of this record decide
 			// the result; with no parent the result is false.
-			result = NativeMethods.isKwHpTriggerCode(*(int*)((byte*)wrapFuncCodeCollection.getStruct() + 650), (sbyte*)((byte*)this._data + 8)) != 0;
+			result = NativeMethods.isKwHpTriggerCode(*(int*)((byte*)parent.getStruct() + 650), (sbyte*)((byte*)this._data + 8)) != 0;
 		}
 		return result;
 	}

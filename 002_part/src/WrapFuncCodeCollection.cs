@@ -20,21 +20,21 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 		{
 			// Fixed allocation sizes passed to delete must match the sizes the blocks were created
 			// with.
-			NativeMethods.delete((void*)ptr, 156442202u);
+			NativeMethods.delete(ptr, 156442202u);
 			this._data = null;
 		}
-		CDataFormatFacade* ptr3 = this._dataFormat;
-		if (ptr3 != null)
+		CDataFormatFacade* facade = this._dataFormat;
+		if (facade != null)
 		{
 			// The data-format facade needs its destructor run before its memory is deleted.
-			NativeMethods.DestructDataFormatFacade(ptr3);
-			NativeMethods.delete((void*)ptr3, 12u);
+			NativeMethods.DestructDataFormatFacade(facade);
+			NativeMethods.delete(facade, 12u);
 			this._dataFormat = null;
 		}
-		NotFoundFuncCodeList* ptr6 = this._errdata;
-		if (ptr6 != null)
+		NotFoundFuncCodeList* notFound = this._errdata;
+		if (notFound != null)
 		{
-			NativeMethods.delete((void*)ptr6, 600004u);
+			NativeMethods.delete(notFound, 600004u);
 			this._errdata = null;
 		}
 	}
@@ -70,13 +70,13 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 	public int FuncSafeInit(int nInitIndex, int nKisyuIndex, int nAmpIndex, int process, string strInit)
 	{
 		// Expects a space in strInit; with none, IndexOf returns -1 and Substring throws.
-		string text = strInit.Substring(0, strInit.IndexOf(' '));
+		string codeSetting = strInit.Substring(0, strInit.IndexOf(' '));
 		int result;
-		if (text == "n215=1")
+		if (codeSetting == "n215=1")
 		{
 			result = NativeMethods.initSafetyFuncCode(nKisyuIndex, this._data);
 		}
-		else if (text == "SF03=1")
+		else if (codeSetting == "SF03=1")
 		{
 			// SF03=1 returns -1 without any native call.
 			result = -1;
@@ -107,15 +107,13 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 	{
 		// Linear search by code string; the first match wins, and a code that is absent throws.
 		IEnumerator enumerator = this._funcCodes.GetEnumerator();
-		WrapFuncCode result;
 		try
 		{
 			while (enumerator.MoveNext())
 			{
 				if (((WrapFuncCode)enumerator.Current).getCode() == code)
 				{
-					result = (WrapFuncCode)enumerator.Current;
-					return result;
+					return (WrapFuncCode)enumerator.Current;
 				}
 			}
 		}
@@ -139,7 +137,6 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 	{
 		// Unlike getFuncCode, a code that is absent yields 0.0 rather than throwing.
 		IEnumerator enumerator = this._funcCodes.GetEnumerator();
-		double result;
 		try
 		{
 			while (enumerator.MoveNext())
@@ -147,8 +144,7 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 				WrapFuncCode wrapFuncCode = (WrapFuncCode)enumerator.Current;
 				if (wrapFuncCode.getCode() == code)
 				{
-					result = wrapFuncCode.getValue();
-					return result;
+					return wrapFuncCode.getValue();
 				}
 			}
 		}
@@ -160,8 +156,7 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 				disposable.Dispose();
 			}
 		}
-		result = 0.0;
-		return result;
+		return 0.0;
 	}
 
 	public ArrayList getFuncCodes()
@@ -171,8 +166,8 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 
 	public void clearCommunicationData()
 	{
-		*(int*)((byte*)this._data + 2763) = 1;
-		*(int*)((byte*)this._data + 2767) = 0;
+		*(int*)((byte*)this._data + NativeMethods.COMM_ALL) = 1;
+		*(int*)((byte*)this._data + NativeMethods.COMM_END) = 0;
 	}
 
 	public int RestoreData(WrapFuncCodeCollection inCopy)
@@ -216,19 +211,19 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 			int sizeAllFuncCode = this.getSizeAllFuncCode();
 			if (0 < sizeAllFuncCode)
 			{
-				long num = 0L;
-				int num2 = sizeAllFuncCode;
+				long offset = 0L;
+				int remaining = sizeAllFuncCode;
 				do
 				{
 					// Records are 10429 bytes apart from offset 104297202; for example, the third
 					// record starts at 104297202 + 2 × 10429 = 104318060.
-					WrapFuncCode wrapFuncCode = new WrapFuncCode((SPrdSdSy_Data*)((byte*)this._data + num + 104297202L), this);
+					WrapFuncCode wrapFuncCode = new WrapFuncCode((SPrdSdSy_Data*)((byte*)this._data + offset + NativeMethods.RECORDS), this);
 					wrapFuncCode.setDataFormatFacade(this._dataFormat);
 					this._funcCodes.Add(wrapFuncCode);
-					num += 10429L;
-					num2--;
+					offset += NativeMethods.RECORD_SIZE;
+					remaining--;
 				}
-				while (num2 != 0);
+				while (remaining != 0);
 			}
 		}
 	}
@@ -270,7 +265,7 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 
 	public byte getCopyMode()
 	{
-		return *((byte*)this._data + 684);
+		return *((byte*)this._data + NativeMethods.COPY_MODE);
 	}
 
 	public int getSizeAllFuncCode()
@@ -304,7 +299,7 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 		int result;
 		if (data != null)
 		{
-			result = *(int*)((byte*)data + 2763);
+			result = *(int*)((byte*)data + NativeMethods.COMM_ALL);
 		}
 		else
 		{
@@ -319,7 +314,7 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 		int result;
 		if (data != null)
 		{
-			result = *(int*)((byte*)data + 2767);
+			result = *(int*)((byte*)data + NativeMethods.COMM_END);
 		}
 		else
 		{
@@ -397,20 +392,20 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 	public WrapFuncCode[] getTargetNoExistFuncCode()
 	{
 		// The count at 7194 is followed by records at 7198, also 10429 bytes apart.
-		int num = *(int*)((byte*)this._data + 7194);
+		int count = *(int*)((byte*)this._data + NativeMethods.TARGET_NO_EXIST);
 		List<WrapFuncCode> list = new List<WrapFuncCode>();
-		if (0 < num)
+		if (0 < count)
 		{
-			long num2 = 0L;
-			int num3 = num;
+			long offset = 0L;
+			int remaining = count;
 			do
 			{
-				WrapFuncCode wrapFuncCode = new WrapFuncCode((SPrdSdSy_Data*)((byte*)this._data + num2 + 7198L), this);
+				WrapFuncCode wrapFuncCode = new WrapFuncCode((SPrdSdSy_Data*)((byte*)this._data + offset + 7198L), this);
 				list.Add(wrapFuncCode);
-				num2 += 10429L;
-				num3--;
+				offset += NativeMethods.RECORD_SIZE;
+				remaining--;
 			}
-			while (num3 != 0);
+			while (remaining != 0);
 		}
 		return list.ToArray();
 	}
@@ -418,20 +413,20 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 	public WrapFuncCode[] getOriginNoExistFuncCode()
 	{
 		// Same layout as the target list, with the count at 52152198 and records at 52152202.
-		int num = *(int*)((byte*)this._data + 52152198);
+		int count = *(int*)((byte*)this._data + NativeMethods.ORIGIN_NO_EXIST);
 		List<WrapFuncCode> list = new List<WrapFuncCode>();
-		if (0 < num)
+		if (0 < count)
 		{
-			long num2 = 0L;
-			int num3 = num;
+			long offset = 0L;
+			int remaining = count;
 			do
 			{
-				WrapFuncCode wrapFuncCode = new WrapFuncCode((SPrdSdSy_Data*)((byte*)this._data + num2 + 52152202L), this);
+				WrapFuncCode wrapFuncCode = new WrapFuncCode((SPrdSdSy_Data*)((byte*)this._data + offset + 52152202L), this);
 				list.Add(wrapFuncCode);
-				num2 += 10429L;
-				num3--;
+				offset += NativeMethods.RECORD_SIZE;
+				remaining--;
 			}
-			while (num3 != 0);
+			while (remaining != 0);
 		}
 		return list.ToArray();
 	}
@@ -458,19 +453,18 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 	public bool IsUpDecimalPlace()
 	{
 		SPrdPara_Data* ptr = this._data;
-		double num2;
+		double threshold;
 		// The threshold depends on the flag at 674: 600 when it is zero, otherwise 7200. For
 		// example, a maximum frequency of 650 gives true only under the 600 threshold.
 		if (*(int*)((byte*)ptr + 674) == 0)
 		{
-			num2 = 600.0;
+			threshold = 600.0;
 		}
 		else
 		{
-			num2 = 7200.0;
+			threshold = 7200.0;
 		}
-		int num = (*(double*)((byte*)ptr + 658) > num2) ? 1 : 0;
-		return num != 0;
+		return *(double*)((byte*)ptr + 658) > threshold;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -479,9 +473,9 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 		bool result = false;
 		// Only indices 0 to 2 are stored; anything larger returns false and leaves the data
 		// untouched.
-		if (3 > index)
+		if (NativeMethods.COPY_SLOTS_MAX > index)
 		{
-			*((byte*)this._data + 7147) = index;
+			*((byte*)this._data + NativeMethods.COPY_INDEX) = index;
 			result = true;
 		}
 		return result;
@@ -489,7 +483,7 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 
 	public byte GetCopyAreaNum()
 	{
-		return *((byte*)this._data + 7013);
+		return *((byte*)this._data + NativeMethods.COPY_AREA_NUM);
 	}
 
 	public string GetModelStr(byte no)
@@ -524,7 +518,7 @@ public unsafe partial class WrapFuncCodeCollection : IDisposable
 
 	public int GetCopyKisyuCodeValue()
 	{
-		return *(int*)((byte*)this._data + 7148);
+		return *(int*)((byte*)this._data + NativeMethods.COPY_KISYU);
 	}
 
 	~WrapFuncCodeCollection()
