@@ -19,8 +19,8 @@ public static unsafe class Module1
 	public const int TRC_RECORD = 34;
 	public const int ANALOG_CHANNELS = 8;
 	public const int DIGITAL_CHANNELS = 16;
-	private const int BANK_READ_INFO = 228;
-	private const int SAMPLING = 240;
+	internal const int BANK_READ_INFO = 228;
+	internal const int SAMPLING = 240;
 
 	/// <summary>
 	/// getStatus: the state of the last real-time trace.

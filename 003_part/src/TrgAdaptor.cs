@@ -17,7 +17,7 @@ public partial class TrgAdaptor
 
 	public bool bInitial;
 
-	private int aapplicationType;
+	private int applicationType;
 
 	/// <summary>
 	/// Waits 100 ms, then re-initialises the trigger layer before ending the thread; the order is
@@ -51,7 +51,7 @@ public partial class TrgAdaptor
 		Open();
 	}
 
-	private void xDestructorTrgAdaptor()
+	private void FreeNative()
 	{
 	}
 
@@ -63,7 +63,7 @@ public partial class TrgAdaptor
 	{
 		if (isOpen)
 		{
-			// Id is passed here, and the Id property reads aapplicationType, not this field.
+			// Id is passed here, and the Id property reads applicationType, not this field.
 			if (Module1.TrgNetClose(id) == 0)
 			{
 				isOpen = true;
@@ -76,49 +76,19 @@ public partial class TrgAdaptor
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool IsRunningThread()
 	{
-		byte b;
-		if (Module1.IsRunningThread() == 0)
-		{
-			b = 0;
-		}
-		else
-		{
-			b = 1;
-		}
-		byte b2 = b;
-		return b2 != 0;
+		return Module1.IsRunningThread() != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool GetadaptorNmaxValtoINV(int nAmpNo, ushort* wNmax)
 	{
-		byte b;
-		if (Module1.TrgGetNmaxValtoINV(nAmpNo, wNmax) == 0)
-		{
-			b = 0;
-		}
-		else
-		{
-			b = 1;
-		}
-		byte b2 = b;
-		return b2 != 0;
+		return Module1.TrgGetNmaxValtoINV(nAmpNo, wNmax) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool GetadaptorINVModel(int nAmpNo, sbyte* pszInverterType)
 	{
-		byte b;
-		if (Module1.TrgGetINVModel(nAmpNo, pszInverterType) == 0)
-		{
-			b = 0;
-		}
-		else
-		{
-			b = 1;
-		}
-		byte b2 = b;
-		return b2 != 0;
+		return Module1.TrgGetINVModel(nAmpNo, pszInverterType) != 0;
 	}
 
 	public int GetadaptorROMNo(int nAmpNo)
@@ -129,17 +99,8 @@ public partial class TrgAdaptor
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool SendCommand(WrapTraceCommand traceCommand)
 	{
-		int num;
 		// Any nonzero native result counts as success.
-		if (Module1.MultiInvTraceCommand(traceCommand.GetReference()) != 0)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return num != 0;
+		return Module1.MultiInvTraceCommand(traceCommand.GetReference()) != 0;
 	}
 
 	public void ResetOffRingBuffSts()
@@ -166,16 +127,7 @@ public partial class TrgAdaptor
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool ExistTraceThread()
 	{
-		int num;
-		if (Module1.ExistThread() == 0)
-		{
-			num = 0;
-		}
-		else
-		{
-			num = 1;
-		}
-		return (byte)num != 0;
+		return Module1.ExistThread() != 0;
 	}
 
 	public int GetTriggerStatus()
@@ -220,17 +172,17 @@ public partial class TrgAdaptor
 	}
 
 	/// <summary>
-	/// Backed by aapplicationType, not by the id field used in Close.
+	/// Backed by applicationType, not by the id field used in Close.
 	/// </summary>
 	public int Id
 	{
 		get
 		{
-			return aapplicationType;
+			return applicationType;
 		}
 		set
 		{
-			aapplicationType = value;
+			applicationType = value;
 		}
 	}
 
@@ -307,7 +259,7 @@ public partial class TrgAdaptor
 	}
 
 	/// <summary>
-	/// Only the finaliser path (disposing false) runs the destructor; an explicit dispose does
+	/// Only the finaliser path (disposing false) runs FreeNative; an explicit dispose does
 	/// nothing here.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
@@ -315,7 +267,7 @@ public partial class TrgAdaptor
 	{
 		if (!disposing)
 		{
-			xDestructorTrgAdaptor();
+			FreeNative();
 		}
 	}
 }

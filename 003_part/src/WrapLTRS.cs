@@ -15,20 +15,20 @@ public class WrapLTRS : IDisposable
 		data = (LTRSMEMTBL*)Module1.New(sizeof(LTRSMEMTBL));
 	}
 
-	private void xDisposeWrapLTRS()
+	private void Destroy()
 	{
-		xDestructorWrapLTRS();
+		FreeNative();
 	}
 
-	private unsafe void xDestructorWrapLTRS()
+	private unsafe void FreeNative()
 	{
-		LTRSMEMTBL* ltrsmemtbl = data;
-		if (ltrsmemtbl != (LTRSMEMTBL*)0)
+		LTRSMEMTBL* ptr = data;
+		if (ptr != null)
 		{
-			Module1.delete(ltrsmemtbl);
+			Module1.delete(ptr);
 		}
 		// Cleared after delete so a repeated call never frees the same block twice.
-		data = (LTRSMEMTBL*)0;
+		data = null;
 	}
 
 	/// <summary>
@@ -44,10 +44,10 @@ public class WrapLTRS : IDisposable
 	{
 		if (disposing)
 		{
-			xDisposeWrapLTRS();
+			Destroy();
 			return;
 		}
-		xDestructorWrapLTRS();
+		FreeNative();
 	}
 
 	public void Dispose()

@@ -17,19 +17,19 @@ public class WrapTraceBackBankReadInfo : IDisposable
 		data = (stTRACE_BACK_BANK_READ_INFO*)Module1.New(sizeof(stTRACE_BACK_BANK_READ_INFO));
 	}
 
-	private void xDisposeWrapTraceBackBankReadInfo()
+	private void Destroy()
 	{
-		xDestructorWrapTraceBackBankReadInfo();
+		FreeNative();
 	}
 
-	private unsafe void xDestructorWrapTraceBackBankReadInfo()
+	private unsafe void FreeNative()
 	{
 		stTRACE_BACK_BANK_READ_INFO* ptr = data;
-		if (ptr != (stTRACE_BACK_BANK_READ_INFO*)0)
+		if (ptr != null)
 		{
 			Module1.delete(ptr);
 		}
-		data = (stTRACE_BACK_BANK_READ_INFO*)0;
+		data = null;
 	}
 
 	public unsafe stTRACE_BACK_BANK_READ_INFO* GetReference()
@@ -49,7 +49,7 @@ public class WrapTraceBackBankReadInfo : IDisposable
 	{
 		set
 		{
-			*(byte*)((byte*)data + 2) = value;
+			*((byte*)data + 2) = value;
 		}
 	}
 
@@ -57,7 +57,7 @@ public class WrapTraceBackBankReadInfo : IDisposable
 	{
 		set
 		{
-			*(byte*)((byte*)data + 3) = value;
+			*((byte*)data + 3) = value;
 		}
 	}
 
@@ -77,26 +77,26 @@ public class WrapTraceBackBankReadInfo : IDisposable
 	public unsafe byte get_FuncKind_Items(int i)
 	{
 		// One byte per item starting at offset 8; item 3 lives at byte 11.
-		return *(byte*)((byte*)data + i + 8);
+		return *((byte*)data + i + 8);
 	}
 
 	[SpecialName]
 	public unsafe void set_FuncKind_Items(int i, byte value)
 	{
-		*(byte*)((byte*)data + i + 8) = value;
+		*((byte*)data + i + 8) = value;
 	}
 
 	[SpecialName]
 	public unsafe byte get_FuncNo_Items(int i)
 	{
 		// Items start at offset 263, so item i sits at 263 + i.
-		return *(byte*)((byte*)data + i + 263);
+		return *((byte*)data + i + 263);
 	}
 
 	[SpecialName]
 	public unsafe void set_FuncNo_Items(int i, byte value)
 	{
-		*(byte*)((byte*)data + i + 263) = value;
+		*((byte*)data + i + 263) = value;
 	}
 
 	/// <summary>
@@ -112,13 +112,13 @@ public class WrapTraceBackBankReadInfo : IDisposable
 	[SpecialName]
 	public unsafe byte get_Bank_Items(int i)
 	{
-		return *(byte*)((byte*)data + i + 3072);
+		return *((byte*)data + i + 3072);
 	}
 
 	[SpecialName]
 	public unsafe void set_Bank_Items(int i, byte value)
 	{
-		*(byte*)((byte*)data + i + 3072) = value;
+		*((byte*)data + i + 3072) = value;
 	}
 
 	[SpecialName]
@@ -139,7 +139,7 @@ public class WrapTraceBackBankReadInfo : IDisposable
 	[SpecialName]
 	public unsafe byte get_AddInfoData(int i)
 	{
-		return *(byte*)((byte*)data + i + 3327);
+		return *((byte*)data + i + 3327);
 	}
 
 	[IndexerName("FileExistInfoData")]
@@ -147,7 +147,7 @@ public class WrapTraceBackBankReadInfo : IDisposable
 	{
 		get
 		{
-			return *(byte*)((byte*)data + i + 3582);
+			return *((byte*)data + i + 3582);
 		}
 	}
 
@@ -156,10 +156,10 @@ public class WrapTraceBackBankReadInfo : IDisposable
 	{
 		if (disposing)
 		{
-			xDisposeWrapTraceBackBankReadInfo();
+			Destroy();
 			return;
 		}
-		xDestructorWrapTraceBackBankReadInfo();
+		FreeNative();
 	}
 
 	public void Dispose()

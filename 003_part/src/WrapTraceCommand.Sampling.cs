@@ -7,11 +7,11 @@ public partial class WrapTraceCommand
 	{
 		get
 		{
-			return *(int*)((byte*)data + 240);
+			return *(int*)((byte*)data + Module1.SAMPLING);
 		}
 		set
 		{
-			*(int*)((byte*)data + 240) = value;
+			*(int*)((byte*)data + Module1.SAMPLING) = value;
 		}
 	}
 }

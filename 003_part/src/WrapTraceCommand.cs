@@ -57,30 +57,30 @@ public partial class WrapTraceCommand : IDisposable
 		ltrs = new WrapLTRS();
 		traceBackBankReadInfo = new WrapTraceBackBankReadInfo();
 		// The core finds the bank read info through the record (+228, NativeStructs.cs).
-		*(stTRACE_BACK_BANK_READ_INFO**)((byte*)data + 228) = traceBackBankReadInfo.GetReference();
+		*(stTRACE_BACK_BANK_READ_INFO**)((byte*)data + Module1.BANK_READ_INFO) = traceBackBankReadInfo.GetReference();
 	}
 
-	private void xDisposeWrapTraceCommand()
+	private void Destroy()
 	{
-		xDestructorWrapTraceCommand();
+		FreeNative();
 	}
 
-	private unsafe void xDestructorWrapTraceCommand()
+	private unsafe void FreeNative()
 	{
 		stTRACECOMMANDPRM* ptr = data;
-		if (ptr != (stTRACECOMMANDPRM*)0)
+		if (ptr != null)
 		{
-			// Freed with an explicit size of 710 bytes, matching the highest offset used (BitShift
+			// Freed with the record's size, 710 bytes, matching the highest offset used (BitShift
 			// at 698 onward).
-			Module1.delete(ptr, 710u);
-			data = (stTRACECOMMANDPRM*)0;
+			Module1.delete(ptr, (uint)sizeof(stTRACECOMMANDPRM));
+			data = null;
 		}
 		// The directory buffer is freed independently, so either pointer may be null here.
-		sbyte* ptr2 = pathApplicationDirectory;
-		if (ptr2 != (sbyte*)0)
+		sbyte* directory = pathApplicationDirectory;
+		if (directory != null)
 		{
-			Module1.delete(ptr2, 1u);
-			pathApplicationDirectory = (sbyte*)0;
+			Module1.delete(directory, 1u);
+			pathApplicationDirectory = null;
 		}
 	}
 
@@ -246,22 +246,12 @@ public partial class WrapTraceCommand : IDisposable
 		get
 		{
 			// Only an exact stored 1 reads as true; any other nonzero value reads as false.
-			return (byte)(*(int*)((byte*)data + 252) == 1 ? 1 : 0) != 0;
+			return *(int*)((byte*)data + 252) == 1;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
 		{
-			int num;
-			if (!value)
-			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			int num2 = num;
-			*(int*)((byte*)data + 252) = num2;
+			*(int*)((byte*)data + 252) = value ? 1 : 0;
 		}
 	}
 
@@ -271,22 +261,12 @@ public partial class WrapTraceCommand : IDisposable
 		get
 		{
 			// As with IsAutoTrace, true only when the stored int equals exactly 1.
-			return (byte)(*(int*)((byte*)data + 256) == 1 ? 1 : 0) != 0;
+			return *(int*)((byte*)data + 256) == 1;
 		}
 		[param: MarshalAs(UnmanagedType.U1)]
 		set
 		{
-			int num;
-			if (!value)
-			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			int num2 = num;
-			*(int*)((byte*)data + 256) = num2;
+			*(int*)((byte*)data + 256) = value ? 1 : 0;
 		}
 	}
 
@@ -323,7 +303,7 @@ public partial class WrapTraceCommand : IDisposable
 	{
 		get
 		{
-			return *(byte*)((byte*)data + 328);
+			return *((byte*)data + 328);
 		}
 	}
 
@@ -331,7 +311,7 @@ public partial class WrapTraceCommand : IDisposable
 	{
 		get
 		{
-			return *(byte*)((byte*)data + 329);
+			return *((byte*)data + 329);
 		}
 	}
 
@@ -356,37 +336,37 @@ public partial class WrapTraceCommand : IDisposable
 	[SpecialName]
 	public unsafe byte get_FuncCodeAddress(int i)
 	{
-		return *(byte*)((byte*)data + i + 602);
+		return *((byte*)data + i + 602);
 	}
 
 	[SpecialName]
 	public unsafe void set_FuncCodeAddress(int i, byte value)
 	{
-		*(byte*)((byte*)data + i + 602) = value;
+		*((byte*)data + i + 602) = value;
 	}
 
 	[SpecialName]
 	public unsafe byte get_FuncCodeNumber(int i)
 	{
-		return *(byte*)((byte*)data + i + 626);
+		return *((byte*)data + i + 626);
 	}
 
 	[SpecialName]
 	public unsafe void set_FuncCodeNumber(int i, byte value)
 	{
-		*(byte*)((byte*)data + i + 626) = value;
+		*((byte*)data + i + 626) = value;
 	}
 
 	[SpecialName]
 	public unsafe byte get_FuncCodeBitPosition(int i)
 	{
-		return *(byte*)((byte*)data + i + 650);
+		return *((byte*)data + i + 650);
 	}
 
 	[SpecialName]
 	public unsafe void set_FuncCodeBitPosition(int i, byte value)
 	{
-		*(byte*)((byte*)data + i + 650) = value;
+		*((byte*)data + i + 650) = value;
 	}
 
 	/// <summary>
@@ -446,10 +426,10 @@ public partial class WrapTraceCommand : IDisposable
 	{
 		if (disposing)
 		{
-			xDisposeWrapTraceCommand();
+			Destroy();
 			return;
 		}
-		xDestructorWrapTraceCommand();
+		FreeNative();
 	}
 
 	public void Dispose()
