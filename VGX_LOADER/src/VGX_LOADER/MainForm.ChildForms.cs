@@ -91,8 +91,8 @@ namespace VGX_LOADER
                                 inFuncForm.NCapa = dlgInit.CapacityIndex;                //容量
                                 inFuncForm.NAmpNo = typeDialog.ComboBox_INV_Target_index;                //ターゲットインバータ
                                 inFuncForm.SaveFilePath = "";
-                                inFuncForm.FormName = "Function" + make_funk_cnt.ToString();
-                                make_funk_cnt = make_funk_cnt + 1;
+                                inFuncForm.FormName = "Function" + make_func_cnt.ToString();
+                                make_func_cnt = make_func_cnt + 1;
                                 //フォーム名合わせ
                                 pathComponents = dlgInit.FilePath.Split('\\');
                                 inFuncForm.FileName = pathComponents[pathComponents.Length - 1];
@@ -243,8 +243,8 @@ namespace VGX_LOADER
                     case 2:
                         FuncCodeForm tpForm = new FuncCodeForm();
                         tpForm.Activated += ChangeMenu_FuncCodeFormActive;
-                        tpForm.FormName = "Function" + make_funk_cnt.ToString();
-                        make_funk_cnt = make_funk_cnt + 1;
+                        tpForm.FormName = "Function" + make_func_cnt.ToString();
+                        make_func_cnt = make_func_cnt + 1;
                         tpForm.SaveFilePath = "";
                         tpForm.NAmpNo = typeDialog.ComboBox_INV_Target_index;
                         // InitForm mode 2 reads the parameter set from the drive. Result 4 is a
@@ -768,9 +768,9 @@ namespace VGX_LOADER
             return bRet;
         }
 
-        //!@fn public void ChangeMDIActiveFomeEvent()
+        //!@fn public void ChangeMDIActiveFormEvent()
         //!@brief CSVファイル記載ファンクションコード操作画面のアクティブ化イベント
-        public void ChangeMDIActiveFomeEvent()
+        public void ChangeMDIActiveFormEvent()
         {
             EventArgs e = new EventArgs();
             this.OnMdiChildActivate(e);
@@ -1148,7 +1148,7 @@ namespace VGX_LOADER
             }
         }
 
-        public bool CheckOpenForm_Conection()
+        public bool CheckOpenForm_Connection()
         {
             foreach( System.Windows.Forms.Form childrenForm in this.MdiChildren )
             {

@@ -660,12 +660,12 @@ namespace VGX_LOADER
                     }
                 }
 
-                // The form is shown and counted in make_funk_cnt only after a successful import.
+                // The form is shown and counted in make_func_cnt only after a successful import.
                 // On a failed import it is disposed, so no partly filled editor stays open.
                 if (frm.CsvImport(temp_name, false) == 0)
                 {
                     frm.Show();
-                    make_funk_cnt++;
+                    make_func_cnt++;
                 }
                 else
                 {
@@ -859,7 +859,7 @@ namespace VGX_LOADER
                 if (frm.CsvImport(temp_name, false) == 0)
                 {
                     frm.Show();
-                    make_funk_cnt++;
+                    make_func_cnt++;
                 }
                 else
                 {

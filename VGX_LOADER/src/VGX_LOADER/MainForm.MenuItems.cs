@@ -776,7 +776,7 @@ namespace VGX_LOADER
             }
             else
             {
-                NewForm.FormName = inInfo.GetDefName(make_funk_cnt);
+                NewForm.FormName = inInfo.GetDefName(make_func_cnt);
             }
             try
             {

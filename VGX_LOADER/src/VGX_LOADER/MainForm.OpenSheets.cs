@@ -715,9 +715,9 @@ namespace VGX_LOADER
 							// The counter advances on every attempt, even when set-up later fails.
 							// Names can therefore skip numbers, for example "Function2" followed
 							// by "Function4".
-							fc.FormName = "Function" + this.make_funk_cnt;
+							fc.FormName = "Function" + this.make_func_cnt;
 
-							this.make_funk_cnt++;
+							this.make_func_cnt++;
 
 							// The file name is the text after the last backslash.
 							file_path = init_dlg.FilePath.Split('\\');
@@ -1019,8 +1019,8 @@ namespace VGX_LOADER
                 read_fc.Activated += ChangeMenu_FuncCodeFormActive;
             }
             // The name counter advances here too, even if the read fails.
-            read_fc.FormName = "Function" + this.make_funk_cnt;
-            this.make_funk_cnt++;
+            read_fc.FormName = "Function" + this.make_func_cnt;
+            this.make_func_cnt++;
 
             read_fc.SaveFilePath = "";
             read_fc.NAmpNo = index;

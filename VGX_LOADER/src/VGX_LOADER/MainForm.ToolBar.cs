@@ -87,10 +87,10 @@ namespace VGX_LOADER
 					funcform.NAmpNo = 0;
 					funcform.SaveFilePath = "";		//保存先パス探査用
 
-					// make_funk_cnt only counts up, so each window name is unique for the session.
+					// make_func_cnt only counts up, so each window name is unique for the session.
 					// It starts at 1.
-					funcform.FormName = "Function" + make_funk_cnt;
-					make_funk_cnt++;
+					funcform.FormName = "Function" + make_func_cnt;
+					make_func_cnt++;
 
 					//ファイルのパス(名等)に使う変数
 					string[] FileNamePath;
@@ -995,7 +995,7 @@ namespace VGX_LOADER
 			}
 			RegionMenuItem_Get();
 			AddTime();
-			make_funk_cnt = 1;
+			make_func_cnt = 1;
 			Toolbar_bmp = Properties.Resources.Toolbar;
 			Toolbar_bmp.MakeTransparent(Color.Silver);
 			ChangeMenu_NoActiveForm();

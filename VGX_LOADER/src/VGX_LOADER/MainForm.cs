@@ -97,7 +97,7 @@ namespace VGX_LOADER
               "モニタを開始しますか？";
 
         //@LFrenic-LoaderAv[hЂ
-        int make_funk_cnt;
+        int make_func_cnt;
 
         //cO[LR}h[Ӎs
         private void ToolBarEventInit()
